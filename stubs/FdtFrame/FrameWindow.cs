@@ -1,0 +1,347 @@
+// Stand-in for the FDT frame application's DTM window: builds a DTM core stand-in and its GUI, shows
+// the GUI and sends it what a frame and a DTM core send (online state, ActiveX messages, language,
+// close).
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using JaldeMex.DtmGuiLibrary;
+
+namespace FdtFrame
+{
+    /// <summary>
+    /// The frame window around one DTM GUI.
+    /// </summary>
+    public class FrameWindow : Form
+    {
+        #region Constants
+
+        /// <summary>The GUIs this program can start.</summary>
+        public static readonly string[] GuiNames = { "ModbusTCP", "ModbusTCPAddressTable" };
+
+        private const int DeviceChanged = 1066;
+        private const int DeviceAdded = 1067;
+        private const int DeviceRemoved = 1068;
+        private const int ConnectionCounter = 1069;
+
+        #endregion
+
+        #region Fields
+
+        private MenuStrip menuStrip;
+        private StatusStrip statusStrip;
+        private ToolStripStatusLabel statusLabel;
+
+        #endregion
+
+        #region Constructor and factory
+
+        private FrameWindow(string guiName, Frame frame, ModbusCore core, StdDtmFormControl gui)
+        {
+            GuiName = guiName;
+            Frame = frame;
+            Core = core;
+            Gui = gui;
+
+            Text = guiName;
+            Size = new Size(820, 640);
+            StartPosition = FormStartPosition.CenterScreen;
+
+            Gui.Dock = DockStyle.Fill;
+            Controls.Add(Gui);
+            BuildMenu();
+            statusStrip = new StatusStrip();
+            statusLabel = new ToolStripStatusLabel();
+            statusStrip.Items.Add(statusLabel);
+            Controls.Add(statusStrip);
+            Controls.Add(menuStrip);
+            MainMenuStrip = menuStrip;
+
+            Frame.MessageReceived += ShowStatus;
+        }
+
+        /// <summary>
+        /// Creates the frame, the DTM core with its channel and the GUI named by args[0].
+        /// </summary>
+        /// <param name="args">The program arguments; args[0] names the GUI (see GuiNames)</param>
+        /// <returns>The window, not yet shown</returns>
+        public static FrameWindow Build(string[] args)
+        {
+            if (!IsKnownGui(args))
+                throw new ArgumentException(Program.Usage);
+            string name = args[0];
+
+            Frame frame = new Frame();
+            ModbusChannel channel = new ModbusChannel();
+            ModbusCore core = new ModbusCore(frame, channel);
+            RuntimeWrapper runtime = new RuntimeWrapper();
+            runtime.Dtm = core;
+            runtime.FdtContainer = frame;
+
+            StdDtmFormControl gui;
+            if (name == "ModbusTCP")
+                gui = new ModbusCommDTM.ModbusTCP(runtime);
+            else
+                gui = new ModbusCommDTM.ModbusTCPAddressTable(runtime);
+            Console.WriteLine("GUI " + name + " created");
+            return new FrameWindow(name, frame, core, gui);
+        }
+
+        /// <summary>
+        /// True when args[0] names a GUI this program can start.
+        /// </summary>
+        public static bool IsKnownGui(string[] args)
+        {
+            return args != null && args.Length > 0 && Array.IndexOf(GuiNames, args[0]) >= 0;
+        }
+
+        #endregion
+
+        #region Properties
+
+        /// <summary>The name of the GUI shown (one of GuiNames).</summary>
+        public string GuiName { get; private set; }
+
+        public Frame Frame { get; private set; }
+
+        public ModbusCore Core { get; private set; }
+
+        public ModbusChannel Channel
+        {
+            get { return Core.Channel; }
+        }
+
+        public StdDtmFormControl Gui { get; private set; }
+
+        #endregion
+
+        #region Actions (what the frame and the core send)
+
+        /// <summary>
+        /// Tells the GUI that the DTM went online or offline.
+        /// </summary>
+        public void SetOnline(bool online)
+        {
+            Console.WriteLine(online ? "Online" : "Offline");
+            Gui.OnlineStateChanged(online);
+        }
+
+        /// <summary>
+        /// Renames a child device in the channel and sends message 1066 with its tag.
+        /// </summary>
+        public void SendDeviceChanged(string systemTag, string newName)
+        {
+            Channel.RenameDevice(systemTag, newName);
+            SendMessage(DeviceChanged, systemTag);
+        }
+
+        /// <summary>
+        /// Adds a child device to the channel and sends message 1067 with its tag.
+        /// </summary>
+        /// <returns>The system tag of the new device</returns>
+        public string SendDeviceAdded(string systemTag, string name, string address)
+        {
+            string tag = Channel.AddDevice(systemTag, name, address);
+            SendMessage(DeviceAdded, tag);
+            return tag;
+        }
+
+        /// <summary>
+        /// Removes a child device from the channel and sends message 1068 with its tag.
+        /// </summary>
+        public void SendDeviceRemoved(string systemTag)
+        {
+            Channel.RemoveDevice(systemTag);
+            SendMessage(DeviceRemoved, systemTag);
+        }
+
+        /// <summary>
+        /// Counts one more connection on the channel and sends message 1069 with "C:n".
+        /// </summary>
+        /// <returns>The number of connections</returns>
+        public int SendConnectionCounter()
+        {
+            int connections = Channel.BumpConnection();
+            SendMessage(ConnectionCounter, "C:" + connections);
+            return connections;
+        }
+
+        /// <summary>
+        /// Asks the GUI to take over the current UI culture.
+        /// </summary>
+        public bool UpdateLanguage()
+        {
+            bool result = ((IOnTheFlyLocalization)Gui).UpdateLanguage();
+            Console.WriteLine("UpdateLanguage " + System.Threading.Thread.CurrentThread.CurrentUICulture.Name + " = " + result);
+            return result;
+        }
+
+        /// <summary>
+        /// Disposes the GUI and closes the window.
+        /// </summary>
+        public void CloseGui()
+        {
+            DisposeGui();
+            Close();
+        }
+
+        #endregion
+
+        #region Menu
+
+        private void BuildMenu()
+        {
+            menuStrip = new MenuStrip();
+            menuStrip.Items.Add(new ToolStripMenuItem("Online", null, (s, e) => Run(() => SetOnline(true))));
+            menuStrip.Items.Add(new ToolStripMenuItem("Offline", null, (s, e) => Run(() => SetOnline(false))));
+
+            ToolStripMenuItem messages = new ToolStripMenuItem("Messages");
+            messages.DropDownItems.Add(new ToolStripMenuItem("1066 device changed", null, (s, e) => Run(AskDeviceChanged)));
+            messages.DropDownItems.Add(new ToolStripMenuItem("1067 device added", null, (s, e) => Run(AskDeviceAdded)));
+            messages.DropDownItems.Add(new ToolStripMenuItem("1068 device removed", null, (s, e) => Run(AskDeviceRemoved)));
+            messages.DropDownItems.Add(new ToolStripMenuItem("1069 connection counter", null, (s, e) => Run(() => SendConnectionCounter())));
+            menuStrip.Items.Add(messages);
+
+            menuStrip.Items.Add(new ToolStripMenuItem("Language", null, (s, e) => Run(() => UpdateLanguage())));
+            menuStrip.Items.Add(new ToolStripMenuItem("Close", null, (s, e) => Run(CloseGui)));
+        }
+
+        private void AskDeviceChanged()
+        {
+            string[] values = Ask("1066 device changed", new string[] { "System tag", "New name" }, new string[] { FirstTag(), string.Empty });
+            if (values != null)
+                SendDeviceChanged(values[0], values[1]);
+        }
+
+        private void AskDeviceAdded()
+        {
+            string[] values = Ask("1067 device added", new string[] { "System tag", "Name", "Address" }, new string[] { string.Empty, "New device", "192.168.1.20" });
+            if (values != null)
+                SendDeviceAdded(values[0], values[1], values[2]);
+        }
+
+        private void AskDeviceRemoved()
+        {
+            string[] values = Ask("1068 device removed", new string[] { "System tag" }, new string[] { FirstTag() });
+            if (values != null)
+                SendDeviceRemoved(values[0]);
+        }
+
+        /// <summary>
+        /// Runs a menu action; an error is written out and shown in the status line.
+        /// </summary>
+        private void Run(Action action)
+        {
+            try
+            {
+                action();
+            }
+            catch (Exception exc)
+            {
+                Console.WriteLine("Error: " + exc.Message);
+                statusLabel.Text = exc.Message;
+            }
+        }
+
+        /// <summary>
+        /// A small dialog with one text box per label; null when cancelled.
+        /// </summary>
+        private string[] Ask(string title, string[] labels, string[] defaults)
+        {
+            using (Form dialog = new Form())
+            {
+                dialog.Text = title;
+                dialog.FormBorderStyle = FormBorderStyle.FixedDialog;
+                dialog.StartPosition = FormStartPosition.CenterParent;
+                dialog.MinimizeBox = false;
+                dialog.MaximizeBox = false;
+                dialog.ShowInTaskbar = false;
+                dialog.ClientSize = new Size(320, labels.Length * 30 + 50);
+
+                TextBox[] boxes = new TextBox[labels.Length];
+                for (int i = 0; i < labels.Length; i++)
+                {
+                    Label label = new Label();
+                    label.Text = labels[i];
+                    label.SetBounds(10, 13 + i * 30, 90, 20);
+                    boxes[i] = new TextBox();
+                    boxes[i].Text = defaults[i];
+                    boxes[i].SetBounds(105, 10 + i * 30, 205, 20);
+                    dialog.Controls.Add(label);
+                    dialog.Controls.Add(boxes[i]);
+                }
+                Button ok = new Button();
+                ok.Text = "OK";
+                ok.DialogResult = DialogResult.OK;
+                ok.SetBounds(150, labels.Length * 30 + 15, 75, 25);
+                Button cancel = new Button();
+                cancel.Text = "Cancel";
+                cancel.DialogResult = DialogResult.Cancel;
+                cancel.SetBounds(235, labels.Length * 30 + 15, 75, 25);
+                dialog.Controls.Add(ok);
+                dialog.Controls.Add(cancel);
+                dialog.AcceptButton = ok;
+                dialog.CancelButton = cancel;
+
+                if (dialog.ShowDialog(this) != DialogResult.OK)
+                    return null;
+                string[] values = new string[boxes.Length];
+                for (int i = 0; i < boxes.Length; i++)
+                {
+                    values[i] = boxes[i].Text.Trim();
+                }
+                return values;
+            }
+        }
+
+        private string FirstTag()
+        {
+            return Channel.Devices.Count > 0 ? Channel.Devices[0].SystemTag : string.Empty;
+        }
+
+        #endregion
+
+        #region Helpers
+
+        private void SendMessage(int message, string data)
+        {
+            Console.WriteLine("ActiveXMessage " + message + " " + data);
+            Gui.IisFdtActiveX4_ActiveXMessage(message, data);
+        }
+
+        private void ShowStatus(string message)
+        {
+            statusLabel.Text = message;
+        }
+
+        /// <summary>
+        /// Disposes the GUI once, as the frame does when it closes the DTM window.
+        /// </summary>
+        private void DisposeGui()
+        {
+            if (Gui.IsDisposed)
+                return;
+            Controls.Remove(Gui);
+            Gui.Dispose();
+            Console.WriteLine("GUI closed, GuiFunctionEnabled=" + Core.GuiFunctionEnabled);
+        }
+
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            base.OnFormClosing(e);
+            if (!e.Cancel)
+                DisposeGui();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                Frame.MessageReceived -= ShowStatus;
+                DisposeGui();
+            }
+            base.Dispose(disposing);
+        }
+
+        #endregion
+    }
+}

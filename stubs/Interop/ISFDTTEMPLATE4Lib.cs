@@ -1,0 +1,34 @@
+// Stand-in for the type library of the DTM-core template (ISFDTTEMPLATE4Lib) that the DTM core hands in.
+// Declarations only: the members the GUIs and their framework call. The core stand-ins in stubs/FdtFrame implement them.
+namespace ISFDTTEMPLATE4Lib
+{
+    /// <summary>The base interface of a DTM core.</summary>
+    public interface IisFdtBaseDTM
+    {
+        string GetSystemTag();
+    }
+
+    /// <summary>Parameter access of a DTM core: each parameter has an id and an int handle; values travel as text.</summary>
+    public interface IisFdtParameterHandler4
+    {
+        /// <summary>The handles of all parameters (int[]).</summary>
+        object GetParameterHandleList();
+        /// <summary>The handle of a parameter id (handles start at 1), 0 when unknown.</summary>
+        int GetParameterHandle(string parameterId);
+        string GetParameterId(int handle);
+        /// <summary>The data type: String, Boolean, Int16, UInt16, Int32, UInt32, UInt64 or Enum.</summary>
+        string GetParameterDataType(int handle);
+        string GetParameterLabel(int handle);
+        /// <summary>The enumeration as "value=text" entries (string[]), null when the parameter has none.</summary>
+        object GetParameterEnumeration(int handle);
+        string GetParameterValue(int handle);
+        /// <summary>Writes a value; 1 = written.</summary>
+        int SetParameterValue(int handle, string value);
+    }
+
+    /// <summary>The ActiveX message sink of the GUI.</summary>
+    public interface IisFdtActiveX4
+    {
+        void ActiveXMessage(object vMessage, object vData);
+    }
+}
