@@ -32,3 +32,47 @@ namespace ISFDTTEMPLATE4Lib
         void ActiveXMessage(object vMessage, object vData);
     }
 }
+
+namespace ISFDTTEMPLATE4Lib
+{
+    /// <summary>The ActiveX messages a frame sends to a DTM GUI.</summary>
+    public class ActiveXMessage
+    {
+        public enum eActiveXMessage
+        {
+            rtMessageStandardGUIuploadCorepInfoBeforeUploadCoreData = 1100,
+            rtMessageStandardGUIinDCTobjectIsLocked,
+            rtMessageStandardGUIinDCTobjectIsUnLocked,
+            rtMessageStandardGUIdisabled,
+            rtMessageStandardGUIenabled,
+            rtMessageStandardGUIcloseSection,
+            rtMessageStandardGUIopenSection,
+            rtMessageStandardGUIshowWiringDiagram,
+            rtMessageStandardUserInterfaceFirmwareUpdate,
+            rtMessageStandardUserInterfaceOfflineCommunicationDialogClosed
+        }
+    }
+
+    /// <summary>The connections of a device DTM to its communication DTMs.</summary>
+    public interface IisFdtConnectionManagement
+    {
+        int GetConnectionCount();
+        object GetConnectionByIndex(int index);
+        /// <summary>The ids of the online connections (object[] of string).</summary>
+        object GetOnlineConnections();
+        void CloseConnectionByID(string connectionId);
+    }
+
+    /// <summary>The Modbus service of a connection; each call gives null or an error text.</summary>
+    public interface IisFdtModbusSerialServiceInterface2
+    {
+        string ReadHoldingRegisters(ushort startAddress, ushort quantity, out string values);
+        string ReadInputRegisters(ushort startAddress, ushort quantity, out string values);
+        string WriteMultipleRegisters(ushort startAddress, string values);
+        string ReadBasicDeviceIdentification(out string vendorName, out string productCode, out string revision);
+        string ReadRegularDeviceIdentification(out string vendorUrl, out string productName, out string modelName, out string userApplicationName);
+        string ReadDeviceIdentification(byte readDeviceIdCode, byte objectId, out byte conformityLevel, out System.Array objects);
+        string PrivateModbus(string request, out string response);
+        bool GetLastError(out string communicationError, out string errorCode, out string descriptor, out byte modbusException, out int serviceType, out bool isCommunicationError, out bool isModbusException);
+    }
+}

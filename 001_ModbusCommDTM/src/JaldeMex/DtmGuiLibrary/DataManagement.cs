@@ -3,15 +3,27 @@ namespace JaldeMex.DtmGuiLibrary
     using System.Collections.Generic;
     using System.Linq;
 
+    /// <summary>Maps parameter ids to handles.</summary>
+    public interface IParameterInfo
+    {
+        void GetParameterHandle(string parameterId, out int handle);
+    }
+
+    /// <summary>Gives the current values of the parameters, boxed in their data types.</summary>
+    public interface IParameterValue
+    {
+        void GetParameterValue(int handle, out object value);
+    }
+
     /// <summary>
     /// The parameter store of a DTM GUI: one ParameterData per parameter of the DTM, and the
     /// live list of the changed ones.
     /// </summary>
-    public class DataManagement
+    public class DataManagement : IParameterInfo, IParameterValue
     {
         #region Fields
 
-        private readonly IRuntime runtime;
+        private IRuntime runtime;
         private readonly Dictionary<string, ParameterData> parameters = new Dictionary<string, ParameterData>();
         private readonly List<ParameterData> changedParameters = new List<ParameterData>();
 
@@ -43,6 +55,18 @@ namespace JaldeMex.DtmGuiLibrary
         /// <summary>The form that owns this store.</summary>
         public StdDtmFormControl DtmFormControlObject { get; private set; }
 
+        /// <summary>Maps parameter ids to handles.</summary>
+        public IParameterInfo IParameterInfo
+        {
+            get { return this; }
+        }
+
+        /// <summary>Gives the current values of the parameters.</summary>
+        public IParameterValue IParameterValue
+        {
+            get { return this; }
+        }
+
         /// <summary>False when an edited value is refused.</summary>
         public bool IsValid
         {
@@ -62,6 +86,58 @@ namespace JaldeMex.DtmGuiLibrary
                 return null;
             data = null;
             return new ErrorItem("Unknown parameter " + parameterId);
+        }
+
+        /// <summary>
+        /// Finds a parameter by its handle: null and the parameter, or an ErrorItem and null.
+        /// </summary>
+        public ErrorItem GetParameterData(int handle, out ParameterData data)
+        {
+            data = parameters.Values.FirstOrDefault(p => p.ParameterHandle == handle);
+            return data == null ? new ErrorItem("Unknown parameter handle " + handle) : null;
+        }
+
+        /// <summary>The handle of a parameter id; 0 when the id is unknown.</summary>
+        public void GetParameterHandle(string parameterId, out int handle)
+        {
+            ParameterData data;
+            GetParameterData(parameterId, out data);
+            handle = data == null ? 0 : data.ParameterHandle;
+        }
+
+        /// <summary>The current (edited) value of a parameter, boxed in its data type; null when unknown.</summary>
+        public void GetParameterValue(int handle, out object value)
+        {
+            ParameterData data;
+            GetParameterData(handle, out data);
+            value = data == null ? null : data.GetRawValue();
+        }
+
+        /// <summary>The edited values become the last values.</summary>
+        public void ResetChangedParameterData()
+        {
+            foreach (ParameterData data in changedParameters.ToList())
+            {
+                data.Applied();
+            }
+        }
+
+        /// <summary>Refreshes the controls bound to a parameter.</summary>
+        public void UpdateDisplayControls(int handle)
+        {
+            ParameterData data;
+            if (GetParameterData(handle, out data) == null)
+                data.RefreshControls();
+        }
+
+        /// <summary>Works on another runtime; the refused values are dropped.</summary>
+        internal void SetRuntime(IRuntime runtime)
+        {
+            this.runtime = runtime;
+            foreach (ParameterData data in parameters.Values)
+            {
+                data.SetStatesOverride(null);
+            }
         }
 
         /// <summary>The live list of the parameters whose edited value differs from the last value.</summary>

@@ -5,9 +5,17 @@ namespace JaldeMex.DtmGuiLibrary
     /// <summary>
     /// What the DTM core hands to its GUI: the DTM object and the access to its parameters.
     /// </summary>
-    public interface IRuntime
+    public interface IRuntime : IErrorOutput
     {
         Jigfdt.Fdt100.IDtm GetDtmInterface();
+
+        object GetFdtContainerInterface();
+
+        object GetFunctionCall();
+
+        int GetInvokeId();
+
+        bool SystemParameterForGuiEnabled { get; }
 
         /// <summary>The handles of all parameters of the DTM.</summary>
         IEnumerable<int> GetParameterHandleList();
@@ -28,6 +36,15 @@ namespace JaldeMex.DtmGuiLibrary
 
         /// <summary>The enumeration of a parameter as "value=text" entries, null when it has none.</summary>
         string[] GetParameterEnumeration(int handle);
+    }
+
+    /// <summary>
+    /// A message to the user, shown through the frame.
+    /// </summary>
+    public interface IErrorOutput
+    {
+        /// <summary>Shows a message; buttons and icon are the MB_ values (0 = OK, 48 = warning).</summary>
+        void ErrorOutput(string message, string title, int buttons, int icon);
     }
 
     /// <summary>

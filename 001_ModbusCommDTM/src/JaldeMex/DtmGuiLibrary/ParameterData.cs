@@ -30,6 +30,7 @@ namespace JaldeMex.DtmGuiLibrary
             ParameterHandle = handle;
             ParameterID = parameterId;
             this.dataType = dataType;
+            Dtd = new Dtd(dataType);
             this.label = label;
             this.enumeration = enumeration;
             lastValue = value;
@@ -43,6 +44,9 @@ namespace JaldeMex.DtmGuiLibrary
         public int ParameterHandle { get; private set; }
 
         public string ParameterID { get; private set; }
+
+        /// <summary>The data type of the parameter.</summary>
+        public Dtd Dtd { get; private set; }
 
         /// <summary>The override that marks the edited value invalid, null when it is valid.</summary>
         public StatesOverride StatesOverride { get; private set; }
@@ -110,6 +114,28 @@ namespace JaldeMex.DtmGuiLibrary
         }
 
         /// <summary>
+        /// Reads the value again, as UpdateValueImage; the parameters of a DTM here have no
+        /// dependants.
+        /// </summary>
+        public void UpdateValueImageDeep()
+        {
+            UpdateValueImage();
+        }
+
+        /// <summary>The edited value boxed in the data type; the text when it does not convert.</summary>
+        public object GetRawValue()
+        {
+            try
+            {
+                return ToTypedValue(dataType, controlValue);
+            }
+            catch (Exception)
+            {
+                return controlValue;
+            }
+        }
+
+        /// <summary>
         /// True when the text converts into the data type of the parameter.
         /// </summary>
         internal bool IsValidText(string text)
@@ -173,5 +199,32 @@ namespace JaldeMex.DtmGuiLibrary
         }
 
         #endregion
+    }
+
+    /// <summary>
+    /// The data type of a parameter.
+    /// </summary>
+    public class Dtd
+    {
+        public Dtd(string dataType)
+        {
+            switch (dataType)
+            {
+                case "Int16":
+                case "UInt16":
+                    BitSize = 16;
+                    break;
+                case "Int32":
+                case "UInt32":
+                    BitSize = 32;
+                    break;
+                case "UInt64":
+                    BitSize = 64;
+                    break;
+            }
+        }
+
+        /// <summary>The width of an integer type in bits; 0 for other types.</summary>
+        public int BitSize { get; private set; }
     }
 }

@@ -15,6 +15,12 @@ namespace JaldeMex.DtmGuiLibrary
 
         public object FdtContainer { get; set; }
 
+        public object FunctionCall { get; set; }
+
+        public int InvokeId { get; set; }
+
+        public bool SystemParameterForGuiEnabled { get; set; }
+
         private IisFdtParameterHandler4 ParameterHandler
         {
             get { return Dtm as IisFdtParameterHandler4; }
@@ -27,6 +33,34 @@ namespace JaldeMex.DtmGuiLibrary
         public Jigfdt.Fdt100.IDtm GetDtmInterface()
         {
             return Dtm;
+        }
+
+        public object GetFdtContainerInterface()
+        {
+            return FdtContainer;
+        }
+
+        public object GetFunctionCall()
+        {
+            return FunctionCall;
+        }
+
+        public int GetInvokeId()
+        {
+            return InvokeId;
+        }
+
+        /// <summary>
+        /// Sends the message to the frame's message window; without a frame it is shown in a box.
+        /// </summary>
+        public void ErrorOutput(string message, string title, int buttons, int icon)
+        {
+            Jigfdt.Fdt100.IDtmEvents events = FdtContainer as Jigfdt.Fdt100.IDtmEvents;
+            IisFdtBaseDTM core = Dtm as IisFdtBaseDTM;
+            if (events != null)
+                events.OnErrorMessage(core == null ? string.Empty : core.GetSystemTag(), title + ": " + message);
+            else
+                System.Windows.Forms.MessageBox.Show(message, title, (System.Windows.Forms.MessageBoxButtons)buttons, (System.Windows.Forms.MessageBoxIcon)icon);
         }
 
         public IEnumerable<int> GetParameterHandleList()

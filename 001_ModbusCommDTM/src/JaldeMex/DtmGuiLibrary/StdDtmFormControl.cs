@@ -39,6 +39,7 @@ namespace JaldeMex.DtmGuiLibrary
         {
             RuntimeInterface = runtime;
             DataManager = new DataManagement(runtime, this);
+            ErrorManager = new ErrorManagement();
             InitializeComponent();
         }
 
@@ -54,6 +55,9 @@ namespace JaldeMex.DtmGuiLibrary
         public bool PreventFromUploadAndCompare { get; set; }
 
         public bool IsOnline { get; private set; }
+
+        /// <summary>Shows messages to the user.</summary>
+        public ErrorManagement ErrorManager { get; private set; }
 
         #endregion
 
@@ -89,6 +93,41 @@ namespace JaldeMex.DtmGuiLibrary
         {
             buttonApply.Enabled = modified && valid && !IsOnline;
             statusstrip1.Items[5].Text = !valid ? "Invalid" : (modified ? "Modified" : string.Empty);
+        }
+
+        public void EnableButtonApply(bool enable)
+        {
+            buttonApply.Enabled = enable;
+        }
+
+        /// <summary>Works on another runtime; the refused values are dropped.</summary>
+        public void SetRuntime(IRuntime runtime)
+        {
+            RuntimeInterface = runtime;
+            DataManager.SetRuntime(runtime);
+        }
+
+        /// <summary>The final release of the GUI by the frame; true when done.</summary>
+        public virtual bool GlobalDispose(bool dispose)
+        {
+            return true;
+        }
+
+        /// <summary>Enables or disables the whole GUI.</summary>
+        public virtual void EnableDtmFormControl(bool enable)
+        {
+            panel3.Enabled = enable;
+        }
+
+        /// <summary>The frame sets the user level.</summary>
+        public void SetUserLevel(string level)
+        {
+            SetUserLevelDerived(level);
+        }
+
+        /// <summary>Called after the user level changed.</summary>
+        protected virtual void SetUserLevelDerived(string level)
+        {
         }
 
         /// <summary>Sets what the Help button and F1 open.</summary>
@@ -209,5 +248,16 @@ namespace JaldeMex.DtmGuiLibrary
         }
 
         #endregion
+    }
+
+    /// <summary>
+    /// Shows messages to the user.
+    /// </summary>
+    public class ErrorManagement
+    {
+        public DialogResult OutputMessage(string message, string title, MessageBoxButtons buttons, MessageBoxIcon icon)
+        {
+            return MessageBox.Show(message, title, buttons, icon);
+        }
     }
 }
