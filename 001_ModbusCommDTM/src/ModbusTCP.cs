@@ -294,8 +294,8 @@ namespace ModbusCommDTM
             */
 
             string[] updateArray = new string[] {
-                "P_Timeout_ID_Id", 
-                "P_RetryNb_ID_Id" 
+                "P_Timeout_ID", 
+                "P_RetryNb_ID" 
             };
 
             List<ParameterData> paramter_list = new List<ParameterData>(DataManager.GetChangedParameterData());

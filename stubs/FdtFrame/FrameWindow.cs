@@ -63,8 +63,9 @@ namespace FdtFrame
         /// Creates the frame, the DTM core with its channel and the GUI named by args[0].
         /// </summary>
         /// <param name="args">The program arguments; args[0] names the GUI (see GuiNames)</param>
+        /// <param name="prepare">Optional settings of the core made before the GUI is created</param>
         /// <returns>The window, not yet shown</returns>
-        public static FrameWindow Build(string[] args)
+        public static FrameWindow Build(string[] args, Action<ModbusCore> prepare = null)
         {
             if (!IsKnownGui(args))
                 throw new ArgumentException(Program.Usage);
@@ -73,6 +74,8 @@ namespace FdtFrame
             Frame frame = new Frame();
             ModbusChannel channel = new ModbusChannel();
             ModbusCore core = new ModbusCore(frame, channel);
+            if (prepare != null)
+                prepare(core);
             RuntimeWrapper runtime = new RuntimeWrapper();
             runtime.Dtm = core;
             runtime.FdtContainer = frame;

@@ -56,7 +56,7 @@ namespace FdtFrame
             GuiFunctionEnabled = true;
 
             string installPath = Path.GetDirectoryName(typeof(ModbusCore).Assembly.Location) + "/";
-            string logFile = Path.Combine(Path.GetTempPath(), "ModbusTCP", "ModbusTCP.log");
+            string logFile = Path.Combine(Path.GetTempPath(), "ModbusTCP.log");
 
             Add("P_InstallPath_ID", "String", "Installation path", null, installPath);
             Add("P_FlagSilentMode_ID", "Boolean", "Silent mode", null, "False");

@@ -47,6 +47,10 @@ namespace JaldeMex.DtmGuiLibrary
 			this.textBoxMax.KeyPress+=new KeyPressEventHandler(this.textBoxMax_KeyPress);
 			this.textBoxMin.KeyPress+=new KeyPressEventHandler(this.textBoxMin_KeyPress);
 			this.textBoxSingle.KeyPress+=new KeyPressEventHandler(this.textBoxSingle_KeyPress);
+			// Delete and paste change the text without a KeyPress.
+			this.textBoxMax.TextChanged+=new EventHandler(this.textBox_TextChanged);
+			this.textBoxMin.TextChanged+=new EventHandler(this.textBox_TextChanged);
+			this.textBoxSingle.TextChanged+=new EventHandler(this.textBox_TextChanged);
 		}
 
 		public void SetMinMax(long aMin, long aMax)
@@ -72,6 +76,9 @@ namespace JaldeMex.DtmGuiLibrary
 						}
 						else
 						{
+							// The boxes of the chosen mode are shown, so that its missing value
+							// can be entered.
+							SetMode(para.Split(';')[0]);
 							IconStatus.ControlState = ControlState.INVALID;
 						}
 					}
@@ -227,7 +234,9 @@ namespace JaldeMex.DtmGuiLibrary
 
 		private void textBox_TextChanged(object sender, System.EventArgs e)
 		{
-			SendValue();
+			// Only edits of the user: SetValue writes the boxes while the focus is elsewhere.
+			if (((Control)sender).Focused)
+				SendValue();
 		}
 
 		private void SendValue()
@@ -301,7 +310,7 @@ namespace JaldeMex.DtmGuiLibrary
 					string full = textbox.Text;
 					// Predicts the text after the key. Example: with the caret at the end of "25"
 					// and max 255, typing 6 gives "256", which is rejected.
-					s = full.Replace(ss,string.Empty + c);
+					s = full.Remove(textbox.SelectionStart, ss.Length).Insert(textbox.SelectionStart, string.Empty + c);
 				}
 				else
 				{

@@ -42,6 +42,8 @@ namespace JaldeMex.DtmGuiLibrary
             Controls.Add(table);
             IconStatus = icon;
             dscTextBox1.TextChanged += new EventHandler(dscTextBox1_TextChanged);
+            dscTextBox1.Leave += new EventHandler(dscTextBox1_Leave);
+            dscTextBox1.KeyDown += new KeyEventHandler(dscTextBox1_KeyDown);
         }
 
         #endregion
@@ -134,10 +136,22 @@ namespace JaldeMex.DtmGuiLibrary
             label.Text = text;
         }
 
-        /// <summary>Every change of the text, typed or set in code, is committed.</summary>
+        /// <summary>A text set in code is committed at once; a typed one when the box is left or Enter is pressed.</summary>
         private void dscTextBox1_TextChanged(object sender, EventArgs e)
         {
+            if (!updating && !dscTextBox1.Focused)
+                CommitValue(dscTextBox1.Text);
+        }
+
+        private void dscTextBox1_Leave(object sender, EventArgs e)
+        {
             if (!updating)
+                CommitValue(dscTextBox1.Text);
+        }
+
+        private void dscTextBox1_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Enter)
                 CommitValue(dscTextBox1.Text);
         }
 
