@@ -161,7 +161,7 @@ namespace ModbusCommDTM
                     while (enumerator.MoveNext())
                     {
                         string sysTag = enumerator.Key.ToString();
-                        string address = enumerator.Value.ToString();
+                        string address = ((ArrayList)enumerator.Value)[0].ToString();
                         // An exception here is not caught. It leaves the table's changes unreset,
                         // so the next apply writes them again.
                         channel.SetChildDeviceAddress(sysTag, address);
