@@ -13,7 +13,6 @@ using System.Globalization;
 using System.Runtime.ConstrainedExecution;
 using XARPrivateDialogs.View;
 using KINOSDTMLib;
-using JaldeMex.DtmGuiLibraryInterface;
 using DDXML_V39;
 namespace KinosGUI
 {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Collections;
 using System.Globalization;
 using JaldeMex.DtmGuiLibrary;
-using JaldeMex.IsPtrLib;
 using System.Xml;
 using System.Collections.Generic;
 using System.Reflection;

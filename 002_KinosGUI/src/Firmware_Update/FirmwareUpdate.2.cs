@@ -1,10 +1,6 @@
 using System.Windows.Forms;
 
-using KinosGUI.Kernel;
 using KinosGUI.Helpers;
-using KinosGUI.Firmware_Update.RaconUpdate;
-using KinosGUI.Firmware_Update.IsfReaderUpdate;
-using KinosGUI.Firmware_Update.KinosUpdate;
 using KinosGUI.Properties;
 using System.Threading;
 

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using KinosGUILibrary.Db;
-using KinosGUI.Db;
 using KinosGUI;
 using KinosGUI.Properties;
 

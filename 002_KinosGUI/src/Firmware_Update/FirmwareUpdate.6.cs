@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using DtmGuiLibrary;
 using KinosGUI.Helpers;
 using KinosGUI.Firmware_Update.Firmware_Update_User_Controls;
 using System.Diagnostics;

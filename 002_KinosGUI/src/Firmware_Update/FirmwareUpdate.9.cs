@@ -2,14 +2,9 @@ using System;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using Ionic.Zip;
-using KinosGUI.Communication;
 using KinosGUI.Firmware_Update.Firmware_Update_User_Controls;
-using KinosGUI.Help;
-using KinosGUI.Installation_Specific;
-using KinosGUI.Parameter_Handling;
 using KinosGUI.Properties;
 using JaldeMex.DtmGuiLibrary;
-using JaldeMex.PackageLoader;
 
 namespace KinosGUI.Firmware_Update
 {
@@ -46,7 +41,7 @@ namespace KinosGUI.Firmware_Update
                     #region Base1
                     // Any value other than FALSE is checked. The version is shown only when the
                     // value is exactly TRUE and is left blank otherwise.
-                    if (getSystemID.GetSystemIDBase1.Base1IsValid != (int)GetSystemID.TRUEFALSE.FALSE)
+                    if (getSystemID.GetSystemIDBase1.Base1IsValid != (int)Firmware_Update_User_Controls.GetSystemID.TRUEFALSE.FALSE)
                     {
                         isBase1Compatible = compCheck.CompatibilityCheckForBase1(getSystemID, packageManifestVerify, out base1Error);
                         if (isBase1Compatible)
@@ -60,7 +55,7 @@ namespace KinosGUI.Firmware_Update
                                 // its caption at the end of this block.
                                 page.SetControl("cbBase1Update", "true");
                                 page.SetControl("lblBase1Update", base1Error);
-                                if (getSystemID.GetSystemIDBase1.Base1IsValid == (int)GetSystemID.TRUEFALSE.TRUE)
+                                if (getSystemID.GetSystemIDBase1.Base1IsValid == (int)Firmware_Update_User_Controls.GetSystemID.TRUEFALSE.TRUE)
                                 {
                                     page.SetControl("lblBase1Version", 'V' + getSystemID.GetSystemIDBase1.Base1FWVersion);
                                 }
@@ -74,7 +69,7 @@ namespace KinosGUI.Firmware_Update
                         else
                         {
                             page.SetControl("cbBase1Update", "false");
-                            if (getSystemID.GetSystemIDBase1.Base1IsValid == (int)GetSystemID.TRUEFALSE.TRUE)
+                            if (getSystemID.GetSystemIDBase1.Base1IsValid == (int)Firmware_Update_User_Controls.GetSystemID.TRUEFALSE.TRUE)
                             {
                                 page.SetControl("lblBase1Version", 'V' + getSystemID.GetSystemIDBase1.Base1FWVersion);
                             }
@@ -103,14 +98,14 @@ namespace KinosGUI.Firmware_Update
 
                     #region Base2
 
-                    if (getSystemID.GetSystemIDBase2.Base2IsValid != (int)GetSystemID.TRUEFALSE.FALSE)
+                    if (getSystemID.GetSystemIDBase2.Base2IsValid != (int)Firmware_Update_User_Controls.GetSystemID.TRUEFALSE.FALSE)
                     {
                         isBase2Compatible = compCheck.CompatibilityCheckForBase2(getSystemID, packageManifestVerify, out base2Error);
                         if (isBase2Compatible)
                         {
                             page.SetControl("cbBase2Update", "true");
                             page.SetControl("lblBase2Update", base2Error);
-                            if (getSystemID.GetSystemIDBase2.Base2IsValid == (int)GetSystemID.TRUEFALSE.TRUE)
+                            if (getSystemID.GetSystemIDBase2.Base2IsValid == (int)Firmware_Update_User_Controls.GetSystemID.TRUEFALSE.TRUE)
                             {
                                 page.SetControl("lblBase2Version", 'V' + getSystemID.GetSystemIDBase2.Base2FWVersion);
                             }
@@ -124,7 +119,7 @@ namespace KinosGUI.Firmware_Update
                         {
                             page.SetControl("cbBase2Update", "false");
                             page.SetControl("lblBase2Update", base2Error);
-                            if (getSystemID.GetSystemIDBase2.Base2IsValid == (int)GetSystemID.TRUEFALSE.TRUE)
+                            if (getSystemID.GetSystemIDBase2.Base2IsValid == (int)Firmware_Update_User_Controls.GetSystemID.TRUEFALSE.TRUE)
                             {
                                 page.SetControl("lblBase2Version", 'V' + getSystemID.GetSystemIDBase2.Base2FWVersion);
                             }
@@ -161,7 +156,7 @@ namespace KinosGUI.Firmware_Update
                             page.SetControl("cbRemoteUpdate", "true");
                             page.SetControl("lblRemoteUpdate", remoteError);
 
-                            if (getSystemID.GetSystemIDRemote.RemoteFWPresent == (int)GetSystemID.TRUEFALSE.TRUE)
+                            if (getSystemID.GetSystemIDRemote.RemoteFWPresent == (int)Firmware_Update_User_Controls.GetSystemID.TRUEFALSE.TRUE)
                             {
                                 page.SetControl("lblRemoteVersion", 'V' + getSystemID.GetSystemIDRemote.RemoteFWVersion);
                             }

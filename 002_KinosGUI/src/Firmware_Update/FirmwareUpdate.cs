@@ -10,8 +10,6 @@ namespace KinosGUI.Firmware_Update
     using KinosGUI.Firmware_Update.Firmware_Update_User_Controls;
     using KinosGUI.Properties;
     using JaldeMex.DtmGuiLibrary;
-    using KinosGUI.Firmware_Update.Firmware_Update_User_Classes;
-    using KinosGUI.UserControls;
 
     public partial class FirmwareUpdate : Form
     {

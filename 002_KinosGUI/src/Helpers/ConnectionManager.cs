@@ -8,7 +8,6 @@ using System.Windows;
 
 using ISFDTTEMPLATE4Lib;
 using JaldeMex.DtmGuiLibrary;
-using Syncfusion.XlsIO;
 
 #endregion
 namespace KinosGUI.Helpers

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using CalleNor.Firmware_Update;
 using System.IO.Ports;
 
 

@@ -1,8 +1,5 @@
 using System.Windows.Forms;
-using DtmGuiLibraryInterface;
-using DtmGuiLibraryControls;
 using System.Resources;
-using KinosGUI.FDTHelpers;
 
 
 namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls

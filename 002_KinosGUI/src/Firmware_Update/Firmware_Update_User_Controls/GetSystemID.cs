@@ -11,6 +11,15 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
     public class GetSystemID
     {
         /// <summary>
+        /// Values of the presence flags of the system ID (Base1IsValid, Base2IsValid, RemoteFWPresent).
+        /// </summary>
+        public enum TRUEFALSE
+        {
+            FALSE = 0,
+            TRUE = 1
+        }
+
+        /// <summary>
         /// These three holders are created once and only overwritten by DecodeGetSystemIDResponse.
         /// A field the decoder skips keeps its value from an earlier call, or null on a fresh
         /// instance.

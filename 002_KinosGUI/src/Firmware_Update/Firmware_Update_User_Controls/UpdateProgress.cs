@@ -1,20 +1,10 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using DtmGuiLibrary;
-using DtmGuiLibraryInterface;
 using Ionic.Zip;
-using Jigfdt.fdt100;
-using KinosDTMAccess;
-using KinosDTMAccess.DTM_Access_Classes;
-using Kinos_Modbus_Communication;
-using Syncfusion.Drawing;
 using Syncfusion.ExcelToPdfConverter;
 using Syncfusion.Pdf;
-using Syncfusion.Pdf.Grid;
-using Syncfusion.Pdf.Interactive;
 using Syncfusion.XlsIO;
-using Syncfusion.XlsIO.Implementation;
 using KinosGUI.Properties;
 using File = System.IO.File;
 

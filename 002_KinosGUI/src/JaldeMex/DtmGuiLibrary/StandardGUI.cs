@@ -9,7 +9,6 @@ using System.Xml.Linq;
 using Microsoft.Win32;
 
 using JaldeMex.DtmGuiLibrary;
-using JaldeMex.DtmGuiLibraryControls;
 
 using KINOSDTMLib;
 using ISFDTTEMPLATE4Lib;
