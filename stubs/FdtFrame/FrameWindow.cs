@@ -1,10 +1,12 @@
 // Stand-in for the FDT frame application's DTM window: builds a DTM core stand-in and its GUI, shows
-// the GUI and sends it what a frame and a DTM core send (online state, ActiveX messages, language,
-// close).
+// the GUI and sends it what a frame and a DTM core send (online state, user level, ActiveX messages,
+// language, close).
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using ISFDTTEMPLATE4Lib;
 using JaldeMex.DtmGuiLibrary;
+using Microsoft.Win32;
 
 namespace FdtFrame
 {
@@ -16,7 +18,25 @@ namespace FdtFrame
         #region Constants
 
         /// <summary>The GUIs this program can start.</summary>
-        public static readonly string[] GuiNames = { "ModbusTCP", "ModbusTCPAddressTable" };
+        public static readonly string[] GuiNames = { "ModbusTCP", "ModbusTCPAddressTable", "Kinos" };
+
+        /// <summary>The user levels of the User level menu (the FDT user roles).</summary>
+        public static readonly string[] UserLevels = { "Observer", "Operator", "Maintenance", "Planning Engineer", "Administrator", "OEM Service" };
+
+        /// <summary>The ActiveX messages the Kinos GUI handles, in the order of the Messages menu.</summary>
+        public static readonly ActiveXMessage.eActiveXMessage[] KinosMessages =
+        {
+            ActiveXMessage.eActiveXMessage.rtMessageStandardGUIuploadCorepInfoBeforeUploadCoreData,
+            ActiveXMessage.eActiveXMessage.rtMessageStandardGUIinDCTobjectIsLocked,
+            ActiveXMessage.eActiveXMessage.rtMessageStandardGUIinDCTobjectIsUnLocked,
+            ActiveXMessage.eActiveXMessage.rtMessageStandardGUIdisabled,
+            ActiveXMessage.eActiveXMessage.rtMessageStandardGUIenabled,
+            ActiveXMessage.eActiveXMessage.rtMessageStandardGUIcloseSection,
+            ActiveXMessage.eActiveXMessage.rtMessageStandardGUIopenSection,
+            ActiveXMessage.eActiveXMessage.rtMessageStandardGUIshowWiringDiagram,
+            ActiveXMessage.eActiveXMessage.rtMessageStandardUserInterfaceFirmwareUpdate,
+            ActiveXMessage.eActiveXMessage.rtMessageStandardUserInterfaceOfflineCommunicationDialogClosed
+        };
 
         private const int DeviceChanged = 1066;
         private const int DeviceAdded = 1067;
@@ -35,11 +55,12 @@ namespace FdtFrame
 
         #region Constructor and factory
 
-        private FrameWindow(string guiName, Frame frame, ModbusCore core, StdDtmFormControl gui)
+        private FrameWindow(string guiName, Frame frame, object core, StdDtmFormControl gui)
         {
             GuiName = guiName;
             Frame = frame;
-            Core = core;
+            Core = core as ModbusCore;
+            KinosCore = core as KinosCore;
             Gui = gui;
 
             Text = guiName;
@@ -60,18 +81,25 @@ namespace FdtFrame
         }
 
         /// <summary>
-        /// Creates the frame, the DTM core with its channel and the GUI named by args[0].
+        /// Creates the frame, the DTM core (with its channel or its device) and the GUI named by
+        /// args[0].
         /// </summary>
-        /// <param name="args">The program arguments; args[0] names the GUI (see GuiNames)</param>
-        /// <param name="prepare">Optional settings of the core made before the GUI is created</param>
+        /// <param name="args">The program arguments; args[0] names the GUI (see GuiNames), for Kinos
+        /// args[1] may name the device model (see KinosDevice.Models)</param>
+        /// <param name="prepare">Optional settings of the Modbus TCP core made before the GUI is
+        /// created</param>
+        /// <param name="prepareKinos">Optional settings of the Kinos core (and its Device) made
+        /// before the registry value is written and the GUI is created</param>
         /// <returns>The window, not yet shown</returns>
-        public static FrameWindow Build(string[] args, Action<ModbusCore> prepare = null)
+        public static FrameWindow Build(string[] args, Action<ModbusCore> prepare = null, Action<KinosCore> prepareKinos = null)
         {
             if (!IsKnownGui(args))
                 throw new ArgumentException(Program.Usage);
             string name = args[0];
 
             Frame frame = new Frame();
+            if (name == "Kinos")
+                return BuildKinos(frame, args.Length > 1 ? args[1] : KinosDevice.DefaultModel, prepareKinos);
             ModbusChannel channel = new ModbusChannel();
             ModbusCore core = new ModbusCore(frame, channel);
             if (prepare != null)
@@ -90,11 +118,63 @@ namespace FdtFrame
         }
 
         /// <summary>
-        /// True when args[0] names a GUI this program can start.
+        /// True when args[0] names a GUI this program can start (and, for Kinos, args[1] is absent
+        /// or names a device model).
         /// </summary>
         public static bool IsKnownGui(string[] args)
         {
-            return args != null && args.Length > 0 && Array.IndexOf(GuiNames, args[0]) >= 0;
+            if (args == null || args.Length == 0 || Array.IndexOf(GuiNames, args[0]) < 0)
+                return false;
+            if (args[0] == "Kinos")
+                return args.Length == 1 || (args.Length == 2 && KinosDevice.IsKnownModel(args[1]));
+            return true;
+        }
+
+        /// <summary>
+        /// Creates the Kinos device and core, lets prepare change them, writes the registry value
+        /// that tells the GUI the DDXML folder and creates StandardGUI over a RuntimeWrapper.
+        /// </summary>
+        private static FrameWindow BuildKinos(Frame frame, string model, Action<KinosCore> prepare)
+        {
+            KinosDevice device = new KinosDevice(model);
+            KinosCore core = new KinosCore(frame, device);
+            if (prepare != null)
+                prepare(core);
+            WriteDdxmlPath(core.DdxmlFolder);
+            RuntimeWrapper runtime = new RuntimeWrapper();
+            runtime.Dtm = core;
+            runtime.FdtContainer = frame;
+
+            StdDtmFormControl gui = new StandardGUI(runtime);
+            Console.WriteLine("GUI Kinos " + device.Model + " created");
+            return new FrameWindow("Kinos", frame, core, gui);
+        }
+
+        /// <summary>
+        /// Writes (or, for null, removes) the registry value from which StandardGUI reads the DDXML
+        /// folder: the key and value named by DTM_REGISTRY_PATH and DDXML_REGISTRY_KEY in KinosGUI's
+        /// resources (HKEY_CURRENT_USER\Software\KinosDTM, DDXMLPath).
+        /// </summary>
+        public static void WriteDdxmlPath(string folder)
+        {
+            System.Resources.ResourceManager resources = new System.Resources.ResourceManager("KinosGUI.Properties.Resources", typeof(StandardGUI).Assembly);
+            string keyName = resources.GetString("DTM_REGISTRY_PATH");
+            string valueName = resources.GetString("DDXML_REGISTRY_KEY");
+            if (folder != null)
+            {
+                Registry.SetValue(keyName, valueName, folder);
+                Console.WriteLine("Registry " + keyName + " " + valueName + " = " + folder);
+                return;
+            }
+            string hive = "HKEY_CURRENT_USER\\";
+            if (!keyName.StartsWith(hive, StringComparison.OrdinalIgnoreCase))
+                throw new NotSupportedException("Only keys below HKEY_CURRENT_USER can be removed: " + keyName);
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(keyName.Substring(hive.Length), true))
+            {
+                if (key != null)
+                    key.DeleteValue(valueName, false);
+            }
+            Console.WriteLine("Registry " + keyName + " " + valueName + " removed");
         }
 
         #endregion
@@ -106,11 +186,16 @@ namespace FdtFrame
 
         public Frame Frame { get; private set; }
 
+        /// <summary>The Modbus TCP core; null for the Kinos GUI.</summary>
         public ModbusCore Core { get; private set; }
 
+        /// <summary>The Kinos core; null for the Modbus TCP GUIs.</summary>
+        public KinosCore KinosCore { get; private set; }
+
+        /// <summary>The channel of the Modbus TCP core; null for the Kinos GUI.</summary>
         public ModbusChannel Channel
         {
-            get { return Core.Channel; }
+            get { return Core == null ? null : Core.Channel; }
         }
 
         public StdDtmFormControl Gui { get; private set; }
@@ -125,7 +210,43 @@ namespace FdtFrame
         public void SetOnline(bool online)
         {
             Console.WriteLine(online ? "Online" : "Offline");
+            if (KinosCore != null)
+                KinosCore.SetOnline(online);
             Gui.OnlineStateChanged(online);
+        }
+
+        /// <summary>
+        /// Sets the user level of the GUI (see UserLevels).
+        /// </summary>
+        public void SetUserLevel(string level)
+        {
+            Console.WriteLine("UserLevel " + level);
+            Gui.SetUserLevel(level);
+        }
+
+        /// <summary>
+        /// Sends an ActiveX message to the GUI with the data a frame sends with it: "true" for GUI
+        /// disabled, "false" for GUI enabled, close section and open section, empty otherwise.
+        /// </summary>
+        public void SendActiveXMessage(ActiveXMessage.eActiveXMessage message)
+        {
+            string data;
+            switch (message)
+            {
+                case ActiveXMessage.eActiveXMessage.rtMessageStandardGUIdisabled:
+                    data = "true";
+                    break;
+                case ActiveXMessage.eActiveXMessage.rtMessageStandardGUIenabled:
+                case ActiveXMessage.eActiveXMessage.rtMessageStandardGUIcloseSection:
+                case ActiveXMessage.eActiveXMessage.rtMessageStandardGUIopenSection:
+                    data = "false";
+                    break;
+                default:
+                    data = string.Empty;
+                    break;
+            }
+            Console.WriteLine("ActiveXMessage " + message);
+            Gui.IisFdtActiveX4_ActiveXMessage((int)message, data);
         }
 
         /// <summary>
@@ -179,7 +300,7 @@ namespace FdtFrame
         }
 
         /// <summary>
-        /// Disposes the GUI and closes the window.
+        /// Releases the GUI (GlobalDispose, then Dispose) and closes the window.
         /// </summary>
         public void CloseGui()
         {
@@ -198,6 +319,26 @@ namespace FdtFrame
             menuStrip.Items.Add(new ToolStripMenuItem("Offline", null, (s, e) => Run(() => SetOnline(false))));
 
             ToolStripMenuItem messages = new ToolStripMenuItem("Messages");
+            if (KinosCore != null)
+            {
+                ToolStripMenuItem userLevels = new ToolStripMenuItem("User level");
+                foreach (string level in UserLevels)
+                {
+                    string chosen = level;
+                    userLevels.DropDownItems.Add(new ToolStripMenuItem(chosen, null, (s, e) => Run(() => SetUserLevel(chosen))));
+                }
+                menuStrip.Items.Add(userLevels);
+                foreach (ActiveXMessage.eActiveXMessage message in KinosMessages)
+                {
+                    ActiveXMessage.eActiveXMessage chosen = message;
+                    messages.DropDownItems.Add(new ToolStripMenuItem(chosen.ToString(), null, (s, e) => Run(() => SendActiveXMessage(chosen))));
+                }
+                menuStrip.Items.Add(messages);
+                menuStrip.Items.Add(new ToolStripMenuItem("Language", null, (s, e) => Run(() => UpdateLanguage())));
+                menuStrip.Items.Add(new ToolStripMenuItem("Close", null, (s, e) => Run(CloseGui)));
+                return;
+            }
+
             messages.DropDownItems.Add(new ToolStripMenuItem("1066 device changed", null, (s, e) => Run(AskDeviceChanged)));
             messages.DropDownItems.Add(new ToolStripMenuItem("1067 device added", null, (s, e) => Run(AskDeviceAdded)));
             messages.DropDownItems.Add(new ToolStripMenuItem("1068 device removed", null, (s, e) => Run(AskDeviceRemoved)));
@@ -317,15 +458,21 @@ namespace FdtFrame
         }
 
         /// <summary>
-        /// Disposes the GUI once, as the frame does when it closes the DTM window.
+        /// Releases the GUI once, as the frame does when it closes the DTM window: GlobalDispose,
+        /// then Dispose.
         /// </summary>
         private void DisposeGui()
         {
             if (Gui.IsDisposed)
                 return;
+            bool released = Gui.GlobalDispose(true);
+            Console.WriteLine("GlobalDispose " + released);
             Controls.Remove(Gui);
             Gui.Dispose();
-            Console.WriteLine("GUI closed, GuiFunctionEnabled=" + Core.GuiFunctionEnabled);
+            if (Core != null)
+                Console.WriteLine("GUI closed, GuiFunctionEnabled=" + Core.GuiFunctionEnabled);
+            else
+                Console.WriteLine("GUI closed");
         }
 
         protected override void OnFormClosing(FormClosingEventArgs e)

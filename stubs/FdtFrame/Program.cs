@@ -5,12 +5,12 @@ using System.Windows.Forms;
 namespace FdtFrame
 {
     /// <summary>
-    /// The entry point: FdtFrame.exe ModbusTCP | ModbusTCPAddressTable
+    /// The entry point: FdtFrame.exe ModbusTCP | ModbusTCPAddressTable | Kinos [XART8L|XART8D|XART12D]
     /// </summary>
     public static class Program
     {
         /// <summary>The command line this program accepts.</summary>
-        public static readonly string Usage = "Usage: FdtFrame.exe ModbusTCP|ModbusTCPAddressTable";
+        public static readonly string Usage = "Usage: FdtFrame.exe ModbusTCP|ModbusTCPAddressTable|Kinos [XART8L|XART8D|XART12D]";
 
         [STAThread]
         public static int Main(string[] args)

@@ -82,8 +82,8 @@ namespace JaldeMex.DtmGuiLibrary
 
         public void SetParameterValue(int handle, string value)
         {
-            if (ParameterHandler != null)
-                ParameterHandler.SetParameterValue(handle, value);
+            if (ParameterHandler != null && ParameterHandler.SetParameterValue(handle, value) != 1)
+                throw new System.InvalidOperationException("The DTM refused the value " + value + " of parameter " + handle);
         }
 
         public string GetParameterId(int handle)

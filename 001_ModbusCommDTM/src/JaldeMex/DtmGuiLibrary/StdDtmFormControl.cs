@@ -187,9 +187,12 @@ namespace JaldeMex.DtmGuiLibrary
                 ParentForm.Close();
         }
 
+        /// <summary>Cancel discards the changes and, like OK, closes the window.</summary>
         private void buttonCancel_Click(object sender, EventArgs e)
         {
             DataManager.CancelChanges();
+            if (ParentForm != null)
+                ParentForm.Close();
         }
 
         private void buttonApply_Click(object sender, EventArgs e)

@@ -871,6 +871,7 @@ namespace JaldeMex.DtmGuiLibrary
                 if (remoteVer != null && remoteVer < supportVer)
                 {
                     MessageBox.Show(this, string.Format(KinosGUI.Properties.Resources.Message_FirmwareUpdateNotSupportedOnOlderRemote, sFirmVer), KinosGUI.Properties.Resources.Message_Title_FirmwareUpdate, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    ResumeCoreThread();
                     return;
                 }
                 #endregion
@@ -912,6 +913,7 @@ namespace JaldeMex.DtmGuiLibrary
 
                         if (iPasswordIsValid != 1)
                         {
+                            ResumeCoreThread();
                             return;
                         }
                         FolderBrowseDialog.ShowDialog(this);
@@ -923,11 +925,26 @@ namespace JaldeMex.DtmGuiLibrary
                         FolderBrowseDialog.ShowDialog(this);
                     }
                 }
+                else
+                {
+                    ResumeCoreThread();
+                }
             }
             else
             {
                 MessageBox.Show("Device not responding. \r\n Please check the connection", "Firmware Update", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                ResumeCoreThread();
             }
+        }
+
+        /// <summary>
+        /// Undoes the stop of the core's thread on the exits that never open the wizard; the
+        /// wizard undoes it itself.
+        /// </summary>
+        private void ResumeCoreThread()
+        {
+            if (_KinosCore != null)
+                _KinosCore.FirmwareUpdateStopThread(0);
         }
 
 
@@ -1043,10 +1060,10 @@ namespace JaldeMex.DtmGuiLibrary
 
         public override bool ApplyChanges()
         {
-            bool bResult = true;
+            bool bResult = false;
             bool parametersValidationState = true;
             
-            // If the parameters are invalid, nothing is applied and the method still returns true.
+            // If the parameters are invalid, nothing is applied and false is returned.
             // The base result is returned only when validation passes.
             if (null != ctrlParameters)
                 parametersValidationState = ctrlParameters.CheckValidations();
@@ -1115,7 +1132,7 @@ namespace JaldeMex.DtmGuiLibrary
         public override void DataSetChanged(bool modified, bool valid)
         {
             // Modified and valid shows the pencil or error icon. Not modified clears the slot.
-            // Modified but invalid passes false, which leaves the icon unchanged.
+            // Modified but invalid passes false, which shows the error icon.
             if (modified && valid != false)
             {
                 ShowPencilIconOnDirtyDataSet(true);
@@ -1157,10 +1174,10 @@ namespace JaldeMex.DtmGuiLibrary
                     }
                 }
             }
-            else if (state == true)
+            else
             {
-                // The error icon replaces the pencil when the parameters screen reports an error
-                // state.
+                // The error icon replaces the pencil when the data set is invalid or the
+                // parameters screen reports an error state.
                 bool parametersValidationState = false;
                 
                 if (null != ctrlParameters)
@@ -1168,7 +1185,7 @@ namespace JaldeMex.DtmGuiLibrary
 
                 if (Controls["statusstrip1"] != null)
                 {
-                    if (!parametersValidationState)
+                    if (!parametersValidationState && state == true)
                     {
                         ToolStripItem item = ((StatusStrip)Controls["statusstrip1"]).Items[5];
                         if (item != null)

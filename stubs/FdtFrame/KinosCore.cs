@@ -1,0 +1,349 @@
+// Stand-in for the Kinos DTM core (a COM object behind KINOSDTMLib and ISFDTTEMPLATE4Lib): its
+// parameters read from the DDXML that ships with KinosGUI, the IKinos members, and one connection
+// whose Modbus service reaches the Kinos device stand-in.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using ISFDTTEMPLATE4Lib;
+using KINOSDTMLib;
+
+namespace FdtFrame
+{
+    /// <summary>
+    /// The Kinos DTM core: the DDXML parameters with id, handle, data type, label, enumeration and a
+    /// text value; the IKinos members with their state; one connection (index 0) to the device.
+    /// </summary>
+    public class KinosCore : Jigfdt.Fdt100.IDtm, IKinos, IisFdtBaseDTM, IisFdtParameterHandler4, IisFdtConnectionManagement
+    {
+        #region Nested types
+
+        /// <summary>
+        /// One parameter of the core: its DDXML declaration and its value. The handle is its
+        /// 1-based position in the list.
+        /// </summary>
+        private class Parameter
+        {
+            public DDXML_V39.parameter Definition;
+            public string Value;
+        }
+
+        #endregion
+
+        #region Constants
+
+        /// <summary>The file name of the DDXML, in DdxmlFolder.</summary>
+        public const string DdxmlFileName = "Kinos.ddxml";
+
+        #endregion
+
+        #region Fields
+
+        private readonly List<Parameter> parameters = new List<Parameter>();
+        private readonly object fdtContainer;
+        private readonly string systemTag;
+        private readonly KinosModbusService connection;
+
+        #endregion
+
+        #region Constructor
+
+        /// <summary>
+        /// Creates the core with the DDXML's parameters at their defaults, P_DdXmlFileName =
+        /// DdxmlFileName and P_DeviceName = the device's model. The data set is locked (see
+        /// DataSetLocked) and the connection is closed.
+        /// </summary>
+        /// <param name="fdtContainer">The frame that hosts the core</param>
+        /// <param name="device">The device behind the core's connection</param>
+        /// <param name="ddxmlFolder">The folder of the DDXML; null gives DefaultDdxmlFolder</param>
+        /// <param name="systemTag">The system tag the frame gave the core</param>
+        public KinosCore(object fdtContainer, KinosDevice device, string ddxmlFolder = null, string systemTag = "Kinos_1")
+        {
+            if (device == null)
+                throw new ArgumentNullException("device");
+            this.fdtContainer = fdtContainer;
+            this.systemTag = systemTag;
+            Device = device;
+            DdxmlFolder = ddxmlFolder ?? DefaultDdxmlFolder;
+            Ddxml = new DDXML_V39.DDXML_Object(Path.Combine(DdxmlFolder, DdxmlFileName));
+            foreach (DDXML_V39.parameter definition in Ddxml.parameterList)
+            {
+                Parameter parameter = new Parameter();
+                parameter.Definition = definition;
+                parameter.Value = definition.defaultValue;
+                parameters.Add(parameter);
+            }
+            Find("P_DdXmlFileName").Value = DdxmlFileName;
+            Find("P_DeviceName").Value = device.Model;
+
+            DataSetLocked = true;
+            FirmwarePackagePasswords = new List<string>();
+            connection = new KinosModbusService(device, systemTag + "_Connection_0");
+        }
+
+        #endregion
+
+        #region Properties
+
+        /// <summary>
+        /// The DDXML folder beside KinosGUI.dll.
+        /// </summary>
+        public static string DefaultDdxmlFolder
+        {
+            get { return Path.Combine(Path.GetDirectoryName(typeof(JaldeMex.DtmGuiLibrary.StandardGUI).Assembly.Location), "DDXML"); }
+        }
+
+        /// <summary>
+        /// The folder the parameters were read from. The frame announces it to the GUI as the
+        /// registry value DDXMLPath; null makes the frame remove that value.
+        /// </summary>
+        public string DdxmlFolder { get; set; }
+
+        /// <summary>The DDXML the parameters were read from.</summary>
+        public DDXML_V39.DDXML_Object Ddxml { get; private set; }
+
+        /// <summary>The device behind the connection.</summary>
+        public KinosDevice Device { get; private set; }
+
+        /// <summary>The connection (index 0) and its Modbus service.</summary>
+        public KinosModbusService Connection
+        {
+            get { return connection; }
+        }
+
+        /// <summary>True while the DTM is online (set by SetOnline).</summary>
+        public bool IsOnline { get; private set; }
+
+        /// <summary>
+        /// What CheckIfDataSetIsLocked gives ("true"/"false"). The GUI disables itself on a user
+        /// level change unless the data set is locked, so true (the start value) keeps it usable.
+        /// </summary>
+        public bool DataSetLocked { get; set; }
+
+        /// <summary>
+        /// The state of the core's state thread: true after FirmwareUpdateStopThread(1), false
+        /// again after FirmwareUpdateStopThread(0).
+        /// </summary>
+        public bool StateThreadStopped { get; private set; }
+
+        /// <summary>The passwords GetFirmwarePackageInfo gives, by index.</summary>
+        public List<string> FirmwarePackagePasswords { get; set; }
+
+        /// <summary>How often NotifyFrameAboutDisconnection was called.</summary>
+        public int DisconnectionNotifications { get; private set; }
+
+        /// <summary>
+        /// When not null, KCFVersionChanged refuses every change with this error text.
+        /// </summary>
+        public string KcfVersionChangeRefusal { get; set; }
+
+        #endregion
+
+        #region Methods
+
+        /// <summary>
+        /// The core goes online (opens its connection) or offline (closes it).
+        /// </summary>
+        public void SetOnline(bool online)
+        {
+            IsOnline = online;
+            connection.IsOpen = online;
+        }
+
+        /// <summary>
+        /// Removes a parameter (to set up a core that lacks it); later handles move down by one.
+        /// </summary>
+        /// <returns>True when the parameter existed</returns>
+        public bool RemoveParameter(string parameterId)
+        {
+            return parameters.RemoveAll(p => p.Definition.uniqueID == parameterId) > 0;
+        }
+
+        #endregion
+
+        #region IKinos Members
+
+        public void FirmwareUpdateStopThread(int stop)
+        {
+            StateThreadStopped = stop != 0;
+            Console.WriteLine("FirmwareUpdateStopThread " + stop + ": state thread " + (StateThreadStopped ? "stopped" : "running"));
+        }
+
+        public void CheckIfDataSetIsLocked(ref string isLocked)
+        {
+            isLocked = DataSetLocked ? "true" : "false";
+            Console.WriteLine("CheckIfDataSetIsLocked " + isLocked);
+        }
+
+        /// <summary>
+        /// Stores a KCF version of the DDXML's P_KCFVersion_ID (error null); an unknown version, or
+        /// any version while KcfVersionChangeRefusal is set, is refused with an error text.
+        /// </summary>
+        public void KCFVersionChanged(string newKcfVersion, out string error)
+        {
+            Parameter parameter = Find("P_KCFVersion_ID");
+            if (KcfVersionChangeRefusal != null)
+            {
+                error = KcfVersionChangeRefusal;
+            }
+            else if (parameter == null || !parameter.Definition.IsValidValue(newKcfVersion))
+            {
+                string[] known = parameter == null ? new string[0] : parameter.Definition.enumeration.Select(e => e.value).ToArray();
+                error = "Unknown KCF version '" + newKcfVersion + "' (known: " + string.Join(", ", known) + ")";
+            }
+            else
+            {
+                error = null;
+                SetParameterValue(parameters.IndexOf(parameter) + 1, newKcfVersion);
+            }
+            Console.WriteLine("KCFVersionChanged " + newKcfVersion + (error == null ? string.Empty : " refused: " + error));
+        }
+
+        /// <summary>
+        /// Gives FirmwarePackagePasswords[index]; an empty password when the index is outside the
+        /// list.
+        /// </summary>
+        public void GetFirmwarePackageInfo(ref int index, ref string password)
+        {
+            password = index >= 0 && index < FirmwarePackagePasswords.Count ? FirmwarePackagePasswords[index] : string.Empty;
+            Console.WriteLine("GetFirmwarePackageInfo " + index);
+        }
+
+        public void NotifyFrameAboutDisconnection()
+        {
+            DisconnectionNotifications++;
+            Console.WriteLine("NotifyFrameAboutDisconnection");
+        }
+
+        #endregion
+
+        #region IisFdtBaseDTM Members
+
+        public string GetSystemTag()
+        {
+            return systemTag;
+        }
+
+        #endregion
+
+        #region IisFdtParameterHandler4 Members
+
+        public object GetParameterHandleList()
+        {
+            int[] handles = new int[parameters.Count];
+            for (int i = 0; i < handles.Length; i++)
+            {
+                handles[i] = i + 1;
+            }
+            return handles;
+        }
+
+        /// <summary>
+        /// The handle of a parameter id; 0 when the id is unknown.
+        /// </summary>
+        public int GetParameterHandle(string parameterId)
+        {
+            int index = parameters.FindIndex(p => p.Definition.uniqueID == parameterId);
+            return index + 1;
+        }
+
+        public string GetParameterId(int handle)
+        {
+            return Get(handle).Definition.uniqueID;
+        }
+
+        public string GetParameterDataType(int handle)
+        {
+            return Get(handle).Definition.dataType;
+        }
+
+        public string GetParameterLabel(int handle)
+        {
+            return Get(handle).Definition.label;
+        }
+
+        public object GetParameterEnumeration(int handle)
+        {
+            return Get(handle).Definition.GetEnumeration();
+        }
+
+        public string GetParameterValue(int handle)
+        {
+            return Get(handle).Value;
+        }
+
+        /// <summary>
+        /// Stores the value; returns 1 when written, 0 for an unknown handle or a value the DDXML
+        /// does not allow.
+        /// </summary>
+        public int SetParameterValue(int handle, string value)
+        {
+            if (handle < 1 || handle > parameters.Count)
+            {
+                Console.WriteLine("SetParameterValue unknown handle " + handle);
+                return 0;
+            }
+            Parameter parameter = parameters[handle - 1];
+            if (!parameter.Definition.IsValidValue(value))
+            {
+                Console.WriteLine("SetParameterValue " + parameter.Definition.uniqueID + " = " + value + " refused");
+                return 0;
+            }
+            parameter.Value = value;
+            Console.WriteLine("SetParameterValue " + parameter.Definition.uniqueID + " = " + value);
+            return 1;
+        }
+
+        #endregion
+
+        #region IisFdtConnectionManagement Members
+
+        public int GetConnectionCount()
+        {
+            return 1;
+        }
+
+        /// <summary>
+        /// The Modbus service of connection 0 (a KinosModbusService).
+        /// </summary>
+        public object GetConnectionByIndex(int index)
+        {
+            if (index != 0)
+                throw new ArgumentOutOfRangeException("index", index, "The Kinos core has one connection");
+            return connection;
+        }
+
+        /// <summary>
+        /// The ids of the open connections (object[] of string).
+        /// </summary>
+        public object GetOnlineConnections()
+        {
+            return connection.IsOpen ? new object[] { connection.ConnectionId } : new object[0];
+        }
+
+        public void CloseConnectionByID(string connectionId)
+        {
+            if (connectionId == connection.ConnectionId)
+                connection.IsOpen = false;
+            Console.WriteLine("CloseConnectionByID " + connectionId + (connectionId == connection.ConnectionId ? ": closed" : ": unknown"));
+        }
+
+        #endregion
+
+        #region Helpers
+
+        private Parameter Find(string parameterId)
+        {
+            return parameters.Find(p => p.Definition.uniqueID == parameterId);
+        }
+
+        private Parameter Get(int handle)
+        {
+            if (handle < 1 || handle > parameters.Count)
+                throw new ArgumentOutOfRangeException("handle", handle, "Unknown parameter handle");
+            return parameters[handle - 1];
+        }
+
+        #endregion
+    }
+}
