@@ -275,10 +275,9 @@ namespace KinosGUI
                 if (!toolInfo)
                 {
 
-                    // Outside tool-info mode, the button follows the online state and is enabled
-                    // only while offline. This assignment runs after the null check above and
-                    // replaces its result.
-                    btnModify.Enabled = !DataManager.DtmFormControlObject.IsOnline;
+                    // Outside tool-info mode, the button is disabled while online. A disable from
+                    // the null check above or from EnableDtmFormControl stays.
+                    btnModify.Enabled &= !DataManager.DtmFormControlObject.IsOnline;
 
                 }
                 // This runs last so the visibility uses the flag set by the KCF version branches

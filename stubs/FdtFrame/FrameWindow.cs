@@ -38,6 +38,9 @@ namespace FdtFrame
             ActiveXMessage.eActiveXMessage.rtMessageStandardUserInterfaceOfflineCommunicationDialogClosed
         };
 
+        /// <summary>The error text of the Kinos core while it refuses KCF version changes.</summary>
+        private const string KcfChangeRefusal = "The configuration file version cannot be changed now";
+
         private const int DeviceChanged = 1066;
         private const int DeviceAdded = 1067;
         private const int DeviceRemoved = 1068;
@@ -226,7 +229,9 @@ namespace FdtFrame
 
         /// <summary>
         /// Sends an ActiveX message to the GUI with the data a frame sends with it: "true" for GUI
-        /// disabled, "false" for GUI enabled, close section and open section, empty otherwise.
+        /// disabled, "false" for GUI enabled, close section and open section, empty otherwise. Before
+        /// the project locked and unlocked messages, the Kinos core's P_IsProjectLocked becomes "1"
+        /// or "0" and the GUI reads it again, as the GUI takes the lock state from that parameter.
         /// </summary>
         public void SendActiveXMessage(ActiveXMessage.eActiveXMessage message)
         {
@@ -241,12 +246,30 @@ namespace FdtFrame
                 case ActiveXMessage.eActiveXMessage.rtMessageStandardGUIopenSection:
                     data = "false";
                     break;
+                case ActiveXMessage.eActiveXMessage.rtMessageStandardGUIinDCTobjectIsLocked:
+                case ActiveXMessage.eActiveXMessage.rtMessageStandardGUIinDCTobjectIsUnLocked:
+                    data = string.Empty;
+                    if (KinosCore != null)
+                        SetProjectLocked(message == ActiveXMessage.eActiveXMessage.rtMessageStandardGUIinDCTobjectIsLocked);
+                    break;
                 default:
                     data = string.Empty;
                     break;
             }
             Console.WriteLine("ActiveXMessage " + message);
             Gui.IisFdtActiveX4_ActiveXMessage((int)message, data);
+        }
+
+        /// <summary>
+        /// Fills the identification cards of the Kinos core (see KinosCore.FillIdentityCards) and
+        /// sends OfflineCommunicationDialogClosed, as after the core has read the device: the GUI
+        /// reads the parameters again.
+        /// </summary>
+        /// <param name="wrongCrcCard">The card whose CRC is made not to match; null for none</param>
+        public void FillIdentityCards(string wrongCrcCard)
+        {
+            KinosCore.FillIdentityCards(wrongCrcCard);
+            SendActiveXMessage(ActiveXMessage.eActiveXMessage.rtMessageStandardUserInterfaceOfflineCommunicationDialogClosed);
         }
 
         /// <summary>
@@ -334,6 +357,20 @@ namespace FdtFrame
                     messages.DropDownItems.Add(new ToolStripMenuItem(chosen.ToString(), null, (s, e) => Run(() => SendActiveXMessage(chosen))));
                 }
                 menuStrip.Items.Add(messages);
+                ToolStripMenuItem device = new ToolStripMenuItem("Device");
+                device.DropDownItems.Add(new ToolStripMenuItem("Second base (tandem)", null, (s, e) => Run(() => ((ToolStripMenuItem)s).Checked = KinosCore.Device.Base2.Present = !KinosCore.Device.Base2.Present)));
+                device.DropDownItems.Add(new ToolStripMenuItem("Battery low", null, (s, e) => Run(() => ((ToolStripMenuItem)s).Checked = KinosCore.Device.BatteryLow = !KinosCore.Device.BatteryLow)));
+                menuStrip.Items.Add(device);
+                ToolStripMenuItem identity = new ToolStripMenuItem("Identity");
+                identity.DropDownItems.Add(new ToolStripMenuItem("Cards consistent", null, (s, e) => Run(() => FillIdentityCards(null))));
+                foreach (string card in KinosCore.IdentityCards)
+                {
+                    string chosen = card;
+                    identity.DropDownItems.Add(new ToolStripMenuItem("Cards with " + chosen + " CRC wrong", null, (s, e) => Run(() => FillIdentityCards(chosen))));
+                }
+                identity.DropDownItems.Add(new ToolStripSeparator());
+                identity.DropDownItems.Add(new ToolStripMenuItem("Core refuses KCF change", null, (s, e) => Run(() => ((ToolStripMenuItem)s).Checked = (KinosCore.KcfVersionChangeRefusal = KinosCore.KcfVersionChangeRefusal == null ? KcfChangeRefusal : null) != null)));
+                menuStrip.Items.Add(identity);
                 menuStrip.Items.Add(new ToolStripMenuItem("Language", null, (s, e) => Run(() => UpdateLanguage())));
                 menuStrip.Items.Add(new ToolStripMenuItem("Close", null, (s, e) => Run(CloseGui)));
                 return;
@@ -445,6 +482,18 @@ namespace FdtFrame
         #endregion
 
         #region Helpers
+
+        /// <summary>
+        /// Sets the Kinos core's P_IsProjectLocked and lets the GUI read it again.
+        /// </summary>
+        private void SetProjectLocked(bool locked)
+        {
+            KinosCore.SetParameterValue(KinosCore.GetParameterHandle("P_IsProjectLocked"), locked ? "1" : "0");
+            ParameterData data;
+            Gui.DataManager.GetParameterData("P_IsProjectLocked", out data);
+            if (data != null)
+                data.UpdateValueImage();
+        }
 
         private void SendMessage(int message, string data)
         {

@@ -3,6 +3,7 @@
 // whose Modbus service reaches the Kinos device stand-in.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using ISFDTTEMPLATE4Lib;
@@ -34,6 +35,39 @@ namespace FdtFrame
 
         /// <summary>The file name of the DDXML, in DdxmlFolder.</summary>
         public const string DdxmlFileName = "Kinos.ddxml";
+
+        /// <summary>
+        /// The identification cards of KCF V2: the remote's and each base's. The fields of a card
+        /// are the parameters of the V2 DDXML group ExtId_{card}_ID, in card order; its CRC is the
+        /// parameter P_ExtId_{card}_Card_CRC_ID.
+        /// </summary>
+        public static readonly string[] IdentityCards = { "Remote", "Base1", "Base2" };
+
+        /// <summary>The bytes a card CRC covers: the card's fields, then zeros.</summary>
+        public const int IdentityCardBytes = 168;
+
+        /// <summary>
+        /// The example values of the card fields (by the field's id without P_ExtId_{card}_):
+        /// versions, radio ids, CRCs, brand label and signatures as a device holds them.
+        /// </summary>
+        private static readonly Dictionary<string, ulong> IdentityCardExample = new Dictionary<string, ulong>
+        {
+            { "HW_Version_ID", 0x0012 },
+            { "FW_Version_ID", 0x00000201 },
+            { "FW_Version_2_ID", 0x000C },
+            { "BLEID_ID", 0x2A5B7C10 },
+            { "BLEID_2_ID", 0xE4D1 },
+            { "FWCRC_ID", 0x5A3C96E1D2B48710 },
+            { "MainLoaderVersion_ID", 0x00000100 },
+            { "MainLoaderVersion_2_ID", 0x0003 },
+            { "MainLoaderCRC_ID", 0x1F2E3D4C5B6A7980 },
+            { "RadioStack_Version_ID", 0x00000500 },
+            { "RadioStack_Version_2_ID", 0x0001 },
+            { "BRANDLABEL_ID", 0x0001 },
+            { "DATASIG_ID", 0x3A70 },
+            { "HEADERSIG_ID", 0x1C20 },
+            { "PROJECTSIG_ID", 0x0450 }
+        };
 
         #endregion
 
@@ -77,7 +111,7 @@ namespace FdtFrame
             Find("P_DeviceName").Value = device.Model;
 
             DataSetLocked = true;
-            FirmwarePackagePasswords = new List<string>();
+            FirmwarePackagePasswords = new List<string> { "Kinos-FW-2", "Kinos-FW-1" };
             connection = new KinosModbusService(device, systemTag + "_Connection_0");
         }
 
@@ -126,7 +160,10 @@ namespace FdtFrame
         /// </summary>
         public bool StateThreadStopped { get; private set; }
 
-        /// <summary>The passwords GetFirmwarePackageInfo gives, by index.</summary>
+        /// <summary>
+        /// The passwords GetFirmwarePackageInfo gives, by index: the zip password of the current
+        /// firmware packages ("Kinos-FW-2"), then that of the packages before ("Kinos-FW-1").
+        /// </summary>
         public List<string> FirmwarePackagePasswords { get; set; }
 
         /// <summary>How often NotifyFrameAboutDisconnection was called.</summary>
@@ -157,6 +194,66 @@ namespace FdtFrame
         public bool RemoveParameter(string parameterId)
         {
             return parameters.RemoveAll(p => p.Definition.uniqueID == parameterId) > 0;
+        }
+
+        /// <summary>
+        /// Fills the identification cards as the device reports them: each field of a card gets an
+        /// example value (a base card's Card_Size its size in bytes; the values of one card differ
+        /// from the other cards' by the card's index in IdentityCards), and the card's CRC parameter
+        /// the card's IdentityCardCrc.
+        /// </summary>
+        /// <param name="wrongCrcCard">The card (one of IdentityCards) whose stored CRC is made not
+        /// to match (its bits inverted); null for none</param>
+        public void FillIdentityCards(string wrongCrcCard = null)
+        {
+            for (int card = 0; card < IdentityCards.Length; card++)
+            {
+                string prefix = "P_ExtId_" + IdentityCards[card] + "_";
+                List<Parameter> fields = CardFields(IdentityCards[card]);
+                foreach (Parameter field in fields)
+                {
+                    string name = field.Definition.uniqueID.Substring(prefix.Length);
+                    ulong value = name == "Card_Size_ID" ? (ulong)fields.Sum(f => BitSize(f) / 8) : IdentityCardExample[name] + (ulong)card;
+                    field.Value = value.ToString(CultureInfo.InvariantCulture);
+                }
+                ushort crc = IdentityCardCrc(IdentityCards[card]);
+                if (IdentityCards[card] == wrongCrcCard)
+                    crc ^= 0xFFFF;
+                Find(prefix + "Card_CRC_ID").Value = crc.ToString(CultureInfo.InvariantCulture);
+            }
+            Console.WriteLine("Identity cards filled" + (wrongCrcCard == null ? string.Empty : ", " + wrongCrcCard + " CRC wrong"));
+        }
+
+        /// <summary>
+        /// The CRC-16/MODBUS (start 0xFFFF, reflected polynomial 0xA001) of a card as the device
+        /// computes it, over IdentityCardBytes bytes: the card's fields in card order, each as its
+        /// 16-bit words from the lowest one, high byte first (2, 4 or 8 bytes by the data type),
+        /// then zeros.
+        /// </summary>
+        /// <param name="card">One of IdentityCards</param>
+        public ushort IdentityCardCrc(string card)
+        {
+            byte[] bytes = new byte[IdentityCardBytes];
+            int index = 0;
+            foreach (Parameter field in CardFields(card))
+            {
+                ulong value = ulong.Parse(field.Value, CultureInfo.InvariantCulture);
+                for (int word = 0; word < BitSize(field) / 16; word++)
+                {
+                    bytes[index++] = (byte)(value >> (16 * word + 8));
+                    bytes[index++] = (byte)(value >> (16 * word));
+                }
+            }
+            ushort crc = 0xFFFF;
+            foreach (byte b in bytes)
+            {
+                crc ^= b;
+                for (int bit = 0; bit < 8; bit++)
+                {
+                    crc = (crc & 1) != 0 ? (ushort)((crc >> 1) ^ 0xA001) : (ushort)(crc >> 1);
+                }
+            }
+            return crc;
         }
 
         #endregion
@@ -209,10 +306,17 @@ namespace FdtFrame
             Console.WriteLine("GetFirmwarePackageInfo " + index);
         }
 
+        /// <summary>
+        /// Counts the call and tells the frame that the device left the connection (it restarts
+        /// after a firmware update).
+        /// </summary>
         public void NotifyFrameAboutDisconnection()
         {
             DisconnectionNotifications++;
             Console.WriteLine("NotifyFrameAboutDisconnection");
+            Jigfdt.Fdt100.IDtmEvents events = fdtContainer as Jigfdt.Fdt100.IDtmEvents;
+            if (events != null)
+                events.OnErrorMessage(systemTag, "The device was disconnected for its firmware update");
         }
 
         #endregion
@@ -335,6 +439,32 @@ namespace FdtFrame
         private Parameter Find(string parameterId)
         {
             return parameters.Find(p => p.Definition.uniqueID == parameterId);
+        }
+
+        /// <summary>
+        /// The fields of an identification card: the parameters of its V2 DDXML group, in order.
+        /// </summary>
+        private List<Parameter> CardFields(string card)
+        {
+            DDXML_V39.ParameterGroupListElement v2 = Ddxml.parameterGroupListList.Single(list => list.kcfVersion == "V2");
+            DDXML_V39.parameterGroup group = v2.rootGroups.Single(g => g.uniqueID == "ExtId_" + card + "_ID");
+            return group.parameterRef.Select(reference => Find(reference.uniqueIDRef)).ToList();
+        }
+
+        /// <summary>The width in bits of a card field's integer data type.</summary>
+        private static int BitSize(Parameter field)
+        {
+            switch (field.Definition.dataType)
+            {
+                case "UInt16":
+                    return 16;
+                case "UInt32":
+                    return 32;
+                case "UInt64":
+                    return 64;
+                default:
+                    throw new NotSupportedException("A card field of type " + field.Definition.dataType + ": " + field.Definition.uniqueID);
+            }
         }
 
         private Parameter Get(int handle)

@@ -17,6 +17,8 @@ namespace FdtFrame
     /// <list type="bullet">
     /// <item>9 and 10: the KCF transfer password, one hex digit per nibble, first digit in the
     /// lowest nibble of register 9 (see TransferPassword).</item>
+    /// <item>the firmware-update mailbox: writes at 768 and 773, reads at 778 and 783 (see
+    /// KinosFirmwareMailbox.cs).</item>
     /// <item>any other register: plain storage, 0 at start.</item>
     /// </list>
     /// <para>Device identification objects (function 43/14): 0 vendor name, 1 product code (the
@@ -27,7 +29,7 @@ namespace FdtFrame
     /// included: the place where command mailboxes that answer by start address (such as the
     /// firmware-update registers 768, 773, 778 and 783) hook in.</para>
     /// </summary>
-    public class KinosDevice
+    public partial class KinosDevice
     {
         #region Constants
 
@@ -271,6 +273,8 @@ namespace FdtFrame
         {
             values = null;
             byte exception = CheckRange(start, quantity, MaxReadQuantity);
+            if (exception == 0 && IsFirmwareMailbox(start, false))
+                return Log("FC03 " + start + " " + quantity, ReadFirmwareMailbox(start, quantity, out values));
             if (exception == 0)
             {
                 values = new ushort[quantity];
@@ -290,6 +294,8 @@ namespace FdtFrame
         {
             int quantity = data == null ? 0 : (data.Length + 1) / 2;
             byte exception = CheckRange(start, quantity, MaxWriteQuantity);
+            if (exception == 0 && IsFirmwareMailbox(start, true))
+                return Log("FC16 " + start + " " + BitConverter.ToString(data).Replace("-", string.Empty), WriteFirmwareMailbox(start, data));
             if (exception == 0)
             {
                 for (int i = 0; i < quantity; i++)
