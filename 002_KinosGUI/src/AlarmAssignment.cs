@@ -78,6 +78,7 @@ namespace KinosGUI
         public AlarmAssignment()
         {
             InitializeComponent();
+            GridCellReplacement.ReplaceOnSet(dataGridBase1);
         }
         /// <summary>
         /// Initializes the Dtm Controls.
@@ -198,7 +199,7 @@ namespace KinosGUI
             for (int i = 1; i <= 6; i++)
             {
                 Label lblNum = new Label() { Text = i.ToString(System.Globalization.CultureInfo.InvariantCulture), TextAlign = ContentAlignment.MiddleCenter, AutoSize = false, Dock = DockStyle.Fill, Margin = new Padding(0, 0, 0, 0) };
-                tableLayoutPanel1.Controls.Add(lblNum, i, 1);
+                tableLayoutPanel1.Controls.Add(lblNum, i + 1, 1);
             }
 
             dataGridBase1.ScrollBars = ScrollBars.None;
@@ -593,6 +594,7 @@ namespace KinosGUI
                 // Any failure is only written to the debug output, and the page keeps whatever was
                 // loaded up to that point.
                 System.Diagnostics.Debug.Print(ex.Message);
+                loading = false;
             }
         }
 

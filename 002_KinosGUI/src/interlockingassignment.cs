@@ -51,6 +51,7 @@ namespace KinosGUI
     public InterLockingAssignment()
     {
       InitializeComponent();
+      GridCellReplacement.ReplaceOnSet(dataGridView1);
     }
 
     /// <summary>
@@ -401,14 +402,13 @@ namespace KinosGUI
       // The diagonal cell (row i-1, column i) pairs a button with itself; AddRows tags it "-1".
       if (Convert.ToString(dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Tag) == "-1")
         return;
-      // MultiSelect is off, so at most one cell is selected. Its Tag decides whether this click
-      // clears or sets the pair.
-      if (this.dataGridView1.SelectedCells[0].Tag != null && this.dataGridView1.SelectedCells[0].Tag.ToString() == Properties.Resources.Selected)
+      // The clicked cell's Tag decides whether this click clears or sets the pair.
+      if (this.dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Tag != null && this.dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Tag.ToString() == Properties.Resources.Selected)
       {
         DataGridViewTextBoxCell selectCell = new DataGridViewTextBoxCell();
         this.dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex] = selectCell;
         this.dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].ReadOnly = true;
-        this.dataGridView1.SelectedCells[0].Tag = Properties.Resources.UnSelected;
+        this.dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Tag = Properties.Resources.UnSelected;
         DataGridViewTextBoxCell dgtextRecord = new DataGridViewTextBoxCell();
         // The mirror cell for the same pair: row r, column c maps to row c-1, column r+1. For
         // example, clicking row 2, column 5 also updates row 4, column 3. This holds only while
@@ -423,7 +423,7 @@ namespace KinosGUI
         System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(Properties.Resources.InterLock, this.imageSize);
         cell1selection.Value = bmp;
         this.dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex] = cell1selection;
-        this.dataGridView1.SelectedCells[0].Tag = Properties.Resources.Selected;
+        this.dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Tag = Properties.Resources.Selected;
         DataGridViewImageCell dgimgSelection = new DataGridViewImageCell();
         System.Drawing.Bitmap dgbtmpobj = new System.Drawing.Bitmap(Properties.Resources.InterLock, this.imageSize);
         dgimgSelection.Value = dgbtmpobj;
