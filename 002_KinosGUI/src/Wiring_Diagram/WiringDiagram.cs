@@ -97,19 +97,11 @@ namespace KinosGUI.Wiring_Diagram
         /// <param name="filePath">Excel file path</param>
         private void OpenExcel(string filePath)
         {
-            // Errors are shown here and not rethrown, so the caller continues.
-            try
-            {
-                IApplication app = this.excelEngine.Excel;
-                // DefaultVersion applies to workbooks the engine creates; the Automatic open type
-                // detects the file's own format.
-                app.DefaultVersion = ExcelVersion.Excel2007;
-                workbook = app.Workbooks.Open(filePath, ExcelOpenType.Automatic, ExcelParseOptions.Default);
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.ToString(), Resources.Message_Title_Wiring_Diagram, MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
+            IApplication app = this.excelEngine.Excel;
+            // DefaultVersion applies to workbooks the engine creates; the Automatic open type
+            // detects the file's own format.
+            app.DefaultVersion = ExcelVersion.Excel2007;
+            workbook = app.Workbooks.Open(filePath, ExcelOpenType.Automatic, ExcelParseOptions.Default);
         }
 
         #endregion
@@ -269,7 +261,7 @@ namespace KinosGUI.Wiring_Diagram
                         DeleteDirectory(uniqueFilePath, directoryPath);
                     }
                 }
-                catch (IOException)
+                catch (IOException ex) when (!(ex is FileNotFoundException) && !(ex is DirectoryNotFoundException))
                 {
                     //file is already opened
                     MessageBox.Show(this, Resources.Message_Please_select_another_file, Resources.Message_Title_Wiring_Diagram, MessageBoxButtons.OK, MessageBoxIcon.Warning);
