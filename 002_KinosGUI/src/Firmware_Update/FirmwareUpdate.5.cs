@@ -55,7 +55,7 @@ namespace KinosGUI.Firmware_Update
                 {
                     MessageBox.Show(this, Resources.FW_Update_Successful_Msg + "\r\n" +
                                                                             " 1." + Resources.FW_Update_Base1Update + " [" + getSystemId.GetSystemIDBase1.Base1BLEAddress + "] \r\n" +
-                                                                            " 2." + Resources.FW_Update_Base1Update + " [" + getSystemId.GetSystemIDBase2.Base2BLEAddress + "] \r\n\r\n" +
+                                                                            " 2." + Resources.FW_Update_Base2Update + " [" + getSystemId.GetSystemIDBase2.Base2BLEAddress + "] \r\n\r\n" +
                                                                             Resources.FW_Update_Msg_Failure + Resources.FW_RemoteID + " [" + getSystemId.GetSystemIDRemote.RemoteBLEAddress + "]",
                                                                             Resources.Message_Title_FirmwareUpdate,
                                                                             MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -63,7 +63,7 @@ namespace KinosGUI.Firmware_Update
                 else if (isFailed == false && isBase1Downloaded == false && isBase2Downloaded == true && isRemoteFirmwareDownloaded == true)
                 {
                     MessageBox.Show(this, Resources.FW_Update_Successful_Msg + "\r\n" +
-                                                                            " 1." + Resources.FW_Update_Base1Update + " [" + getSystemId.GetSystemIDBase2.Base2BLEAddress + "] \r\n" +
+                                                                            " 1." + Resources.FW_Update_Base2Update + " [" + getSystemId.GetSystemIDBase2.Base2BLEAddress + "] \r\n" +
                                                                             " 2." + Resources.FW_RemoteID + "[" + getSystemId.GetSystemIDRemote.RemoteBLEAddress + "] \r\n\r\n" +
                                                                             Resources.FW_Update_Msg_Failure + " " + Resources.FW_Update_Base1Update + " [" + getSystemId.GetSystemIDBase1.Base1BLEAddress + "]",
                                                                              Resources.Message_Title_FirmwareUpdate,
@@ -74,7 +74,7 @@ namespace KinosGUI.Firmware_Update
                     MessageBox.Show(this, Resources.FW_Update_Successful_Msg + "\r\n" +
                                                                             " 1." + Resources.FW_Update_Base1Update + " [" + getSystemId.GetSystemIDBase1.Base1BLEAddress + "] \r\n" +
                                                                             " 2." + Resources.FW_RemoteID + " [" + getSystemId.GetSystemIDRemote.RemoteBLEAddress + "] \r\n\r\n" +
-                                                                            Resources.FW_Update_Msg_Failure + " " + Resources.FW_Update_Base1Update + " [" + getSystemId.GetSystemIDBase2.Base2BLEAddress + "]",
+                                                                            Resources.FW_Update_Msg_Failure + " " + Resources.FW_Update_Base2Update + " [" + getSystemId.GetSystemIDBase2.Base2BLEAddress + "]",
                                                                             Resources.Message_Title_FirmwareUpdate,
                                                                             MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
@@ -83,14 +83,14 @@ namespace KinosGUI.Firmware_Update
                     MessageBox.Show(this, Resources.FW_Update_Successful_Msg + "\r\n" +
                                                                             " 1." + Resources.FW_RemoteID + " [" + getSystemId.GetSystemIDRemote.RemoteBLEAddress + "] \r\n\r\n" +
                                                                             Resources.FW_Update_Msg_Failure + " 1. " + Resources.FW_Update_Base1Update + " [" + getSystemId.GetSystemIDBase1.Base1BLEAddress + "] \r\n" +
-                                                                            " 2." + Resources.FW_Update_Base1Update + " [" + getSystemId.GetSystemIDBase2.Base2BLEAddress + "]",
+                                                                            " 2." + Resources.FW_Update_Base2Update + " [" + getSystemId.GetSystemIDBase2.Base2BLEAddress + "]",
                                                                             Resources.Message_Title_FirmwareUpdate,
                                                                             MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 else if (isFailed == false && isBase1Downloaded == false && isBase2Downloaded == true && isRemoteFirmwareDownloaded == false)
                 {
                     MessageBox.Show(this, Resources.FW_Update_Successful_Msg + "\r\n" +
-                                                                            " 1." + Resources.FW_Update_Base1Update + " [" + getSystemId.GetSystemIDBase2.Base2BLEAddress + "] \r\n\r\n" +
+                                                                            " 1." + Resources.FW_Update_Base2Update + " [" + getSystemId.GetSystemIDBase2.Base2BLEAddress + "] \r\n\r\n" +
                                                                             Resources.FW_Update_Msg_Failure + "1. " + Resources.FW_Update_Base1Update + " [" + getSystemId.GetSystemIDBase1.Base1BLEAddress + "] \r\n" +
                                                                             " 2. " + Resources.FW_RemoteID + " [" + getSystemId.GetSystemIDRemote.RemoteBLEAddress + "]",
                                                                              Resources.Message_Title_FirmwareUpdate,
@@ -100,7 +100,7 @@ namespace KinosGUI.Firmware_Update
                 {
                     MessageBox.Show(this, Resources.FW_Update_Successful_Msg + "\r\n" +
                                                                             " 1." + Resources.FW_Update_Base1Update + " [" + getSystemId.GetSystemIDBase1.Base1BLEAddress + "] \r\n\r\n" +
-                                                                            Resources.FW_Update_Msg_Failure +" 1." + Resources.FW_Update_Base1Update + " [" + getSystemId.GetSystemIDBase2.Base2BLEAddress + "] \r\n" +
+                                                                            Resources.FW_Update_Msg_Failure +" 1." + Resources.FW_Update_Base2Update + " [" + getSystemId.GetSystemIDBase2.Base2BLEAddress + "] \r\n" +
                                                                             " 2. "  + Resources.FW_RemoteID + " [" + getSystemId.GetSystemIDRemote.RemoteBLEAddress + "]", 
                                                                              Resources.Message_Title_FirmwareUpdate,
                                                                              MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -110,7 +110,7 @@ namespace KinosGUI.Firmware_Update
                     // Every unit failed, so this uses the unsuccessful title text and adds the
                     // closing FW_Update_Unsuccessful_1 line instead of a success list.
                     MessageBox.Show(this, Resources.FW_Update_Unsuccessful + " \r\n" +
-                                                                           " 1." + Resources.FW_Update_Base1Update + " [" + getSystemId.GetSystemIDBase1.Base1BLEAddress +"] \r\n 2." + Resources.FW_Update_Base1Update + 
+                                                                           " 1." + Resources.FW_Update_Base1Update + " [" + getSystemId.GetSystemIDBase1.Base1BLEAddress +"] \r\n 2." + Resources.FW_Update_Base2Update + 
                                                                            " [" + getSystemId.GetSystemIDBase2.Base2BLEAddress + "]\r\n 3." + Resources.FW_RemoteID + 
                                                                            " [" + getSystemId.GetSystemIDRemote.RemoteBLEAddress + "] \r\n " + Resources.FW_Update_Unsuccessful_1,
                                                                             Resources.Message_Title_FirmwareUpdate,
@@ -165,7 +165,7 @@ namespace KinosGUI.Firmware_Update
                  if (isFailed == false && isBase2Downloaded == true   && isRemoteFirmwareDownloaded == true)
                 {
                     MessageBox.Show(this, Resources.FW_Update_Successful_Msg + "\r\n" +
-                                                                            " 1." + Resources.FW_Update_Base1Update + " [" + getSystemId.GetSystemIDBase2.Base2BLEAddress + "] \r\n" +
+                                                                            " 1." + Resources.FW_Update_Base2Update + " [" + getSystemId.GetSystemIDBase2.Base2BLEAddress + "] \r\n" +
                                                                             " 2." + Resources.FW_RemoteID + " [" + getSystemId.GetSystemIDRemote.RemoteBLEAddress + "]",
                                                                             Resources.Message_Title_FirmwareUpdate,
                                                                             MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -173,7 +173,7 @@ namespace KinosGUI.Firmware_Update
                 else if (isFailed == false && isBase2Downloaded == true  && isRemoteFirmwareDownloaded == false)
                 {
                     MessageBox.Show(this, Resources.FW_Update_Successful_Msg + "\r\n" +
-                                                                            " 1." + Resources.FW_Update_Base1Update + " [" + getSystemId.GetSystemIDBase2.Base2BLEAddress + "] \r\n\r\n" +
+                                                                            " 1." + Resources.FW_Update_Base2Update + " [" + getSystemId.GetSystemIDBase2.Base2BLEAddress + "] \r\n\r\n" +
                                                                             Resources.FW_Update_Msg_Failure + "1. " +Resources.FW_RemoteID + " [" + getSystemId.GetSystemIDRemote.RemoteBLEAddress + "]",
                                                                              Resources.Message_Title_FirmwareUpdate,
                                                                              MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -182,14 +182,14 @@ namespace KinosGUI.Firmware_Update
                 {
                     MessageBox.Show(this, Resources.FW_Update_Successful_Msg +" \r\n" +
                                                                             " 1." + Resources.FW_RemoteID + " [" + getSystemId.GetSystemIDRemote.RemoteBLEAddress + "] \r\n\r\n" +
-                                                                            Resources.FW_Update_Msg_Failure + "1. " +  Resources.FW_Update_Base1Update + " [" + getSystemId.GetSystemIDBase2.Base2BLEAddress +"]",
+                                                                            Resources.FW_Update_Msg_Failure + "1. " +  Resources.FW_Update_Base2Update + " [" + getSystemId.GetSystemIDBase2.Base2BLEAddress +"]",
                                                                             Resources.Message_Title_FirmwareUpdate,
                                                                             MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 else if (isFailed == false && isBase2Downloaded == false  && isRemoteFirmwareDownloaded == false)
                 {
                     MessageBox.Show(this, Resources.FW_Update_Unsuccessful +" \r\n"+ 
-                                                                                " 1." + Resources.FW_Update_Base1Update + " [" + getSystemId.GetSystemIDBase2.Base2BLEAddress +"] \r\n"+
+                                                                                " 1." + Resources.FW_Update_Base2Update + " [" + getSystemId.GetSystemIDBase2.Base2BLEAddress +"] \r\n"+
                                                                                 " 2." + Resources.FW_RemoteID + " [" + getSystemId.GetSystemIDRemote.RemoteBLEAddress + "] \r\n " + Resources.FW_Update_Unsuccessful_1,
                                                                             Resources.Message_Title_FirmwareUpdate,
                                                                             MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -203,7 +203,7 @@ namespace KinosGUI.Firmware_Update
                 {
                     MessageBox.Show(this, Resources.FW_Update_Successful_Msg + " \r\n" +
                                                                             " 1." + Resources.FW_Update_Base1Update + " [" + getSystemId.GetSystemIDBase1.Base1BLEAddress + "] \r\n" +
-                                                                            " 2." + Resources.FW_Update_Base1Update + " [" + getSystemId.GetSystemIDBase2.Base2BLEAddress + "]",
+                                                                            " 2." + Resources.FW_Update_Base2Update + " [" + getSystemId.GetSystemIDBase2.Base2BLEAddress + "]",
                                                                             Resources.Message_Title_FirmwareUpdate,
                                                                             MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
@@ -211,14 +211,14 @@ namespace KinosGUI.Firmware_Update
                 {
                     MessageBox.Show(this, Resources.FW_Update_Successful_Msg + " \r\n" +
                                                                             " 1." + Resources.FW_Update_Base1Update + " [" + getSystemId.GetSystemIDBase1.Base1BLEAddress + "] \r\n\r\n" +
-                                                                            Resources.FW_Update_Msg_Failure + "1. " + Resources.FW_Update_Base1Update + " [" + getSystemId.GetSystemIDBase2.Base2BLEAddress + "]",
+                                                                            Resources.FW_Update_Msg_Failure + "1. " + Resources.FW_Update_Base2Update + " [" + getSystemId.GetSystemIDBase2.Base2BLEAddress + "]",
                                                                             Resources.Message_Title_FirmwareUpdate,
                                                                              MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 else if (isFailed == false && isBase1Downloaded == false && isBase2Downloaded == true)
                 {
                     MessageBox.Show(this, Resources.FW_Update_Successful_Msg + " \r\n" +
-                                                                            " 1." + Resources.FW_Update_Base1Update + " [" + getSystemId.GetSystemIDBase2.Base2BLEAddress + "] \r\n\r\n" +
+                                                                            " 1." + Resources.FW_Update_Base2Update + " [" + getSystemId.GetSystemIDBase2.Base2BLEAddress + "] \r\n\r\n" +
                                                                             Resources.FW_Update_Msg_Failure + "1. " + Resources.FW_Update_Base1Update + " [" + getSystemId.GetSystemIDBase1.Base1BLEAddress + "]",
                                                                             Resources.Message_Title_FirmwareUpdate,
                                                                             MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -227,7 +227,7 @@ namespace KinosGUI.Firmware_Update
                 {
                     MessageBox.Show(this, Resources.FW_Update_Unsuccessful + " \r\n" +
                                                                            " 1." + Resources.FW_Update_Base1Update + " [" + getSystemId.GetSystemIDBase1.Base1BLEAddress + "]\r\n" +
-                                                                           " 2." + Resources.FW_Update_Base1Update + " [" + getSystemId.GetSystemIDBase2.Base2BLEAddress + "]\r\n " +
+                                                                           " 2." + Resources.FW_Update_Base2Update + " [" + getSystemId.GetSystemIDBase2.Base2BLEAddress + "]\r\n " +
                                                                          Resources.FW_Update_Unsuccessful_1,
                                                                             Resources.Message_Title_FirmwareUpdate,
                                                                             MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -318,7 +318,7 @@ namespace KinosGUI.Firmware_Update
                 if (Base2Present && isFailed == false && isBase2Downloaded == true)
                 {
                     MessageBox.Show(this, Resources.FW_Update_Successful_Msg + " \r\n" +  
-                                                                            " 1." + Resources.FW_Update_Base1Update + " [" + getSystemId.GetSystemIDBase2.Base2BLEAddress + "] \r\n\r\n" +
+                                                                            " 1." + Resources.FW_Update_Base2Update + " [" + getSystemId.GetSystemIDBase2.Base2BLEAddress + "] \r\n\r\n" +
                                                                             Resources.FW_Update_Msg_Failure + "1. " + Resources.FW_Update_Remote,
                                                                              Resources.Message_Title_FirmwareUpdate,
                                                                              MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -326,7 +326,7 @@ namespace KinosGUI.Firmware_Update
                 else if (Base2Present && isFailed == false && isBase2Downloaded == false)
                 {
                     MessageBox.Show(this, Resources.FW_Update_Unsuccessful + " \r\n" +
-                                                                          " 1." + Resources.FW_Update_Base1Update + " [" + getSystemId.GetSystemIDBase2.Base2BLEAddress + "] \r\n" + Resources.FW_Update_Unsuccessful_1,
+                                                                          " 1." + Resources.FW_Update_Base2Update + " [" + getSystemId.GetSystemIDBase2.Base2BLEAddress + "] \r\n" + Resources.FW_Update_Unsuccessful_1,
                                                                             Resources.Message_Title_FirmwareUpdate,
                                                                             MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }

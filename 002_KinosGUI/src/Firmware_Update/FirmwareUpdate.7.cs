@@ -78,7 +78,6 @@ namespace KinosGUI.Firmware_Update
             else
             {
                 page.SetControl("progBarBase2Update", 0.ToString());
-                page.SetControl("progBarSystem", 0.ToString());
             }
             try
             {
@@ -645,8 +644,8 @@ namespace KinosGUI.Firmware_Update
                         if (!isCondition)
                         {
                             // The µc2 loader is sent only after the µc1 End request went through.
-                            // percentageCount is passed by value, so frames counted inside that
-                            // call are not added back here.
+                            // percentageCount is passed by value, so the µc2 frames counted inside
+                            // that call are added below, before the firmware download.
                             var bLoaderSucceed = Baseµc2RAMLoaderDownload(page, firmwareType, totalNumberPresent, percentageCount);
                             // Cancel is checked right after each nested call, so a cancel raised
                             // inside it also ends this method with false.
@@ -658,7 +657,7 @@ namespace KinosGUI.Firmware_Update
                             {
                                 if (!isFailed)
                                 {
-                                    percentageCount += HexFile.dictBaseµc1RAM.Count;
+                                    percentageCount += HexFile.dictBaseµc2RAM.Count;
                                     var bSucceed = BaseFirmwareDownload(page, firmwareType, totalNumberPresent, percentageCount);
                                     if (userCancelled)
                                     {

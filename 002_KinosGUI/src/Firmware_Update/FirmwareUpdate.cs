@@ -118,8 +118,8 @@ namespace KinosGUI.Firmware_Update
                             }
                         }
                         // Fewer than four .hex files marks the package as incorrect. The method
-                        // returns early, Cancel becomes Close, and the extracted folder is left in
-                        // place.
+                        // returns early, Cancel becomes Close, the update does not start, and the
+                        // extracted folder is left in place.
                         if (hexFileCount < 4)
                         {
                             DisableAllComparisonWindowControl(pg);
@@ -128,6 +128,7 @@ namespace KinosGUI.Firmware_Update
                             pg.SetControl("lbReason", Resources.FW_Update_IncorrectFWPackage);
 
                             this.ifPackageIncorrect = false;
+                            this.valid = false;
 
                             this.btnNext.Enabled = false;
                             this.btnCancel.Text = Resources.Button_Close;
@@ -289,6 +290,8 @@ namespace KinosGUI.Firmware_Update
                             DisableAllComparisonWindowControl(pg);
                             pg.SetControl("lbUpdateInterrupted", Resources.FW_Update_Interrupted);
                             pg.SetControl("lbReason", Resources.FW_Update_ManifestFileIncorrect);
+                            this.valid = false;
+                            return;
                         }
                     }
 
@@ -311,7 +314,8 @@ namespace KinosGUI.Firmware_Update
                     // The package counts as verified only when count equals the number of
                     // extracted files minus the manifest and readme. For example, 6 files
                     // including a manifest and a readme need count 4. If neither branch matches,
-                    // no message is shown, the temp folder is kept and Next stays disabled.
+                    // the package is refused: the reason is shown, the update does not start and
+                    // the temp folder is kept.
                     if (FirmwareUpdate.count == files.Length - 2 && fileFound != false)
                     {
                         pg.SetControl("lbMessage", Resources.FW_Update_PackageVerified);
@@ -319,11 +323,10 @@ namespace KinosGUI.Firmware_Update
                         string FileName = System.IO.Path.GetTempPath();
                         string source = strTempDir;
                         source = source + "\\" + readmeFileName;
-                        // ".txt" is appended to a name that already has an extension. For example,
-                        // "readme.txt" becomes "%TEMP%readme.txt.txt". The copy must come before
-                        // the folder is deleted because the source lies inside it, and overwrite
-                        // lets repeated runs succeed.
-                        FileName = FileName + readmeFileName + ".txt";
+                        // The readme keeps its name: "readme.txt" becomes "%TEMP%readme.txt". The
+                        // copy must come before the folder is deleted because the source lies
+                        // inside it, and overwrite lets repeated runs succeed.
+                        FileName = FileName + readmeFileName;
 
                         System.IO.File.Copy(source, FileName, true);
 
@@ -346,6 +349,13 @@ namespace KinosGUI.Firmware_Update
                         System.IO.Directory.Delete(strTempDir, true);
                         this.btnNext.Text = Resources.Button_Next;
 
+                    }
+                    else
+                    {
+                        DisableAllComparisonWindowControl(pg);
+                        pg.SetControl("lbUpdateInterrupted", Resources.FW_Update_Interrupted);
+                        pg.SetControl("lbReason", Resources.FW_Update_IncorrectFWPackage);
+                        this.valid = false;
                     }
                 }
                 catch (Exception)
@@ -986,7 +996,7 @@ namespace KinosGUI.Firmware_Update
             page.SetControl("lbReason", "true");
             page.SetControl("warningMessage2", "false");
             page.SetControl("warningMessage1", "false");
-            page.SetControl("label1", "false");
+            page.SetControl("label4", "false");
         }
 
         /// <summary>
@@ -998,7 +1008,7 @@ namespace KinosGUI.Firmware_Update
             page.SetControl("lbReason", "false");
             page.SetControl("warningMessage2", "true");
             page.SetControl("warningMessage1", "true");
-            page.SetControl("label1", "true");
+            page.SetControl("label4", "true");
             this.btnCancel.Text = Resources.Button_Cancel;
         }
 

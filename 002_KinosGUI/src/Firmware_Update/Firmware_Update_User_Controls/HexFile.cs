@@ -277,202 +277,6 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
                         }
                         finalHexLine = lstData.ToArray();
                         remainingBytesInFrame = (240 - finalHexLine.Length);
-                        if (i == (srcHexLines.Length - 1)) //last line
-                        {
-                            if (packageManifestFile.BaseFirmware.Name != null)
-                            {
-                                if (filePath.Contains(packageManifestFile.BaseFirmware.Name))
-                                {
-                                    if (dictBaseFW.ContainsKey(tempFrameCounter))
-                                    {
-                                        dictBaseFW[tempFrameCounter] = finalHexLine;
-                                        if (dictBaseFWNumberOfHexFrames.ContainsKey(tempFrameCounter))
-                                        {
-                                            dictBaseFWNumberOfHexFrames[tempFrameCounter] = totalhexLines;
-                                        }
-                                        else
-                                        {
-                                            dictBaseFWNumberOfHexFrames.Add(tempFrameCounter, totalhexLines);
-                                        }
-                                        totalhexLines = 0;
-                                    }
-                                    else
-                                    {
-                                        dictBaseFW.Add(tempFrameCounter, finalHexLine);
-                                        if (dictBaseFWNumberOfHexFrames.ContainsKey(tempFrameCounter))
-                                        {
-                                            dictBaseFWNumberOfHexFrames[tempFrameCounter] = totalhexLines;
-                                        }
-                                        else
-                                        {
-                                            dictBaseFWNumberOfHexFrames.Add(tempFrameCounter, totalhexLines);
-                                        }
-                                        totalhexLines = 0;
-                                    }
-                                }
-                            }
-                            if (packageManifestFile.BaseRAMLoader.Name != null && !µcTwoBasePresent)
-                            {
-                                if (filePath.Contains(packageManifestFile.BaseRAMLoader.Name))
-                                {
-                                    if (dictBaseRAM.ContainsKey(tempFrameCounter))
-                                    {
-                                        dictBaseRAM[tempFrameCounter] = finalHexLine;
-                                        if (dictBaseRAMNumberOfHexFrames.ContainsKey(tempFrameCounter))
-                                        {
-                                            dictBaseRAMNumberOfHexFrames[tempFrameCounter] = totalhexLines;
-                                        }
-                                        else
-                                        {
-                                            dictBaseRAMNumberOfHexFrames.Add(tempFrameCounter, totalhexLines);
-                                        }
-                                        totalhexLines = 0;
-                                    }
-                                    else
-                                    {
-                                        dictBaseRAM.Add(tempFrameCounter, finalHexLine);
-                                        if (dictBaseRAMNumberOfHexFrames.ContainsKey(tempFrameCounter))
-                                        {
-                                            dictBaseRAMNumberOfHexFrames[tempFrameCounter] = totalhexLines;
-                                        }
-                                        else
-                                        {
-                                            dictBaseRAMNumberOfHexFrames.Add(tempFrameCounter, totalhexLines);
-                                        }
-                                        totalhexLines = 0;
-                                    }
-                                }
-                            }
-                            if (packageManifestFile.BaseMicroController1RAMLoader.Name != null && µcTwoBasePresent)
-                            {
-                                if (filePath.Contains(packageManifestFile.BaseMicroController1RAMLoader.Name))
-                                {
-                                    if (dictBaseµc1RAM.ContainsKey(tempFrameCounter))
-                                    {
-                                        dictBaseµc1RAM[tempFrameCounter] = finalHexLine;
-                                        if (dictBaseµc1RAMNumberOfHexFrames.ContainsKey(tempFrameCounter))
-                                        {
-                                            dictBaseµc1RAMNumberOfHexFrames[tempFrameCounter] = totalhexLines;
-                                        }
-                                        else
-                                        {
-                                            dictBaseµc1RAMNumberOfHexFrames.Add(tempFrameCounter, totalhexLines);
-                                        }
-                                        totalhexLines = 0;
-                                    }
-                                    else
-                                    {
-                                        dictBaseµc1RAM.Add(tempFrameCounter, finalHexLine);
-                                        if (dictBaseµc1RAMNumberOfHexFrames.ContainsKey(tempFrameCounter))
-                                        {
-                                            dictBaseµc1RAMNumberOfHexFrames[tempFrameCounter] = totalhexLines;
-                                        }
-                                        else
-                                        {
-                                            dictBaseµc1RAMNumberOfHexFrames.Add(tempFrameCounter, totalhexLines);
-                                        }
-                                        totalhexLines = 0;
-                                    }
-                                }
-                            }
-                            if (packageManifestFile.BaseMicroController2RAMLoader.Name != null && µcTwoBasePresent)
-                            {
-                                if (filePath.Contains(packageManifestFile.BaseMicroController2RAMLoader.Name))
-                                {
-                                    if (dictBaseµc2RAM.ContainsKey(tempFrameCounter))
-                                    {
-                                        dictBaseµc2RAM[tempFrameCounter] = finalHexLine;
-                                        if (dictBaseµc2RAMNumberOfHexFrames.ContainsKey(tempFrameCounter))
-                                        {
-                                            dictBaseµc2RAMNumberOfHexFrames[tempFrameCounter] = totalhexLines;
-                                        }
-                                        else
-                                        {
-                                            dictBaseµc2RAMNumberOfHexFrames.Add(tempFrameCounter, totalhexLines);
-                                        }
-                                        totalhexLines = 0;
-                                    }
-                                    else
-                                    {
-                                        dictBaseµc2RAM.Add(tempFrameCounter, finalHexLine);
-                                        if (dictBaseµc2RAMNumberOfHexFrames.ContainsKey(tempFrameCounter))
-                                        {
-                                            dictBaseµc2RAMNumberOfHexFrames[tempFrameCounter] = totalhexLines;
-                                        }
-                                        else
-                                        {
-                                            dictBaseµc2RAMNumberOfHexFrames.Add(tempFrameCounter, totalhexLines);
-                                        }
-                                        totalhexLines = 0;
-                                    }
-                                }
-                            }
-                            if (packageManifestFile.RemoteFirmware.Name != null)
-                            {
-                                if (filePath.Contains(packageManifestFile.RemoteFirmware.Name))
-                                {
-                                    if (dictRemoteFW.ContainsKey(tempFrameCounter))
-                                    {
-                                        dictRemoteFW[tempFrameCounter] = finalHexLine;
-                                        if (dictRemoteFWNumberOfHexFrames.ContainsKey(tempFrameCounter))
-                                        {
-                                            dictRemoteFWNumberOfHexFrames[tempFrameCounter] = totalhexLines;
-                                        }
-                                        else
-                                        {
-                                            dictRemoteFWNumberOfHexFrames.Add(tempFrameCounter, totalhexLines);
-                                        }
-                                        totalhexLines = 0;
-                                    }
-                                    else
-                                    {
-                                        dictRemoteFW.Add(tempFrameCounter, finalHexLine);
-                                        if (dictRemoteFWNumberOfHexFrames.ContainsKey(tempFrameCounter))
-                                        {
-                                            dictRemoteFWNumberOfHexFrames[tempFrameCounter] = totalhexLines;
-                                        }
-                                        else
-                                        {
-                                            dictRemoteFWNumberOfHexFrames.Add(tempFrameCounter, totalhexLines);
-                                        }
-                                        totalhexLines = 0;
-                                    }
-                                }
-                            }
-
-                            if (packageManifestFile.RemoteRAMLoader.Name != null)
-                            {
-                                if (filePath.Contains(packageManifestFile.RemoteRAMLoader.Name))
-                                {
-                                    if (dictRemoteRAM.ContainsKey(tempFrameCounter))
-                                    {
-                                        dictRemoteRAM[tempFrameCounter] = finalHexLine;
-                                        if (dictRemoteRAMNumberOfHexFrames.ContainsKey(tempFrameCounter))
-                                        {
-                                            dictRemoteRAMNumberOfHexFrames[tempFrameCounter] = totalhexLines;
-                                        }
-                                        else
-                                        {
-                                            dictRemoteRAMNumberOfHexFrames.Add(tempFrameCounter, totalhexLines);
-                                        }
-                                        totalhexLines = 0;
-                                    }
-                                    else
-                                    {
-                                        dictRemoteRAM.Add(tempFrameCounter, finalHexLine);
-                                        if (dictRemoteRAMNumberOfHexFrames.ContainsKey(tempFrameCounter))
-                                        {
-                                            dictRemoteRAMNumberOfHexFrames[tempFrameCounter] = totalhexLines;
-                                        }
-                                        else
-                                        {
-                                            dictRemoteRAMNumberOfHexFrames.Add(tempFrameCounter, totalhexLines);
-                                        }
-                                        totalhexLines = 0;
-                                    }
-                                }
-                            }
-                        }
                     }
                     else
                     {
@@ -680,6 +484,202 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
                             }
                             finalHexLine = lstData.ToArray();
                             totalhexLines = (ushort)(totalhexLines + 1);
+                        }
+                    }
+                    if (i == (srcHexLines.Length - 1)) //last line
+                    {
+                        if (packageManifestFile.BaseFirmware.Name != null)
+                        {
+                            if (filePath.Contains(packageManifestFile.BaseFirmware.Name))
+                            {
+                                if (dictBaseFW.ContainsKey(tempFrameCounter))
+                                {
+                                    dictBaseFW[tempFrameCounter] = finalHexLine;
+                                    if (dictBaseFWNumberOfHexFrames.ContainsKey(tempFrameCounter))
+                                    {
+                                        dictBaseFWNumberOfHexFrames[tempFrameCounter] = totalhexLines;
+                                    }
+                                    else
+                                    {
+                                        dictBaseFWNumberOfHexFrames.Add(tempFrameCounter, totalhexLines);
+                                    }
+                                    totalhexLines = 0;
+                                }
+                                else
+                                {
+                                    dictBaseFW.Add(tempFrameCounter, finalHexLine);
+                                    if (dictBaseFWNumberOfHexFrames.ContainsKey(tempFrameCounter))
+                                    {
+                                        dictBaseFWNumberOfHexFrames[tempFrameCounter] = totalhexLines;
+                                    }
+                                    else
+                                    {
+                                        dictBaseFWNumberOfHexFrames.Add(tempFrameCounter, totalhexLines);
+                                    }
+                                    totalhexLines = 0;
+                                }
+                            }
+                        }
+                        if (packageManifestFile.BaseRAMLoader.Name != null && !µcTwoBasePresent)
+                        {
+                            if (filePath.Contains(packageManifestFile.BaseRAMLoader.Name))
+                            {
+                                if (dictBaseRAM.ContainsKey(tempFrameCounter))
+                                {
+                                    dictBaseRAM[tempFrameCounter] = finalHexLine;
+                                    if (dictBaseRAMNumberOfHexFrames.ContainsKey(tempFrameCounter))
+                                    {
+                                        dictBaseRAMNumberOfHexFrames[tempFrameCounter] = totalhexLines;
+                                    }
+                                    else
+                                    {
+                                        dictBaseRAMNumberOfHexFrames.Add(tempFrameCounter, totalhexLines);
+                                    }
+                                    totalhexLines = 0;
+                                }
+                                else
+                                {
+                                    dictBaseRAM.Add(tempFrameCounter, finalHexLine);
+                                    if (dictBaseRAMNumberOfHexFrames.ContainsKey(tempFrameCounter))
+                                    {
+                                        dictBaseRAMNumberOfHexFrames[tempFrameCounter] = totalhexLines;
+                                    }
+                                    else
+                                    {
+                                        dictBaseRAMNumberOfHexFrames.Add(tempFrameCounter, totalhexLines);
+                                    }
+                                    totalhexLines = 0;
+                                }
+                            }
+                        }
+                        if (packageManifestFile.BaseMicroController1RAMLoader.Name != null && µcTwoBasePresent)
+                        {
+                            if (filePath.Contains(packageManifestFile.BaseMicroController1RAMLoader.Name))
+                            {
+                                if (dictBaseµc1RAM.ContainsKey(tempFrameCounter))
+                                {
+                                    dictBaseµc1RAM[tempFrameCounter] = finalHexLine;
+                                    if (dictBaseµc1RAMNumberOfHexFrames.ContainsKey(tempFrameCounter))
+                                    {
+                                        dictBaseµc1RAMNumberOfHexFrames[tempFrameCounter] = totalhexLines;
+                                    }
+                                    else
+                                    {
+                                        dictBaseµc1RAMNumberOfHexFrames.Add(tempFrameCounter, totalhexLines);
+                                    }
+                                    totalhexLines = 0;
+                                }
+                                else
+                                {
+                                    dictBaseµc1RAM.Add(tempFrameCounter, finalHexLine);
+                                    if (dictBaseµc1RAMNumberOfHexFrames.ContainsKey(tempFrameCounter))
+                                    {
+                                        dictBaseµc1RAMNumberOfHexFrames[tempFrameCounter] = totalhexLines;
+                                    }
+                                    else
+                                    {
+                                        dictBaseµc1RAMNumberOfHexFrames.Add(tempFrameCounter, totalhexLines);
+                                    }
+                                    totalhexLines = 0;
+                                }
+                            }
+                        }
+                        if (packageManifestFile.BaseMicroController2RAMLoader.Name != null && µcTwoBasePresent)
+                        {
+                            if (filePath.Contains(packageManifestFile.BaseMicroController2RAMLoader.Name))
+                            {
+                                if (dictBaseµc2RAM.ContainsKey(tempFrameCounter))
+                                {
+                                    dictBaseµc2RAM[tempFrameCounter] = finalHexLine;
+                                    if (dictBaseµc2RAMNumberOfHexFrames.ContainsKey(tempFrameCounter))
+                                    {
+                                        dictBaseµc2RAMNumberOfHexFrames[tempFrameCounter] = totalhexLines;
+                                    }
+                                    else
+                                    {
+                                        dictBaseµc2RAMNumberOfHexFrames.Add(tempFrameCounter, totalhexLines);
+                                    }
+                                    totalhexLines = 0;
+                                }
+                                else
+                                {
+                                    dictBaseµc2RAM.Add(tempFrameCounter, finalHexLine);
+                                    if (dictBaseµc2RAMNumberOfHexFrames.ContainsKey(tempFrameCounter))
+                                    {
+                                        dictBaseµc2RAMNumberOfHexFrames[tempFrameCounter] = totalhexLines;
+                                    }
+                                    else
+                                    {
+                                        dictBaseµc2RAMNumberOfHexFrames.Add(tempFrameCounter, totalhexLines);
+                                    }
+                                    totalhexLines = 0;
+                                }
+                            }
+                        }
+                        if (packageManifestFile.RemoteFirmware.Name != null)
+                        {
+                            if (filePath.Contains(packageManifestFile.RemoteFirmware.Name))
+                            {
+                                if (dictRemoteFW.ContainsKey(tempFrameCounter))
+                                {
+                                    dictRemoteFW[tempFrameCounter] = finalHexLine;
+                                    if (dictRemoteFWNumberOfHexFrames.ContainsKey(tempFrameCounter))
+                                    {
+                                        dictRemoteFWNumberOfHexFrames[tempFrameCounter] = totalhexLines;
+                                    }
+                                    else
+                                    {
+                                        dictRemoteFWNumberOfHexFrames.Add(tempFrameCounter, totalhexLines);
+                                    }
+                                    totalhexLines = 0;
+                                }
+                                else
+                                {
+                                    dictRemoteFW.Add(tempFrameCounter, finalHexLine);
+                                    if (dictRemoteFWNumberOfHexFrames.ContainsKey(tempFrameCounter))
+                                    {
+                                        dictRemoteFWNumberOfHexFrames[tempFrameCounter] = totalhexLines;
+                                    }
+                                    else
+                                    {
+                                        dictRemoteFWNumberOfHexFrames.Add(tempFrameCounter, totalhexLines);
+                                    }
+                                    totalhexLines = 0;
+                                }
+                            }
+                        }
+
+                        if (packageManifestFile.RemoteRAMLoader.Name != null)
+                        {
+                            if (filePath.Contains(packageManifestFile.RemoteRAMLoader.Name))
+                            {
+                                if (dictRemoteRAM.ContainsKey(tempFrameCounter))
+                                {
+                                    dictRemoteRAM[tempFrameCounter] = finalHexLine;
+                                    if (dictRemoteRAMNumberOfHexFrames.ContainsKey(tempFrameCounter))
+                                    {
+                                        dictRemoteRAMNumberOfHexFrames[tempFrameCounter] = totalhexLines;
+                                    }
+                                    else
+                                    {
+                                        dictRemoteRAMNumberOfHexFrames.Add(tempFrameCounter, totalhexLines);
+                                    }
+                                    totalhexLines = 0;
+                                }
+                                else
+                                {
+                                    dictRemoteRAM.Add(tempFrameCounter, finalHexLine);
+                                    if (dictRemoteRAMNumberOfHexFrames.ContainsKey(tempFrameCounter))
+                                    {
+                                        dictRemoteRAMNumberOfHexFrames[tempFrameCounter] = totalhexLines;
+                                    }
+                                    else
+                                    {
+                                        dictRemoteRAMNumberOfHexFrames.Add(tempFrameCounter, totalhexLines);
+                                    }
+                                    totalhexLines = 0;
+                                }
+                            }
                         }
                     }
                 }

@@ -17,7 +17,7 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
         {
             OpenFileDialog dialog = new OpenFileDialog();
             dialog.Filter = Resources.Filter_Firmware_Package;
-            dialog.InitialDirectory = Environment.SpecialFolder.Desktop.ToString();
+            dialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
             dialog.RestoreDirectory = true;
             dialog.Title = Resources.Message_Title_SelectFirmwarePackage;
             FilePathEventArgs args = new FilePathEventArgs();
