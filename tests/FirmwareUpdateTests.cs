@@ -222,11 +222,6 @@ namespace Tests
             core.Device.BusyAnswersAfterImage = 0;
         }
 
-        private static string Text(Control page, string name)
-        {
-            return Find<Control>(page, name).Text;
-        }
-
         #endregion
 
         [Fact]

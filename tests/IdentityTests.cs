@@ -38,11 +38,6 @@ namespace Tests
             return window;
         }
 
-        private static string Text(Control parent, string name)
-        {
-            return Find<Control>(parent, name).Text;
-        }
-
         #endregion
 
         [Fact]

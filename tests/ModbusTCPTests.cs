@@ -23,6 +23,11 @@ namespace Tests
             return (T)parent.Controls.Find(name, true).First();
         }
 
+        internal static string Text(Control parent, string name)
+        {
+            return Find<Control>(parent, name).Text;
+        }
+
         internal static object Field(object target, string name)
         {
             for (Type type = target.GetType(); type != null; type = type.BaseType)

@@ -189,8 +189,10 @@ namespace AddressTableLib
         /// <summary>Lets the form enable Apply for changed addresses.</summary>
         private void NotifyForm()
         {
-            if (dataManager != null && dataManager.DtmFormControlObject != null)
-                dataManager.DtmFormControlObject.DataSetChanged(changes.Count > 0 || dataManager.GetChangedParameterData().Count > 0, dataManager.IsValid);
+            if (dataManager == null)
+                return;
+            dataManager.HasOtherChanges = changes.Count > 0;
+            dataManager.NotifyForm();
         }
 
         #endregion

@@ -67,6 +67,9 @@ namespace JaldeMex.DtmGuiLibrary
             get { return this; }
         }
 
+        /// <summary>Changes kept outside the parameters (such as edited addresses) that Apply also writes.</summary>
+        internal bool HasOtherChanges { get; set; }
+
         /// <summary>False when an edited value is refused.</summary>
         public bool IsValid
         {
@@ -191,8 +194,17 @@ namespace JaldeMex.DtmGuiLibrary
                 changedParameters.Add(data);
             if (!data.IsChanged)
                 changedParameters.Remove(data);
+            NotifyForm();
+        }
+
+        /// <summary>
+        /// Tells the form whether the data set is modified (changed parameters, other pending
+        /// changes or a refused value) and valid.
+        /// </summary>
+        internal void NotifyForm()
+        {
             if (DtmFormControlObject != null)
-                DtmFormControlObject.DataSetChanged(changedParameters.Count > 0 || !IsValid, IsValid);
+                DtmFormControlObject.DataSetChanged(changedParameters.Count > 0 || HasOtherChanges || !IsValid, IsValid);
         }
 
         #endregion

@@ -85,7 +85,7 @@ namespace JaldeMex.DtmGuiLibrary
         {
             IsOnline = online;
             statusstrip1.Items[1].Text = online ? "Online" : "Offline";
-            DataSetChanged(DataManager.GetChangedParameterData().Count > 0 || !DataManager.IsValid, DataManager.IsValid);
+            DataManager.NotifyForm();
         }
 
         /// <summary>Called whenever the changed set or the validity of the parameters changes.</summary>
