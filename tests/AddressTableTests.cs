@@ -24,7 +24,7 @@ namespace Tests
         }
 
         /// <summary>Types an address into the row of the device, as the user does; false when refused.</summary>
-        private static bool EditAddress(FrameWindow window, string systemTag, string address)
+        internal static bool EditAddress(FrameWindow window, string systemTag, string address)
         {
             DataGridView grid = Grid(window);
             grid.CurrentCell = Row(window, systemTag).Cells[2];

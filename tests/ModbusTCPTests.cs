@@ -190,6 +190,9 @@ namespace Tests
                 Find<RadioButton>(ranges, "radioButtonSingle").PerformClick();
                 TextBox single = Find<TextBox>(ranges, "textBoxSingle");
                 single.Focus();
+                Assert.False(window.Gui.ApplyChanges());
+                Assert.False(Find<Button>(window.Gui, "buttonApply").Enabled);
+                Assert.Equal("R;1;10;", CoreValue(window, "P_ScanConfiguration_ID"));
                 single.Text = "17";
                 Assert.True(window.Gui.ApplyChanges());
                 Assert.Equal("S;17;;", CoreValue(window, "P_ScanConfiguration_ID"));
@@ -203,6 +206,13 @@ namespace Tests
                 max.Focus();
                 max.Text = "200";
                 Assert.True(window.Gui.ApplyChanges());
+                Assert.Equal("R;1;200;", CoreValue(window, "P_ScanConfiguration_ID"));
+
+                max.Text = "300";
+                Find<RadioButton>(ranges, "radioButtonAll").PerformClick();
+                Find<RadioButton>(ranges, "radioButtonRange").PerformClick();
+                Assert.False(window.Gui.ApplyChanges());
+                Assert.False(Find<Button>(window.Gui, "buttonApply").Enabled);
                 Assert.Equal("R;1;200;", CoreValue(window, "P_ScanConfiguration_ID"));
 
                 Find<RadioButton>(ranges, "radioButtonAll").PerformClick();
@@ -245,13 +255,18 @@ namespace Tests
             using (FrameWindow window = Build())
             {
                 TabControl tabs = Find<TabControl>(window.Gui, "tabControl");
+                SelectTab(window, "tabAddressTable");
+                Assert.True(AddressTableTests.EditAddress(window, "DEV_2", "10.0.0.42"));
+                Assert.True(window.Gui.ApplyChanges());
+                window.SendDeviceRemoved("DEV_3");
                 PressKeys(tabs, Keys.Control | Keys.A, Keys.Control | Keys.P);
                 Assert.Equal(5, tabs.TabPages.Count);
-                SelectTab(window, "tabAddressTable");
                 tabs.SelectedIndex = 4;
                 Application.DoEvents();
                 TreeView tree = Find<TreeView>(window.Gui, "treeViewDevices");
                 Assert.Equal(window.Channel.Devices.Count, tree.Nodes.Count);
+                Assert.Null(tree.Nodes["DEV_3"]);
+                Assert.Contains("10.0.0.42", tree.Nodes["DEV_2"].Text);
                 tree.SelectedNode = tree.Nodes["DEV_2"];
                 Assert.Contains(window.Channel.GetParameter("DEV_2").Substring(0, 10), Find<TextBox>(window.Gui, "textBoxUDB").Text.Replace(Environment.NewLine, "\n"));
                 Assert.Equal(window.Channel.GetChannels("DEV_2"), tree.Nodes["DEV_2"].Nodes.Count);

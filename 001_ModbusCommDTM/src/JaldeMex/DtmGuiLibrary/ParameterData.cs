@@ -66,8 +66,11 @@ namespace JaldeMex.DtmGuiLibrary
 
         #region Methods
 
+        /// <summary>The edited value; an unchanged parameter gives the value the DTM holds now.</summary>
         public string GetControlString()
         {
+            if (!IsChanged)
+                lastValue = controlValue = manager.ReadValue(ParameterHandle);
             return controlValue;
         }
 

@@ -28,10 +28,14 @@ namespace JaldeMex.DtmGuiLibrary
             get
             {
                 if (iconStatus == null)
-                    iconStatus = FindIcon(this) ?? new dci();
+                    IconStatus = FindIcon(this) ?? new dci();
                 return iconStatus;
             }
-            set { iconStatus = value; }
+            set
+            {
+                iconStatus = value;
+                iconStatus.StateChanged += IconStatus_StateChanged;
+            }
         }
 
         /// <summary>An optional filter of the values; none is used.</summary>
@@ -150,6 +154,17 @@ namespace JaldeMex.DtmGuiLibrary
             return true;
         }
 
+        /// <summary>
+        /// A control that marks its icon invalid itself marks its parameter invalid, which blocks
+        /// Apply; a valid icon clears that mark again.
+        /// </summary>
+        private void IconStatus_StateChanged(object sender, EventArgs e)
+        {
+            bool invalid = iconStatus.ControlState == ControlState.INVALID;
+            if (parameterData != null && invalid != (parameterData.StatesOverride != null))
+                parameterData.SetStatesOverride(invalid ? new StatesOverride(ControlState.INVALID, ValueState.Invalid, ToolTipState.Invalid, ParameterDataState.Exist, iconStatus.Message) : null);
+        }
+
         private static dci FindIcon(Control parent)
         {
             foreach (Control control in parent.Controls)
@@ -179,8 +194,13 @@ namespace JaldeMex.DtmGuiLibrary
             {
                 controlState = value;
                 Invalidate();
+                if (StateChanged != null)
+                    StateChanged(this, EventArgs.Empty);
             }
         }
+
+        /// <summary>Raised each time the state is set.</summary>
+        internal event EventHandler StateChanged;
 
         public ErrorItem ErrorItem { get; set; }
 

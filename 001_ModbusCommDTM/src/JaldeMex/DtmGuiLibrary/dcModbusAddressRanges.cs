@@ -227,8 +227,16 @@ namespace JaldeMex.DtmGuiLibrary
 		{
 			if (parameterData != null)
 			{
-				// A mode change is written without calling Validate.
-				parameterData.SetControlString(this.GetParaString());
+				// A value out of range marks the control invalid instead of being written; the
+				// boxes of the chosen mode are shown, so that it can be corrected.
+				string para = this.GetParaString();
+				if (para.Equals("E"))
+				{
+					SetMode(radioButtonSingle.Checked ? "S" : "R");
+					IconStatus.ControlState = ControlState.INVALID;
+				}
+				else
+					parameterData.SetControlString(para);
 			}
 		}
 
