@@ -111,15 +111,18 @@ namespace Tests
         [Fact]
         public void MachineSystemChangeReachesTheOtherTabs()
         {
-            using (FrameWindow window = BuildKinos())
+            using (FrameWindow window = BuildKinos("XART8L"))
             {
                 SelectKinosTab(window, "tpAlarmAssignment");
                 SelectKinosTab(window, "tpParameters");
+                Assert.NotEmpty(window.Gui.Controls.Find("P_Relay_Assignment_Button11_plus_7_Name", true));
+                Assert.Empty(window.Gui.Controls.Find("P_Relay_Assignment_Button12_Name", true));
+                Assert.Equal(13, Find<ComboBox>(window.Gui, "P_UOCF_Relay3_ID").Items.Count);
                 ComboBox machineSystem = Find<ComboBox>(window.Gui, "P_Machine_system");
                 machineSystem.SelectedIndex = 1;
-                Assert.Equal(MachineSystem.XART12D_Tandem, Field(window.Gui, "type"));
-                Assert.Equal(MachineSystem.XART12D_Tandem, ((KinosGUI.RelayAssignment)Field(window.Gui, "ctrlRelayAssignment")).SelectedDeviceType);
-                Assert.Equal(MachineSystem.XART12D_Tandem, ((KinosGUI.AlarmAssignment)Field(window.Gui, "ctrlAlarmAssignment")).SelectedDeviceType);
+                Assert.Equal(MachineSystem.XART8L_Tandem, Field(window.Gui, "type"));
+                Assert.Equal(MachineSystem.XART8L_Tandem, ((KinosGUI.RelayAssignment)Field(window.Gui, "ctrlRelayAssignment")).SelectedDeviceType);
+                Assert.Equal(MachineSystem.XART8L_Tandem, ((KinosGUI.AlarmAssignment)Field(window.Gui, "ctrlAlarmAssignment")).SelectedDeviceType);
                 Assert.True(window.Gui.ApplyChanges());
                 Assert.Equal("1", KinosValue(window, "P_Machine_system"));
             }
@@ -149,7 +152,12 @@ namespace Tests
                 SelectKinosTab(window, "tpRLAssignment");
                 DataGridView relays = Find<DataGridView>(window.Gui, "dgvRelays");
                 uint mask = uint.Parse(KinosValue(window, "P_Relay_Assignment_Button1"));
-                relays.Rows[0].Cells[6].Value = true;
+                Rectangle cell = relays.GetCellDisplayRectangle(6, 0, false);
+                MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+                Call(relays, "OnMouseDown", click);
+                Call(relays, "OnMouseUp", click);
+                Call(relays, "OnMouseClick", click);
+                Assert.True(Find<Button>(window.Gui, "buttonApply").Enabled);
                 Find<CheckBox>(window.Gui, "chSelector_Enable").Checked = true;
                 Find<NumericUpDown>(window.Gui, "ncNoPositions").Value = 2;
                 Find<NumericUpDown>(window.Gui, "ncButtonNo").Value = 11;

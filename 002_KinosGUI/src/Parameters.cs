@@ -143,7 +143,8 @@ namespace KinosGUI
                     if (comboBox != null)
                     {
                         parameter definition = GetDefinition(entry.Key);
-                        comboBox.SelectedIndex = Array.FindIndex(definition.enumeration, e => e.value == value);
+                        int index = Array.FindIndex(definition.enumeration, e => e.value == value);
+                        comboBox.SelectedIndex = index < comboBox.Items.Count ? index : -1;
                     }
                     else
                     {
@@ -297,7 +298,11 @@ namespace KinosGUI
             };
             AddRow(heading, null);
 
-            foreach (parameterRef reference in group.parameterRef)
+            // The names of the buttons and the standstill relays of the model only, as on the Relay
+            // assignment tab.
+            IEnumerable<parameterRef> references = group.uniqueID == "Relay_Assignment_ButtonName_ID" ? group.parameterRef.Take(RelayAssignment.GetButtonCount(SelectedDeviceType)) : group.parameterRef;
+            int entryCount = group.uniqueID == "Standstill_Relay_ID" ? RelayAssignment.GetRelayCount(SelectedDeviceType) + 1 : int.MaxValue;
+            foreach (parameterRef reference in references)
             {
                 parameter definition = GetDefinition(reference.uniqueIDRef);
                 ParameterData data;
@@ -312,7 +317,7 @@ namespace KinosGUI
                 if (definition.enumeration.Length > 0)
                 {
                     ComboBox comboBox = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 220 };
-                    comboBox.Items.AddRange(definition.enumeration.Select(e => (object)e.text).ToArray());
+                    comboBox.Items.AddRange(definition.enumeration.Take(entryCount).Select(e => (object)e.text).ToArray());
                     comboBox.SelectedIndexChanged += new EventHandler(editor_ValueChanged);
                     editor = comboBox;
                 }

@@ -73,7 +73,7 @@ namespace KinosGUI
             this.dgvRelays.MultiSelect = false;
             this.dgvRelays.Name = "dgvRelays";
             this.dgvRelays.RowHeadersVisible = false;
-            this.dgvRelays.CurrentCellDirtyStateChanged += new System.EventHandler(this.dgvRelays_CurrentCellDirtyStateChanged);
+            this.dgvRelays.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvRelays_CellContentClick);
             this.dgvRelays.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvRelays_CellValueChanged);
             // 
             // pnlLockGUI

@@ -198,12 +198,12 @@ namespace KinosGUI
             return data == null ? null : data.GetControlString();
         }
 
-        private static int GetButtonCount(MachineSystem machineSystem)
+        internal static int GetButtonCount(MachineSystem machineSystem)
         {
             return (machineSystem == MachineSystem.XART12D_Single || machineSystem == MachineSystem.XART12D_Tandem) ? ButtonCount12 : ButtonCount8;
         }
 
-        private static int GetRelayCount(MachineSystem machineSystem)
+        internal static int GetRelayCount(MachineSystem machineSystem)
         {
             return (machineSystem == MachineSystem.XART8L_Single || machineSystem == MachineSystem.XART8L_Tandem) ? RelayCount8L : RelayCountMax;
         }
@@ -344,14 +344,12 @@ namespace KinosGUI
         #region Event handlers
 
         /// <summary>
-        /// A check box click is committed at once, so CellValueChanged follows.
+        /// A check box click is committed at once, so CellValueChanged follows; Mono does not
+        /// mark the toggled cell dirty, so the edit is committed without asking.
         /// </summary>
-        private void dgvRelays_CurrentCellDirtyStateChanged(object sender, EventArgs e)
+        private void dgvRelays_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (dgvRelays.IsCurrentCellDirty)
-            {
-                dgvRelays.CommitEdit(DataGridViewDataErrorContexts.Commit);
-            }
+            dgvRelays.CommitEdit(DataGridViewDataErrorContexts.Commit);
         }
 
         private void dgvRelays_CellValueChanged(object sender, DataGridViewCellEventArgs e)
