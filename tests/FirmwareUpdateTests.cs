@@ -229,6 +229,7 @@ namespace Tests
         {
             string password = "1234";
             int wizards = 0;
+            Action<FirmwareUpdate> drive = wizard => Button(wizard, "btnCancel").PerformClick();
             using (Dialogs dialogs = new Dialogs(form =>
             {
                 if (form is FirmwareUpdate)
@@ -236,7 +237,7 @@ namespace Tests
                     if (form.Tag == null)
                     {
                         form.Tag = ++wizards;
-                        form.BeginInvoke((MethodInvoker)(() => Find<Button>(form, "btnCancel").PerformClick()));
+                        form.BeginInvoke((MethodInvoker)(() => drive((FirmwareUpdate)form)));
                     }
                     return DialogResult.None;
                 }
@@ -265,6 +266,19 @@ namespace Tests
                 Assert.Equal(1, wizards);
                 Assert.Contains("The password is not correct.", dialogs.Texts);
                 Assert.False(window.KinosCore.StateThreadStopped);
+
+                password = "1234";
+                string zip = Zip(Package("FromFrame"), window);
+                drive = wizard =>
+                {
+                    Choose(wizard, zip);
+                    Next(wizard);
+                    Button(wizard, "btnCancel").PerformClick();
+                };
+                window.SendActiveXMessage(ActiveXMessage.eActiveXMessage.rtMessageStandardUserInterfaceFirmwareUpdate);
+                Assert.Equal(2, wizards);
+                Assert.Contains(Resources.Message_FWUpdateButtonCancelClick, dialogs.Texts);
+                Assert.False(window.KinosCore.StateThreadStopped);
             }
         }
 
@@ -283,7 +297,7 @@ namespace Tests
                 File.AppendAllText(Path.Combine(corrupt, "RemoteFW.hex"), " ");
                 Choose(wizard, Zip(corrupt, window));
                 Assert.True(Find<Label>(page, "lbReason").Visible);
-                Assert.Equal(Resources.FW_Update_IncorrectFWPackage, Text(page, "lbReason"));
+                Assert.Equal(Resources.FW_Update_RemoteFirmwareFileCorrupted, Text(page, "lbReason"));
                 Assert.False(Find<Label>(page, "label4").Visible);
                 Assert.False(Button(wizard, "btnNext").Enabled);
                 Assert.Equal(Resources.Button_Close, Button(wizard, "btnCancel").Text);
@@ -537,28 +551,24 @@ namespace Tests
         public void TandemBasesWithTwoLoadersAndTheRemoteAreUpdated()
         {
             using (Dialogs dialogs = new Dialogs(form => DialogResult.OK))
-            using (FrameWindow window = BuildKinos(prepare: core =>
-            {
-                Tandem(core);
-                core.Device.Base1.FirmwareVersion = new Version(2, 2, 0, 0);
-            }))
+            using (FrameWindow window = BuildKinos(prepare: Tandem))
             {
                 KinosDevice device = window.KinosCore.Device;
                 using (FirmwareUpdate wizard = ToChoosePage(window, Zip(Package("TandemLoaders", true, "02.02.0000.0000"), window)))
                 {
-                    Assert.False(Find<CheckBox>(Page(wizard), "cbBase1Update").Checked);
                     Button(wizard, "btnNext").PerformClick();
                     List<int> progress = new List<int>();
                     Find<Label>(Page(wizard), "lblProgress").TextChanged += (s, e) => progress.Add(int.Parse(((Label)s).Text.TrimEnd('%')));
                     Idle(wizard);
                     Assert.Equal(progress.OrderBy(p => p), progress);
                     Assert.Equal(100, progress.Last());
-                    Assert.Contains(dialogs.Texts, text => text.StartsWith(Resources.FW_Update_Successful_Msg) && text.Contains("1." + Resources.FW_Update_Base2Update + " [C4 7F 51 00 00 12]")
-                        && text.Contains("2." + Resources.FW_RemoteID + " [C4 7F 51 00 00 10]"));
+                    Assert.Contains(dialogs.Texts, text => text.StartsWith(Resources.FW_Update_Successful_Msg) && text.Contains("1." + Resources.FW_Update_Base1Update + " [C4 7F 51 00 00 11]")
+                        && text.Contains("2." + Resources.FW_Update_Base2Update + " [C4 7F 51 00 00 12]") && text.Contains("3." + Resources.FW_RemoteID + " [C4 7F 51 00 00 10]"));
                     Assert.Contains("End RAMLoaderBase2µc2 420 bytes in 2 frames", device.FirmwareEvents);
+                    Assert.Equal(new Version(2, 2, 0, 0), device.Base1.FirmwareVersion);
                     Assert.Equal(new Version(2, 2, 0, 0), device.Base2.FirmwareVersion);
                     Assert.Equal(new Version(2, 2, 0, 0), device.Remote.FirmwareVersion);
-                    Assert.DoesNotContain(device.FirmwareEvents, e => e.Contains("Base1"));
+                    Assert.True(Find<ProgressBar>(Page(wizard), "progBarBase1Update").Visible);
                 }
             }
         }

@@ -68,7 +68,10 @@ namespace KinosGUI.Firmware_Update
                         }
                         else
                         {
-                            page.SetControl("cbBase1Update", "false");
+                            if (CurrentPage != UserControlForm.UpdateProgress)
+                            {
+                                page.SetControl("cbBase1Update", "false");
+                            }
                             if (getSystemID.GetSystemIDBase1.Base1IsValid == (int)Firmware_Update_User_Controls.GetSystemID.TRUEFALSE.TRUE)
                             {
                                 page.SetControl("lblBase1Version", 'V' + getSystemID.GetSystemIDBase1.Base1FWVersion);

@@ -552,6 +552,9 @@ namespace KinosGUI.Firmware_Update
                                 packageManifestVerify = newSerializer1.Deserialize(fileStream) as PackageManifest;
                                 bool isTandemSystem = packageManifestVerify.cbTwoBaseFiles;
 
+                                // The reason of a package that fails as a whole; a corrupted file
+                                // sets its own reason below.
+                                page.SetControl("lbReason", Properties.Resources.FW_Update_IncorrectFWPackage);
                                 foreach (string str in arrFileNames)
                                 {
                                     string md5ForBaseFirmwareFile = string.Empty;
@@ -691,7 +694,6 @@ namespace KinosGUI.Firmware_Update
                                     this.DisableAllWarningWindowControl(page);
                                     page.SetControl("lbUpdateInterrupted", Properties.Resources.FW_Update_Interrupted);
                                     page.SetControl("lbUpdateInterrupted", "true");
-                                    page.SetControl("lbReason", Properties.Resources.FW_Update_IncorrectFWPackage);
 
                                     this.ifPackageIncorrect = false;
                                     btnNext.Enabled = false;

@@ -924,6 +924,8 @@ namespace JaldeMex.DtmGuiLibrary
                         connection.ReadHoldingRegisters("5", "98", out strResponse);
                         FolderBrowseDialog.ShowDialog(this);
                     }
+                    // However the wizard ended, the core's thread runs again once it has closed.
+                    ResumeCoreThread();
                 }
                 else
                 {
@@ -938,8 +940,8 @@ namespace JaldeMex.DtmGuiLibrary
         }
 
         /// <summary>
-        /// Undoes the stop of the core's thread on the exits that never open the wizard; the
-        /// wizard undoes it itself.
+        /// Undoes the stop of the core's thread when the firmware update ends, whether the wizard
+        /// was opened or not.
         /// </summary>
         private void ResumeCoreThread()
         {
