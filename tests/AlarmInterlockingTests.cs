@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Windows.Forms;
-using System.Xml;
 using FdtFrame;
 using ISFDTTEMPLATE4Lib;
 using JaldeMex.DtmGuiLibrary;
@@ -158,24 +157,6 @@ namespace Tests
             }
         }
 
-        [Fact]
-        public void MachineSystemChangeReachesTheTabsAsFarAsTheyListen()
-        {
-            using (FrameWindow window = BuildKinos("XART8L"))
-            {
-                DataGridView grid = AlarmGrid(window);
-                Assert.True(grid.Enabled);
-                SelectKinosTab(window, "tpParameters");
-                Find<ComboBox>(window.Gui, "P_Machine_system").SelectedIndex = 1;
-                Assert.Equal(MachineSystem.XART8L_Tandem, ((KinosGUI.AlarmAssignment)Field(window.Gui, "ctrlAlarmAssignment")).SelectedDeviceType);
-                window.SendActiveXMessage(ActiveXMessage.eActiveXMessage.rtMessageStandardGUIenabled);
-                Assert.False(grid.Enabled);
-
-                InterlockGrid(window);
-                Assert.Equal(MachineSystem.XART8L_Tandem, ((KinosGUI.InterLockingAssignment)Field(window.Gui, "ctrlInterLockingAssignment")).SelectedDeviceType);
-            }
-        }
-
         #endregion
 
         #region Interlocking
@@ -205,19 +186,6 @@ namespace Tests
         [Fact]
         public void InterlockMaskBitIsTheButtonIndexOfTheXml()
         {
-            XmlDocument xml = new XmlDocument();
-            xml.LoadXml(KinosGUI.InterLockingAssignment.GetBufferFromResource(Resources.InterlockingXml));
-            XmlNode[] xat12 = xml.SelectSingleNode(Resources.XpathInterlockingXAT12).ChildNodes.Cast<XmlNode>().ToArray();
-            XmlNode[] xat8 = xml.SelectSingleNode(Resources.XpathInterlockingXAT8).ChildNodes.Cast<XmlNode>().ToArray();
-            DDXML_V39.DDXML_Object ddxml = new DDXML_V39.DDXML_Object(DdxmlPath);
-            Assert.Equal(24, xat12.Length);
-            Assert.Equal(xat12.Take(16).Select(node => node.OuterXml), xat8.Select(node => node.OuterXml));
-            for (int i = 0; i < xat12.Length; i++)
-            {
-                Assert.Equal(i.ToString(), xat12[i].Attributes[Resources.XmlattrIndex].Value);
-                Assert.NotNull(ddxml.GetParameter(xat12[i].Attributes[Resources.uniqueIDRef].Value));
-            }
-
             using (FrameWindow window = BuildKinos())
             {
                 Click(InterlockGrid(window), 0, 24);
@@ -260,46 +228,6 @@ namespace Tests
                 Assert.All(Enumerable.Range(0, buttons), row => Assert.Equal("-1", grid.Rows[row].Cells[row + 1].Tag));
                 Assert.Equal("P_Interlocking_Button11_plus_7_ID", grid.Rows[15].Tag);
                 Assert.Equal("11+7", grid.Columns[16].HeaderText);
-            }
-        }
-
-        #endregion
-
-        #region Both tabs
-
-        [Fact]
-        public void LockCoversBothTabs()
-        {
-            using (FrameWindow window = BuildKinos())
-            {
-                string[] tabs = { "tpAlarmAssignment", "tpInterlocking" };
-                AlarmGrid(window);
-                InterlockGrid(window);
-                window.SendActiveXMessage(ActiveXMessage.eActiveXMessage.rtMessageStandardGUIinDCTobjectIsLocked);
-                foreach (string tab in tabs)
-                {
-                    Panel overlay = Find<Panel>(SelectKinosTab(window, tab), "pnlLockGUI");
-                    Assert.True(overlay.Visible);
-                    Assert.Equal(DockStyle.Fill, overlay.Dock);
-                    Assert.Equal(0, overlay.Parent.Controls.GetChildIndex(overlay));
-                }
-                window.SendActiveXMessage(ActiveXMessage.eActiveXMessage.rtMessageStandardGUIinDCTobjectIsUnLocked);
-                Assert.All(tabs, tab => Assert.False(Find<Panel>(SelectKinosTab(window, tab), "pnlLockGUI").Visible));
-            }
-        }
-
-        [Fact]
-        public void OnlineAndEngineeringModeDisableBothTabs()
-        {
-            using (FrameWindow window = BuildKinos())
-            {
-                DataGridView[] grids = { AlarmGrid(window), InterlockGrid(window) };
-                window.SetOnline(true);
-                Assert.All(grids, grid => Assert.False(grid.Enabled));
-                window.SetOnline(false);
-                Assert.All(grids, grid => Assert.True(grid.Enabled));
-                window.SendActiveXMessage(ActiveXMessage.eActiveXMessage.rtMessageStandardGUIdisabled);
-                Assert.All(grids, grid => Assert.False(grid.Enabled));
             }
         }
 

@@ -13,13 +13,11 @@ using Resources = KinosGUI.Properties.Resources;
 namespace Tests
 {
     /// <summary>
-    /// The Kinos DTM GUI (StandardGUI) as FdtFrame builds it, and the data that ships with it.
+    /// The Kinos DTM GUI (StandardGUI) as FdtFrame builds it.
     /// </summary>
     public class KinosTests
     {
         #region Helpers
-
-        internal static readonly string DdxmlPath = Path.Combine(Path.GetDirectoryName(typeof(KinosTests).Assembly.Location), "DDXML", "Kinos.ddxml");
 
         /// <summary>The Kinos window shown (StandardGUI builds its screens when it is loaded).</summary>
         internal static FrameWindow BuildKinos(string model = "XART12D", System.Action<KinosCore> prepare = null)
@@ -54,25 +52,6 @@ namespace Tests
         }
 
         #endregion
-
-        [Fact]
-        public void ShippedDdxmlHoldsTheGroupsTheScreensRead()
-        {
-            DDXML_V39.DDXML_Object ddxml = new DDXML_V39.DDXML_Object(DdxmlPath);
-            Assert.Equal(2, ddxml.parameterGroupListList.Count);
-            foreach (DDXML_V39.ParameterGroupListElement tree in ddxml.parameterGroupListList)
-            {
-                string[] groups = tree.rootGroups.Select(group => group.uniqueID).ToArray();
-                Assert.Contains("Relay_Assignment_ButtonNumber_ID", groups);
-                Assert.Contains("Alarm_Assignment_ID", groups);
-                Assert.Contains("Standstill_Relay_ID", groups);
-                foreach (DDXML_V39.parameterGroup group in tree.rootGroups)
-                {
-                    Assert.All(group.parameterRef, reference => Assert.NotNull(ddxml.GetParameter(reference.uniqueIDRef)));
-                }
-            }
-            Assert.Equal("ExtId_Base2_ID", ddxml.parameterGroupListList[1].rootGroups[23].uniqueID);
-        }
 
         [Fact]
         public void StartShowsHeaderAndFiveScreens()

@@ -15,22 +15,8 @@ namespace FdtFrame
     /// The Kinos DTM core: the DDXML parameters with id, handle, data type, label, enumeration and a
     /// text value; the IKinos members with their state; one connection (index 0) to the device.
     /// </summary>
-    public class KinosCore : Jigfdt.Fdt100.IDtm, IKinos, IisFdtBaseDTM, IisFdtParameterHandler4, IisFdtConnectionManagement
+    public class KinosCore : ParameterStore, Jigfdt.Fdt100.IDtm, IKinos, IisFdtBaseDTM, IisFdtConnectionManagement
     {
-        #region Nested types
-
-        /// <summary>
-        /// One parameter of the core: its DDXML declaration and its value. The handle is its
-        /// 1-based position in the list.
-        /// </summary>
-        private class Parameter
-        {
-            public DDXML_V39.parameter Definition;
-            public string Value;
-        }
-
-        #endregion
-
         #region Constants
 
         /// <summary>The file name of the DDXML, in DdxmlFolder.</summary>
@@ -73,7 +59,6 @@ namespace FdtFrame
 
         #region Fields
 
-        private readonly List<Parameter> parameters = new List<Parameter>();
         private readonly object fdtContainer;
         private readonly string systemTag;
         private readonly KinosModbusService connection;
@@ -103,8 +88,12 @@ namespace FdtFrame
             foreach (DDXML_V39.parameter definition in Ddxml.parameterList)
             {
                 Parameter parameter = new Parameter();
-                parameter.Definition = definition;
+                parameter.Id = definition.uniqueID;
+                parameter.DataType = definition.dataType;
+                parameter.Label = definition.label;
+                parameter.Enumeration = definition.enumeration.Length == 0 ? null : definition.enumeration.Select(e => e.value + "=" + e.text).ToArray();
                 parameter.Value = definition.defaultValue;
+                parameter.Accepts = definition.IsValidValue;
                 parameters.Add(parameter);
             }
             Find("P_DdXmlFileName").Value = DdxmlFileName;
@@ -193,7 +182,7 @@ namespace FdtFrame
         /// <returns>True when the parameter existed</returns>
         public bool RemoveParameter(string parameterId)
         {
-            return parameters.RemoveAll(p => p.Definition.uniqueID == parameterId) > 0;
+            return parameters.RemoveAll(p => p.Id == parameterId) > 0;
         }
 
         /// <summary>
@@ -212,7 +201,7 @@ namespace FdtFrame
                 List<Parameter> fields = CardFields(IdentityCards[card]);
                 foreach (Parameter field in fields)
                 {
-                    string name = field.Definition.uniqueID.Substring(prefix.Length);
+                    string name = field.Id.Substring(prefix.Length);
                     ulong value = name == "Card_Size_ID" ? (ulong)fields.Sum(f => BitSize(f) / 8) : IdentityCardExample[name] + (ulong)card;
                     field.Value = value.ToString(CultureInfo.InvariantCulture);
                 }
@@ -283,9 +272,9 @@ namespace FdtFrame
             {
                 error = KcfVersionChangeRefusal;
             }
-            else if (parameter == null || !parameter.Definition.IsValidValue(newKcfVersion))
+            else if (parameter == null || !parameter.Accepts(newKcfVersion))
             {
-                string[] known = parameter == null ? new string[0] : parameter.Definition.enumeration.Select(e => e.value).ToArray();
+                string[] known = parameter == null ? new string[0] : parameter.Enumeration.Select(e => e.Split('=')[0]).ToArray();
                 error = "Unknown KCF version '" + newKcfVersion + "' (known: " + string.Join(", ", known) + ")";
             }
             else
@@ -330,76 +319,6 @@ namespace FdtFrame
 
         #endregion
 
-        #region IisFdtParameterHandler4 Members
-
-        public object GetParameterHandleList()
-        {
-            int[] handles = new int[parameters.Count];
-            for (int i = 0; i < handles.Length; i++)
-            {
-                handles[i] = i + 1;
-            }
-            return handles;
-        }
-
-        /// <summary>
-        /// The handle of a parameter id; 0 when the id is unknown.
-        /// </summary>
-        public int GetParameterHandle(string parameterId)
-        {
-            int index = parameters.FindIndex(p => p.Definition.uniqueID == parameterId);
-            return index + 1;
-        }
-
-        public string GetParameterId(int handle)
-        {
-            return Get(handle).Definition.uniqueID;
-        }
-
-        public string GetParameterDataType(int handle)
-        {
-            return Get(handle).Definition.dataType;
-        }
-
-        public string GetParameterLabel(int handle)
-        {
-            return Get(handle).Definition.label;
-        }
-
-        public object GetParameterEnumeration(int handle)
-        {
-            return Get(handle).Definition.GetEnumeration();
-        }
-
-        public string GetParameterValue(int handle)
-        {
-            return Get(handle).Value;
-        }
-
-        /// <summary>
-        /// Stores the value; returns 1 when written, 0 for an unknown handle or a value the DDXML
-        /// does not allow.
-        /// </summary>
-        public int SetParameterValue(int handle, string value)
-        {
-            if (handle < 1 || handle > parameters.Count)
-            {
-                Console.WriteLine("SetParameterValue unknown handle " + handle);
-                return 0;
-            }
-            Parameter parameter = parameters[handle - 1];
-            if (!parameter.Definition.IsValidValue(value))
-            {
-                Console.WriteLine("SetParameterValue " + parameter.Definition.uniqueID + " = " + value + " refused");
-                return 0;
-            }
-            parameter.Value = value;
-            Console.WriteLine("SetParameterValue " + parameter.Definition.uniqueID + " = " + value);
-            return 1;
-        }
-
-        #endregion
-
         #region IisFdtConnectionManagement Members
 
         public int GetConnectionCount()
@@ -436,11 +355,6 @@ namespace FdtFrame
 
         #region Helpers
 
-        private Parameter Find(string parameterId)
-        {
-            return parameters.Find(p => p.Definition.uniqueID == parameterId);
-        }
-
         /// <summary>
         /// The fields of an identification card: the parameters of its V2 DDXML group, in order.
         /// </summary>
@@ -454,7 +368,7 @@ namespace FdtFrame
         /// <summary>The width in bits of a card field's integer data type.</summary>
         private static int BitSize(Parameter field)
         {
-            switch (field.Definition.dataType)
+            switch (field.DataType)
             {
                 case "UInt16":
                     return 16;
@@ -463,15 +377,8 @@ namespace FdtFrame
                 case "UInt64":
                     return 64;
                 default:
-                    throw new NotSupportedException("A card field of type " + field.Definition.dataType + ": " + field.Definition.uniqueID);
+                    throw new NotSupportedException("A card field of type " + field.DataType + ": " + field.Id);
             }
-        }
-
-        private Parameter Get(int handle)
-        {
-            if (handle < 1 || handle > parameters.Count)
-                throw new ArgumentOutOfRangeException("handle", handle, "Unknown parameter handle");
-            return parameters[handle - 1];
         }
 
         #endregion

@@ -129,12 +129,6 @@ namespace FdtFrame
         /// <summary>False makes the device silent: its connection then reports a lost packet.</summary>
         public bool Responding { get; set; }
 
-        /// <summary>The holding registers; index = zero-based address.</summary>
-        public ushort[] HoldingRegisters
-        {
-            get { return holdingRegisters; }
-        }
-
         /// <summary>
         /// The requests received, oldest first, each as "FC03 start quantity", "FC16 start hex" or
         /// "FC43 code objectId", followed by " -> OK" or " -> exception n".

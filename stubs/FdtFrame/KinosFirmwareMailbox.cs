@@ -330,17 +330,19 @@ namespace FdtFrame
         {
             lock (firmwareLock)
             {
-                ActionField action;
-                FWDeviceType type;
-                int size;
                 if (start == FirmwareFrameRegister)
                 {
                     return Busy("Frame") ? ServerDeviceBusy : TakeFrame(data);
                 }
-                if (!FWUpdateRequest.TryParse(data, out action, out type, out size))
+                // A request: the action, the session or image, and the image size as a 32-bit
+                // number, least significant byte first.
+                if (data.Length != 6 || !Enum.IsDefined(typeof(ActionField), data[0]) || !Enum.IsDefined(typeof(FWDeviceType), data[1]))
                 {
                     return Refuse("Request " + BitConverter.ToString(data), GetFailureReason.InconsistentData);
                 }
+                ActionField action = (ActionField)data[0];
+                FWDeviceType type = (FWDeviceType)data[1];
+                int size = BitConverter.ToInt32(data, 2);
                 string request = action + " " + type;
                 if (Busy(request))
                     return ServerDeviceBusy;

@@ -81,21 +81,6 @@ namespace FdtFrame
             get { return devices.AsReadOnly(); }
         }
 
-        /// <summary>
-        /// The file of the open log, null while logging is off.
-        /// </summary>
-        public string LogFile
-        {
-            get { return logWriter == null ? null : logFile; }
-        }
-
-        /// <summary>
-        /// The mode of the open log, 0 while logging is off.
-        /// </summary>
-        public short LogMode
-        {
-            get { return logWriter == null ? (short)0 : logMode; }
-        }
 
         #endregion
 

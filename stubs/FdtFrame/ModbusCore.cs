@@ -12,27 +12,10 @@ namespace FdtFrame
     /// The Modbus TCP DTM core: parameters with id, handle, data type, label, enumeration and a
     /// text value; the communication channel; the frame that hosts it.
     /// </summary>
-    public class ModbusCore : Jigfdt.Fdt100.IDtm, IMBTCP_Core, IisFdtBaseDTM, IisFdtParameterHandler4
+    public class ModbusCore : ParameterStore, Jigfdt.Fdt100.IDtm, IMBTCP_Core, IisFdtBaseDTM
     {
-        #region Nested types
-
-        /// <summary>
-        /// One parameter of the core. The handle is its 1-based position in the list.
-        /// </summary>
-        private class Parameter
-        {
-            public string Id;
-            public string DataType;
-            public string Label;
-            public string[] Enumeration;
-            public string Value;
-        }
-
-        #endregion
-
         #region Fields
 
-        private readonly List<Parameter> parameters = new List<Parameter>();
         private readonly object fdtContainer;
         private readonly ModbusChannel channel;
         private readonly string systemTag;
@@ -135,71 +118,15 @@ namespace FdtFrame
 
         #region IisFdtParameterHandler4 Members
 
-        public object GetParameterHandleList()
-        {
-            int[] handles = new int[parameters.Count];
-            for (int i = 0; i < handles.Length; i++)
-            {
-                handles[i] = i + 1;
-            }
-            return handles;
-        }
-
-        /// <summary>
-        /// The handle of a parameter id; 0 when the id is unknown.
-        /// </summary>
-        public int GetParameterHandle(string parameterId)
-        {
-            int index = parameters.FindIndex(p => p.Id == parameterId);
-            return index + 1;
-        }
-
-        public string GetParameterId(int handle)
-        {
-            return Get(handle).Id;
-        }
-
-        public string GetParameterDataType(int handle)
-        {
-            return Get(handle).DataType;
-        }
-
-        public string GetParameterLabel(int handle)
-        {
-            return Get(handle).Label;
-        }
-
-        public object GetParameterEnumeration(int handle)
-        {
-            string[] enumeration = Get(handle).Enumeration;
-            return enumeration == null ? null : (string[])enumeration.Clone();
-        }
-
         /// <summary>
         /// The value as text. The address table is built from the channel's devices on every read.
         /// </summary>
-        public string GetParameterValue(int handle)
+        public override string GetParameterValue(int handle)
         {
             Parameter parameter = Get(handle);
             if (parameter.Id == "P_AddressTable_ID")
                 return channel.GetAddressTableXml();
             return parameter.Value;
-        }
-
-        /// <summary>
-        /// Stores the value; returns 1 when written, 0 for an unknown handle.
-        /// </summary>
-        public int SetParameterValue(int handle, string value)
-        {
-            if (handle < 1 || handle > parameters.Count)
-            {
-                Console.WriteLine("SetParameterValue unknown handle " + handle);
-                return 0;
-            }
-            Parameter parameter = parameters[handle - 1];
-            parameter.Value = value;
-            Console.WriteLine("SetParameterValue " + parameter.Id + " = " + value);
-            return 1;
         }
 
         #endregion
@@ -215,13 +142,6 @@ namespace FdtFrame
             parameter.Enumeration = enumeration;
             parameter.Value = value;
             parameters.Add(parameter);
-        }
-
-        private Parameter Get(int handle)
-        {
-            if (handle < 1 || handle > parameters.Count)
-                throw new ArgumentOutOfRangeException("handle", handle, "Unknown parameter handle");
-            return parameters[handle - 1];
         }
 
         #endregion

@@ -25,12 +25,6 @@ namespace ISFDTTEMPLATE4Lib
         /// <summary>Writes a value; 1 = written.</summary>
         int SetParameterValue(int handle, string value);
     }
-
-    /// <summary>The ActiveX message sink of the GUI.</summary>
-    public interface IisFdtActiveX4
-    {
-        void ActiveXMessage(object vMessage, object vData);
-    }
 }
 
 namespace ISFDTTEMPLATE4Lib

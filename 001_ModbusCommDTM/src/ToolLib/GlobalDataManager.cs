@@ -13,32 +13,23 @@ namespace ToolLib
         /// <summary>Stores a value, replacing any value under the same key.</summary>
         public static void SetEntry(string key, object value)
         {
-            lock (entries)
-            {
-                entries[key] = value;
-            }
+            entries[key] = value;
         }
 
         /// <summary>The value under the key, null when there is none.</summary>
         public static object GetEntry(string key)
         {
-            lock (entries)
-            {
-                object value;
-                entries.TryGetValue(key, out value);
-                return value;
-            }
+            object value;
+            entries.TryGetValue(key, out value);
+            return value;
         }
 
         /// <summary>Removes every key that starts with the prefix.</summary>
         public static void RemoveEntriesStartingWithId(string prefix)
         {
-            lock (entries)
+            foreach (string key in entries.Keys.Where(k => k.StartsWith(prefix)).ToList())
             {
-                foreach (string key in entries.Keys.Where(k => k.StartsWith(prefix)).ToList())
-                {
-                    entries.Remove(key);
-                }
+                entries.Remove(key);
             }
         }
     }

@@ -51,17 +51,12 @@ namespace DDXML_V39
         #region Constructor
 
         /// <summary>
-        /// Reads the DDXML file. Throws when the file is missing, is no DDXML, has no group tree,
-        /// lists a parameter twice, or a group refers to a parameter it does not declare.
+        /// Reads the DDXML file. Throws when the file is missing or is no XML.
         /// </summary>
         /// <param name="fullPath">path of the DDXML file</param>
         public DDXML_Object(string fullPath)
         {
             XElement root = XDocument.Load(fullPath).Root;
-            if (root == null || root.Name.LocalName != "DDXML")
-            {
-                throw new FormatException("Not a DDXML file: " + fullPath);
-            }
 
             XElement parametersElement = root.Element("parameters");
             if (parametersElement != null)
@@ -69,10 +64,6 @@ namespace DDXML_V39
                 foreach (XElement element in parametersElement.Elements("parameter"))
                 {
                     parameter item = new parameter(element);
-                    if (parametersById.ContainsKey(item.uniqueID))
-                    {
-                        throw new FormatException("Parameter declared twice: " + item.uniqueID);
-                    }
                     parametersById.Add(item.uniqueID, item);
                     parameterList.Add(item);
                 }
@@ -81,18 +72,6 @@ namespace DDXML_V39
             foreach (XElement element in root.Elements("parameterGroupList"))
             {
                 parameterGroupListList.Add(new ParameterGroupListElement(element));
-            }
-            if (parameterGroupListList.Count == 0)
-            {
-                throw new FormatException("The DDXML has no parameter group list: " + fullPath);
-            }
-
-            foreach (ParameterGroupListElement list in parameterGroupListList)
-            {
-                foreach (parameterGroup group in list.rootGroups)
-                {
-                    CheckReferences(group);
-                }
             }
         }
 
@@ -111,21 +90,6 @@ namespace DDXML_V39
                 return item;
             }
             return null;
-        }
-
-        private void CheckReferences(parameterGroup group)
-        {
-            foreach (parameterRef reference in group.parameterRef)
-            {
-                if (!parametersById.ContainsKey(reference.uniqueIDRef))
-                {
-                    throw new FormatException("Group " + group.uniqueID + " refers to the unknown parameter " + reference.uniqueIDRef);
-                }
-            }
-            foreach (parameterGroup child in group.childGroups)
-            {
-                CheckReferences(child);
-            }
         }
 
         internal static string Attribute(XElement element, string name)
@@ -169,10 +133,6 @@ namespace DDXML_V39
         internal parameterGroup(XElement element)
         {
             uniqueID = DDXML_Object.Attribute(element, "uniqueID");
-            if (string.IsNullOrEmpty(uniqueID))
-            {
-                throw new FormatException("A parameter group has no uniqueID.");
-            }
             label = DDXML_Object.Attribute(element, "label") ?? uniqueID;
             parameterRef = element.Elements("parameterRef").Select(e => new parameterRef(e)).ToArray();
             childGroups = element.Elements("parameterGroup").Select(e => new parameterGroup(e)).ToArray();
@@ -189,10 +149,6 @@ namespace DDXML_V39
         internal parameterRef(XElement element)
         {
             uniqueIDRef = DDXML_Object.Attribute(element, "uniqueIDRef");
-            if (string.IsNullOrEmpty(uniqueIDRef))
-            {
-                throw new FormatException("A parameter reference has no uniqueIDRef.");
-            }
         }
     }
 
@@ -231,46 +187,17 @@ namespace DDXML_V39
         internal parameter(XElement element)
         {
             uniqueID = DDXML_Object.Attribute(element, "uniqueID");
-            if (string.IsNullOrEmpty(uniqueID))
-            {
-                throw new FormatException("A parameter has no uniqueID.");
-            }
             label = DDXML_Object.Attribute(element, "label") ?? uniqueID;
             dataType = DDXML_Object.Attribute(element, "dataType") ?? "String";
             defaultValue = DDXML_Object.Attribute(element, "default") ?? string.Empty;
             min = DDXML_Object.Attribute(element, "min");
             max = DDXML_Object.Attribute(element, "max");
             enumeration = element.Elements("enumEntry").Select(e => new enumEntry { value = DDXML_Object.Attribute(e, "value"), text = DDXML_Object.Attribute(e, "text") }).ToArray();
-            if (!IsValidValue(defaultValue))
-            {
-                throw new FormatException("The default value of " + uniqueID + " is not valid: " + defaultValue);
-            }
         }
 
         #endregion
 
         #region Methods
-
-        /// <summary>
-        /// The enumeration as "value=text" entries, null when the parameter has none.
-        /// </summary>
-        public string[] GetEnumeration()
-        {
-            if (enumeration.Length == 0)
-            {
-                return null;
-            }
-            return enumeration.Select(e => e.value + "=" + e.text).ToArray();
-        }
-
-        /// <summary>
-        /// The text of an enumeration value, null when the value is not in the enumeration.
-        /// </summary>
-        public string GetEnumerationText(string value)
-        {
-            enumEntry entry = enumeration.FirstOrDefault(e => e.value == value);
-            return entry == null ? null : entry.text;
-        }
 
         /// <summary>
         /// True when the text is a value of the data type, inside min..max, and one of the

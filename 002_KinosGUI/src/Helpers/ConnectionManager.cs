@@ -8,6 +8,7 @@ using System.Windows;
 
 using ISFDTTEMPLATE4Lib;
 using JaldeMex.DtmGuiLibrary;
+using Syncfusion.XlsIO;
 
 #endregion
 namespace KinosGUI.Helpers

@@ -1,4 +1,5 @@
 using System;
+using Syncfusion.XlsIO;
 
 namespace KinosGUI.Helpers
 {

@@ -51,16 +51,13 @@ namespace JaldeMex.DtmGuiLibrary
         }
 
         /// <summary>
-        /// Sends the message to the frame's message window; without a frame it is shown in a box.
+        /// Sends the message to the frame's message window.
         /// </summary>
         public void ErrorOutput(string message, string title, int buttons, int icon)
         {
             Jigfdt.Fdt100.IDtmEvents events = FdtContainer as Jigfdt.Fdt100.IDtmEvents;
             IisFdtBaseDTM core = Dtm as IisFdtBaseDTM;
-            if (events != null)
-                events.OnErrorMessage(core == null ? string.Empty : core.GetSystemTag(), title + ": " + message);
-            else
-                System.Windows.Forms.MessageBox.Show(message, title, (System.Windows.Forms.MessageBoxButtons)buttons, (System.Windows.Forms.MessageBoxIcon)icon);
+            events.OnErrorMessage(core == null ? string.Empty : core.GetSystemTag(), title + ": " + message);
         }
 
         public IEnumerable<int> GetParameterHandleList()

@@ -252,8 +252,7 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
         }
 
         /// <summary>
-        /// 0 and the maximum are positions; other numbers are added. The result is kept within the
-        /// range of the bar.
+        /// 0 and the maximum are positions; other numbers are added.
         /// </summary>
         private void SetProgress(string value)
         {
@@ -283,7 +282,7 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
             {
                 newValue = this.progressBarSystemInfo.Value + number;
             }
-            this.progressBarSystemInfo.Value = Math.Max(this.progressBarSystemInfo.Minimum, Math.Min(this.progressBarSystemInfo.Maximum, newValue));
+            this.progressBarSystemInfo.Value = newValue;
         }
 
         /// <summary>

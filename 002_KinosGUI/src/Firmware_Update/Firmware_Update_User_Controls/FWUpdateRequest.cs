@@ -1,4 +1,3 @@
-using System;
 using System.Text;
 
 namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
@@ -14,30 +13,6 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
     /// </summary>
     public class FWUpdateRequest
     {
-        #region Layout
-
-        /// <summary>
-        /// Number of bytes of a request.
-        /// </summary>
-        public const int Length = 6;
-
-        /// <summary>
-        /// Index of the action byte.
-        /// </summary>
-        public const int ActionIndex = 0;
-
-        /// <summary>
-        /// Index of the device type byte.
-        /// </summary>
-        public const int DeviceTypeIndex = 1;
-
-        /// <summary>
-        /// Index of the least significant byte of the size.
-        /// </summary>
-        public const int SizeIndex = 2;
-
-        #endregion
-
         #region Public Methods
 
         /// <summary>
@@ -49,18 +24,13 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
         /// <returns>The request bytes</returns>
         public byte[] GetBytes(ActionField action, FWDeviceType deviceType, int size)
         {
-            if (size < 0)
-            {
-                throw new ArgumentOutOfRangeException("size", size, "The size of an image cannot be negative.");
-            }
-
-            byte[] request = new byte[Length];
-            request[ActionIndex] = (byte)action;
-            request[DeviceTypeIndex] = (byte)deviceType;
-            request[SizeIndex] = (byte)(size & 0xFF);
-            request[SizeIndex + 1] = (byte)((size >> 8) & 0xFF);
-            request[SizeIndex + 2] = (byte)((size >> 16) & 0xFF);
-            request[SizeIndex + 3] = (byte)((size >> 24) & 0xFF);
+            byte[] request = new byte[6];
+            request[0] = (byte)action;
+            request[1] = (byte)deviceType;
+            request[2] = (byte)(size & 0xFF);
+            request[3] = (byte)((size >> 8) & 0xFF);
+            request[4] = (byte)((size >> 16) & 0xFF);
+            request[5] = (byte)((size >> 24) & 0xFF);
             return request;
         }
 
@@ -72,57 +42,12 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
         /// <returns>The hex string</returns>
         public string GetStringFromByte(byte[] request)
         {
-            if (request == null)
-            {
-                throw new ArgumentNullException("request");
-            }
-
             StringBuilder hex = new StringBuilder(request.Length * 2);
             foreach (byte b in request)
             {
                 hex.Append(b.ToString("X2"));
             }
             return hex.ToString();
-        }
-
-        /// <summary>
-        /// Reads a request from the bytes written to the mailbox (the receiving side of GetBytes).
-        /// </summary>
-        /// <param name="request">The bytes received</param>
-        /// <param name="action">The action, when the request is valid</param>
-        /// <param name="deviceType">The session or image, when the request is valid</param>
-        /// <param name="size">The size, when the request is valid</param>
-        /// <returns>True when the bytes are a request with a known action and device type</returns>
-        public static bool TryParse(byte[] request, out ActionField action, out FWDeviceType deviceType, out int size)
-        {
-            action = 0;
-            deviceType = 0;
-            size = 0;
-
-            if (request == null || request.Length != Length)
-            {
-                return false;
-            }
-
-            if (!Enum.IsDefined(typeof(ActionField), request[ActionIndex]) ||
-                !Enum.IsDefined(typeof(FWDeviceType), request[DeviceTypeIndex]))
-            {
-                return false;
-            }
-
-            uint rawSize = (uint)(request[SizeIndex]
-                | (request[SizeIndex + 1] << 8)
-                | (request[SizeIndex + 2] << 16)
-                | (request[SizeIndex + 3] << 24));
-            if (rawSize > int.MaxValue)
-            {
-                return false;
-            }
-
-            action = (ActionField)request[ActionIndex];
-            deviceType = (FWDeviceType)request[DeviceTypeIndex];
-            size = (int)rawSize;
-            return true;
         }
 
         #endregion

@@ -39,7 +39,6 @@ namespace XARPrivateDialogs.View
             InitializeComponent();
             rbVersion1.Checked = currentKcfVersion == KcfVersion1;
             rbVersion2.Checked = currentKcfVersion == KcfVersion2;
-            UpdateOkButton();
         }
 
         #endregion
@@ -67,8 +66,6 @@ namespace XARPrivateDialogs.View
             grpVersion.Controls.Add(rbVersion2);
             btnOK = new Button { Name = "btnOK", Text = "OK", DialogResult = DialogResult.OK, Location = new Point(112, 100), Size = new Size(75, 23) };
             btnCancel = new Button { Name = "btnCancel", Text = "Cancel", DialogResult = DialogResult.Cancel, Location = new Point(193, 100), Size = new Size(75, 23) };
-            rbVersion1.CheckedChanged += new EventHandler(rbVersion_CheckedChanged);
-            rbVersion2.CheckedChanged += new EventHandler(rbVersion_CheckedChanged);
 
             Text = "Configuration File Version Change";
             FormBorderStyle = FormBorderStyle.FixedDialog;
@@ -82,19 +79,6 @@ namespace XARPrivateDialogs.View
             Controls.Add(btnCancel);
             AcceptButton = btnOK;
             CancelButton = btnCancel;
-        }
-
-        /// <summary>
-        /// OK is offered only when another version than the current one is chosen.
-        /// </summary>
-        private void UpdateOkButton()
-        {
-            btnOK.Enabled = NewKCFVersion != currentKcfVersion;
-        }
-
-        private void rbVersion_CheckedChanged(object sender, EventArgs e)
-        {
-            UpdateOkButton();
         }
 
         #endregion
