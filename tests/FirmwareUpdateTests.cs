@@ -129,21 +129,48 @@ namespace Tests
             return ":" + BitConverter.ToString(record).Replace("-", string.Empty) + ((byte)-record.Sum(b => b)).ToString("X2");
         }
 
-        /// <summary>The package zipped with the core's password of that index.</summary>
+        /// <summary>
+        /// The package zipped with the core's password of that index. The header check of the
+        /// encryption lets one wrong password in 256 pass, so a package for the second password is
+        /// zipped again until its first entry refuses the first password, as the wizard needs.
+        /// </summary>
         private static string Zip(string dir, FrameWindow window, int password = 0)
         {
             string zip = dir + ".zip";
-            File.Delete(zip);
-            using (ZipFile file = new ZipFile())
+            do
             {
-                file.Password = window.KinosCore.FirmwarePackagePasswords[password];
-                foreach (string path in Directory.GetFiles(dir))
+                File.Delete(zip);
+                using (ZipFile file = new ZipFile())
                 {
-                    file.AddFile(path, string.Empty);
+                    file.Password = window.KinosCore.FirmwarePackagePasswords[password];
+                    foreach (string path in Directory.GetFiles(dir))
+                    {
+                        file.AddFile(path, string.Empty);
+                    }
+                    file.Save(zip);
                 }
-                file.Save(zip);
             }
+            while (password == 1 && !Refuses(zip, window.KinosCore.FirmwarePackagePasswords[0]));
             return zip;
+        }
+
+        private static bool Refuses(string zip, string password)
+        {
+            using (ZipFile file = ZipFile.Read(zip))
+            {
+                try
+                {
+                    file.Entries.First().ExtractWithPassword(Stream.Null, password);
+                }
+                catch (BadPasswordException)
+                {
+                    return true;
+                }
+                catch (Exception)
+                {
+                }
+                return false;
+            }
         }
 
         /// <summary>The wizard built and shown as StandardGUI builds it, with the DTM online.</summary>
@@ -209,7 +236,7 @@ namespace Tests
             FirmwareUpdate wizard = Wizard(window);
             Choose(wizard, zip);
             Next(wizard);
-            Assert.True(Button(wizard, "btnNext").Enabled);
+            WaitFor(() => Button(wizard, "btnNext").Enabled && !((BackgroundWorker)Field(wizard, "worker")).IsBusy);
             Next(wizard);
             Assert.IsType<ChooseWhatToUpdate>(Page(wizard));
             return wizard;
@@ -599,6 +626,7 @@ namespace Tests
 
                 FirmwareUpdate cancelled = ToChoosePage(window, Zip(Package("Cancelled"), window));
                 int before = device.FirmwareEvents.Count;
+                BackgroundWorker worker = (BackgroundWorker)Field(cancelled, "worker");
                 Button(cancelled, "btnNext").PerformClick();
                 WaitFor(() => device.FirmwareEvents.ToArray().Skip(before).Any(e => e.StartsWith("Start RAMLoaderBase1")));
                 Button(cancelled, "btnCancel").PerformClick();
@@ -606,8 +634,7 @@ namespace Tests
                 Assert.True(cancelled.IsDisposed);
                 Assert.False(device.FirmwareSessionOpen);
                 Assert.Equal(1, window.KinosCore.DisconnectionNotifications);
-                Thread.Sleep(1500);
-                Application.DoEvents();
+                WaitFor(() => !worker.IsBusy);
                 Assert.DoesNotContain(device.FirmwareEvents.Skip(before), e => e.StartsWith("End FWBase1"));
             }
         }

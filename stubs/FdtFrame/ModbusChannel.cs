@@ -47,7 +47,6 @@ namespace FdtFrame
         private bool debugMode;
         private StreamWriter logWriter;
         private string logFile;
-        private short logMode;
 
         #endregion
 
@@ -278,7 +277,6 @@ namespace FdtFrame
             }
             if (logWriter != null && string.Equals(Path.GetFullPath(logFile), Path.GetFullPath(this.logFile), StringComparison.Ordinal))
             {
-                this.logMode = logMode;
                 Log("Logging mode " + logMode);
                 return 1;
             }
@@ -295,7 +293,6 @@ namespace FdtFrame
                 return 0;
             }
             this.logFile = logFile;
-            this.logMode = logMode;
             logWriter.WriteLine("Modbus TCP channel log, mode " + logMode + ", started " + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
             return 1;
         }
