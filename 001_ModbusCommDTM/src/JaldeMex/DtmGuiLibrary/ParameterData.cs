@@ -125,16 +125,17 @@ namespace JaldeMex.DtmGuiLibrary
             UpdateValueImage();
         }
 
-        /// <summary>The edited value boxed in the data type; the text when it does not convert.</summary>
+        /// <summary>The value of GetControlString boxed in the data type; the text when it does not convert.</summary>
         public object GetRawValue()
         {
+            string value = GetControlString();
             try
             {
-                return ToTypedValue(dataType, controlValue);
+                return ToTypedValue(dataType, value);
             }
             catch (Exception)
             {
-                return controlValue;
+                return value;
             }
         }
 
