@@ -267,6 +267,9 @@ namespace Tests
                 Assert.Equal(window.Channel.Devices.Count, tree.Nodes.Count);
                 Assert.Null(tree.Nodes["DEV_3"]);
                 Assert.Contains("10.0.0.42", tree.Nodes["DEV_2"].Text);
+                window.Channel.RenameDevice("DEV_2", "Valve block B");
+                Call(Find<Control>(window.Gui, "pageProcessChannelValidation1"), "ChangeEntry", "DEV_2");
+                Assert.Equal("Valve block B 10.0.0.42", tree.Nodes["DEV_2"].Text);
                 tree.SelectedNode = tree.Nodes["DEV_2"];
                 Assert.Contains(window.Channel.GetParameter("DEV_2").Substring(0, 10), Find<TextBox>(window.Gui, "textBoxUDB").Text.Replace(Environment.NewLine, "\n"));
                 Assert.Equal(window.Channel.GetChannels("DEV_2"), tree.Nodes["DEV_2"].Nodes.Count);

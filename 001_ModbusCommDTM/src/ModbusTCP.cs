@@ -131,7 +131,8 @@ namespace ModbusCommDTM
 
                 string flagScanTab = string.Empty;
                 error = base.DataManager.GetParameterData("P_FlagScanTab_ID", out parameter);
-                flagScanTab = parameter.GetControlString();
+                if (error == null)
+                    flagScanTab = parameter.GetControlString();
                 // Only the exact string "False" hides the scan range tab; any other value keeps
                 // it.
                 if (flagScanTab.Equals("False"))

@@ -490,8 +490,8 @@ namespace ModbusCommDTM
         nodes[0].Text = name + " " +address;
 
         // Panes are refreshed only when the changed device or one of its channels is selected. For
-        // any other selection the new label is enough.
-        if (treeViewDevices.SelectedNode.Parent == null)
+        // any other selection, or none, the new label is enough.
+        if (treeViewDevices.SelectedNode != null && treeViewDevices.SelectedNode.Parent == null)
         {
           if (treeViewDevices.SelectedNode.Name.ToString() == systemTag)
           {
@@ -505,7 +505,7 @@ namespace ModbusCommDTM
             m_parent_node = treeViewDevices.SelectedNode.Name.ToString();
           }
         }
-        else if (treeViewDevices.SelectedNode.Parent != null && treeViewDevices.SelectedNode.Parent.Name.ToString() == systemTag)
+        else if (treeViewDevices.SelectedNode != null && treeViewDevices.SelectedNode.Parent != null && treeViewDevices.SelectedNode.Parent.Name.ToString() == systemTag)
         {
           m_parent_node = String.Empty;
           ActivateButtons(true);
