@@ -550,7 +550,11 @@ namespace Tests
         public void SingleSystemIsUpdatedAndSummarised()
         {
             using (Dialogs dialogs = new Dialogs(form => DialogResult.OK))
-            using (FrameWindow window = BuildKinos(prepare: core => core.Device.BusyAnswersAfterImage = 0))
+            using (FrameWindow window = BuildKinos(prepare: core =>
+            {
+                core.Device.BusyAnswersAfterImage = 0;
+                core.Device.BaseLoaderFramesBusy = true;
+            }))
             {
                 KinosDevice device = window.KinosCore.Device;
                 FirmwareUpdate wizard = ToChoosePage(window, Zip(Package("Single"), window));
@@ -578,7 +582,11 @@ namespace Tests
         public void TandemBasesWithTwoLoadersAndTheRemoteAreUpdated()
         {
             using (Dialogs dialogs = new Dialogs(form => DialogResult.OK))
-            using (FrameWindow window = BuildKinos(prepare: Tandem))
+            using (FrameWindow window = BuildKinos(prepare: core =>
+            {
+                Tandem(core);
+                core.Device.BaseLoaderFramesBusy = true;
+            }))
             {
                 KinosDevice device = window.KinosCore.Device;
                 using (FirmwareUpdate wizard = ToChoosePage(window, Zip(Package("TandemLoaders", true, "02.02.0000.0000"), window)))

@@ -219,6 +219,7 @@ namespace FdtFrame
         private bool imageEnded;
         private Version imageVersion;
         private int busyAnswersLeft;
+        private int busyFrame = -1;
         private readonly List<string> firmwareEvents = new List<string>();
 
         #endregion
@@ -254,6 +255,9 @@ namespace FdtFrame
 
         /// <summary>How many requests are answered busy after an image was written (1 at start).</summary>
         public int BusyAnswersAfterImage { get; set; } = 1;
+
+        /// <summary>True makes the device answer busy once to each data frame of a base RAM loader.</summary>
+        public bool BaseLoaderFramesBusy { get; set; }
 
         /// <summary>
         /// The 110 bytes of the system ID (register 778 on), built from the units: byte 0 0xBA (the
@@ -332,6 +336,11 @@ namespace FdtFrame
             {
                 if (start == FirmwareFrameRegister)
                 {
+                    if (BaseLoaderFramesBusy && image != null && UnitOf(image.Value) != remote && !IsFirmware(image.Value) && busyFrame != imageFrames)
+                    {
+                        busyFrame = imageFrames;
+                        busyAnswersLeft = 1;
+                    }
                     return Busy("Frame") ? ServerDeviceBusy : TakeFrame(data);
                 }
                 // A request: the action, the session or image, and the image size as a 32-bit
@@ -405,6 +414,7 @@ namespace FdtFrame
             imageFrames = 0;
             imageEnded = false;
             imageVersion = null;
+            busyFrame = -1;
             return Accept(request + " " + size + " bytes");
         }
 

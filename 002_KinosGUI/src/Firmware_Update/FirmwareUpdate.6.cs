@@ -322,7 +322,8 @@ namespace KinosGUI.Firmware_Update
                             var convertStr = packetManagement.GetStringFromByte(byteApp);
                             // A data frame is resent only while the reply contains "0x8000FFFF". A
                             // null status means the write succeeded, and any other status ends the
-                            // attempts for that frame.
+                            // attempts for that frame. Each frame has three attempts.
+                            readRetryCount = 0;
                             do
                             {
                                 // Pause and cancel are checked before every write attempt,

@@ -301,9 +301,9 @@ namespace KinosGUI.Firmware_Update
                             var strChunkedHexData = pm.GetStringFromByte(q);
 
                             // Re-sends the same frame while the reply contains 0x8000FFFF, until
-                            // counter reaches 3. counter is declared once per method, not per
-                            // frame. A null reply or any other reply leaves the loop at once and
-                            // is judged below.
+                            // counter, reset for each frame, reaches 3. A null reply or any other
+                            // reply leaves the loop at once and is judged below.
+                            counter = 0;
                             do
                             {
                                 // Pause and cancel are checked before every write attempt, retries
@@ -936,8 +936,8 @@ namespace KinosGUI.Firmware_Update
                             var strChunkedHexData = pm.GetStringFromByte(q);
 
                             // Same retry rule as for µc1: the frame is re-sent while the reply
-                            // contains 0x8000FFFF and counter is below 3. counter is not reset
-                            // between frames.
+                            // contains 0x8000FFFF and counter, reset for each frame, is below 3.
+                            counter = 0;
                             do
                             {
                                 // Pause blocks on resetEvent before each attempt, and cancel

@@ -146,12 +146,13 @@ namespace KinosGUI.Firmware_Update
                         if (File.Exists(fileName))
                         {
                             XmlSerializer reader = new XmlSerializer(typeof(PackageManifest));
-                            // The stream stays open through the checks. It is closed only in the
-                            // two verified branches, before Directory.Delete, which would fail
-                            // while the manifest is still open.
-                            fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read);
-
-                            packageManifestVerify = reader.Deserialize(fileStream) as PackageManifest;
+                            // The stream is closed once the manifest is read, so that
+                            // Directory.Delete and a later extraction into the folder do not fail
+                            // on an open manifest.
+                            using (fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read))
+                            {
+                                packageManifestVerify = reader.Deserialize(fileStream) as PackageManifest;
+                            }
 
                             if (packageManifestVerify.PackageName != null)
                             {
