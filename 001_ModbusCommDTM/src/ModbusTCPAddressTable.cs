@@ -37,8 +37,8 @@ namespace ModbusCommDTM
             RetrieveDTMPointer();
             isPrivateDialogEnabled = dtm.IsPrivateDialogEnabled();
 
-            // Unlike ModbusTCP, every error below is swallowed without a message. From the failing
-            // step on, the page and labels stay uninitialized.
+            // As in ModbusTCP, an error below is shown in a message box. From the failing step on,
+            // the page and labels stay uninitialized.
             try
             {
                 // set entries to the singleton
@@ -76,7 +76,10 @@ namespace ModbusCommDTM
 
 
             }
-            catch (Exception) { }
+            catch (Exception exc)
+            {
+                MessageBox.Show(exc.Message);
+            }
 
         }
 

@@ -462,10 +462,11 @@ namespace ModbusCommDTM
 
     internal void RemoveEntry(string systemTag)
     {
-      // Only top-level device nodes are searched.
+      // Only top-level device nodes are searched; a device that Init left out has none.
       TreeNode[] nodes = treeViewDevices.Nodes.Find(systemTag, false);
 
-      treeViewDevices.Nodes.Remove(nodes[0]);
+      if (nodes.Length > 0)
+        treeViewDevices.Nodes.Remove(nodes[0]);
 
       // Once the last device is gone, all panes are emptied and the buttons disabled.
       if (treeViewDevices.Nodes.Count == 0)
@@ -487,7 +488,8 @@ namespace ModbusCommDTM
         string vendor = node["Vendor"].InnerText;
 
         TreeNode[] nodes = treeViewDevices.Nodes.Find(systemTag, false);
-        nodes[0].Text = name + " " +address;
+        if (nodes.Length > 0)
+          nodes[0].Text = name + " " +address;
 
         // Panes are refreshed only when the changed device or one of its channels is selected. For
         // any other selection, or none, the new label is enough.
