@@ -377,6 +377,13 @@ namespace Tests
             Assert.False(new HexFile().CheckHexFileCRC(Path.Combine(dir, "RemoteFW.hex"), manifest));
             Assert.Equal(new byte[] { 0x3A, 0x00, 0x00, 0x00, 0x01, 0xFF }, HexFile.dictRemoteFW[0]);
             Assert.Equal((ushort)1, HexFile.dictRemoteFWNumberOfHexFrames[0]);
+            File.WriteAllText(Path.Combine(dir, "RemoteFW.hex"), lines[0] + "\n\n:00000001FF\n");
+            manifest.RemoteFirmware.crc = HexFile.GetMD5HashFromFile(Path.Combine(dir, "RemoteFW.hex"));
+            using (Dialogs dialogs = new Dialogs(form => DialogResult.OK))
+            {
+                Assert.True(new HexFile().CheckHexFileCRC(Path.Combine(dir, "RemoteFW.hex"), manifest));
+                Assert.Equal(new[] { "Line 2 format not proper" }, dialogs.Texts);
+            }
             manifest.BaseFirmware.crc = new string('0', 32);
             Assert.True(new HexFile().CheckHexFileCRC(Path.Combine(dir, "BaseFW.hex"), manifest));
         }
@@ -604,6 +611,10 @@ namespace Tests
                     Assert.Equal(new Version(2, 2, 0, 0), device.Base2.FirmwareVersion);
                     Assert.Equal(new Version(2, 2, 0, 0), device.Remote.FirmwareVersion);
                     Assert.True(Find<ProgressBar>(Page(wizard), "progBarBase1Update").Visible);
+                    PictureBox icon = Find<PictureBox>(Page(wizard), "pBoxBase1Update");
+                    ((IPage)Page(wizard)).SetControl("pBoxBase1Update", "image");
+                    Idle(wizard);
+                    Assert.NotSame(icon.InitialImage, icon.Image);
                 }
             }
         }
@@ -644,6 +655,21 @@ namespace Tests
                 Assert.Equal(1, window.KinosCore.DisconnectionNotifications);
                 WaitFor(() => !worker.IsBusy);
                 Assert.DoesNotContain(device.FirmwareEvents.Skip(before), e => e.StartsWith("End FWBase1"));
+
+                device.FailureCodeUnreadable = true;
+                before = device.FirmwareEvents.Count;
+                string unended = Zip(Package("Unended", true, change: dir =>
+                {
+                    string[] lines = File.ReadAllLines(Path.Combine(dir, "BaseMC2.hex"));
+                    File.WriteAllLines(Path.Combine(dir, "BaseMC2.hex"), lines.Take(lines.Length - 1));
+                }), window);
+                using (FirmwareUpdate wizard = ToChoosePage(window, unended))
+                {
+                    Next(wizard);
+                    Assert.Contains("refused End RAMLoaderBase1µc2: BaseUpdateErrorIncorrectFileCRC", device.FirmwareEvents.Skip(before));
+                    Assert.Equal(Resources.FW_Update_DeviceNotResponding, Text(Page(wizard), "lblBase1Update"));
+                    Assert.DoesNotContain(device.FirmwareEvents.Skip(before), e => e.Contains("FWBase1"));
+                }
             }
         }
     }

@@ -361,6 +361,7 @@ namespace FdtFrame
                 device.DropDownItems.Add(new ToolStripMenuItem("Second base (tandem)", null, (s, e) => Run(() => ((ToolStripMenuItem)s).Checked = KinosCore.Device.Base2.Present = !KinosCore.Device.Base2.Present)));
                 device.DropDownItems.Add(new ToolStripMenuItem("Battery low", null, (s, e) => Run(() => ((ToolStripMenuItem)s).Checked = KinosCore.Device.BatteryLow = !KinosCore.Device.BatteryLow)));
                 device.DropDownItems.Add(new ToolStripMenuItem("Base loader frames busy", null, (s, e) => Run(() => ((ToolStripMenuItem)s).Checked = KinosCore.Device.BaseLoaderFramesBusy = !KinosCore.Device.BaseLoaderFramesBusy)));
+                device.DropDownItems.Add(new ToolStripMenuItem("Failure code unreadable", null, (s, e) => Run(() => ((ToolStripMenuItem)s).Checked = KinosCore.Device.FailureCodeUnreadable = !KinosCore.Device.FailureCodeUnreadable)));
                 menuStrip.Items.Add(device);
                 ToolStripMenuItem identity = new ToolStripMenuItem("Identity");
                 identity.DropDownItems.Add(new ToolStripMenuItem("Cards consistent", null, (s, e) => Run(() => FillIdentityCards(null))));

@@ -260,6 +260,12 @@ namespace FdtFrame
         public bool BaseLoaderFramesBusy { get; set; }
 
         /// <summary>
+        /// True makes the device answer a read of the failure code of a refused request (not of a
+        /// busy answer) with Modbus exception 4.
+        /// </summary>
+        public bool FailureCodeUnreadable { get; set; }
+
+        /// <summary>
         /// The 110 bytes of the system ID (register 778 on), built from the units: byte 0 0xBA (the
         /// command), base 1 from byte 3, base 2 from byte 37, the remote from byte 71.
         /// </summary>
@@ -309,6 +315,8 @@ namespace FdtFrame
                 values = null;
                 if (start == FailureCodeRegister)
                 {
+                    if (FailureCodeUnreadable && FailureCode != (int)GetFailureReason.ServerDeviceBusy)
+                        return ServerDeviceFailure;
                     values = new ushort[quantity];
                     values[0] = (ushort)FailureCode;
                     return 0;

@@ -259,7 +259,7 @@ namespace KinosGUI.Firmware_Update
                             return;
                         }
                         UpdateProgressProgressBarUpdate(isBase2updateSuccessful, "pBoxBase2Update", "progBarBase2Update", pageupdateProgress, totalNumberPresent);
-                        if (isBase2updateSuccessful == true && !((UpdateProgress)pageupdateProgress).Base1UpdateChecked && !((UpdateProgress)pageupdateProgress).RemoteUpdateChecked)
+                        if (isBase2updateSuccessful == true && !((UpdateProgress)pageupdateProgress).RemoteUpdateChecked)
                         {
                             pageupdateProgress.SetControl("progBarSystem", "60000");
                         }

@@ -1150,6 +1150,18 @@ namespace KinosGUI.Firmware_Update
                                                 DisplayConnectionLostFWUpdateRequest(page, "Base2", "connection lost");
                                             }
                                         }
+                                        else
+                                        {
+                                            isFailed = true;
+                                            if (firmwareType == 1)
+                                            {
+                                                DisplayConnectionLostFWUpdateRequest(page, "Base1", "deviceError");
+                                            }
+                                            else
+                                            {
+                                                DisplayConnectionLostFWUpdateRequest(page, "Base2", "deviceError");
+                                            }
+                                        }
                                     }
                                     else
                                     {

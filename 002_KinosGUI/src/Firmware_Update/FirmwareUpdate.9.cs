@@ -174,7 +174,14 @@ namespace KinosGUI.Firmware_Update
                     {
                         page.SetControl("cbRemoteUpdate", "false");
                         page.SetControl("lblRemoteUpdate", remoteError);
-                        page.SetControl("lblRemoteVersion", 'V' + getSystemID.GetSystemIDRemote.RemoteFWVersion);
+                        if (getSystemID.GetSystemIDRemote.RemoteFWPresent == (int)Firmware_Update_User_Controls.GetSystemID.TRUEFALSE.TRUE)
+                        {
+                            page.SetControl("lblRemoteVersion", 'V' + getSystemID.GetSystemIDRemote.RemoteFWVersion);
+                        }
+                        else
+                        {
+                            page.SetControl("lblRemoteVersion", "");
+                        }
                     }
                     #endregion
 

@@ -136,8 +136,6 @@ namespace KinosGUI.Firmware_Update
                         }
                     }
 
-                    bool checkVersion = packageManifestVerify.cbTwoBaseFiles;
-
                     HexFile hexFile = new HexFile();
 
                     FileStream fileStream = null;
@@ -153,6 +151,7 @@ namespace KinosGUI.Firmware_Update
                             {
                                 packageManifestVerify = reader.Deserialize(fileStream) as PackageManifest;
                             }
+                            bool checkVersion = packageManifestVerify.cbTwoBaseFiles;
 
                             if (packageManifestVerify.PackageName != null)
                             {
@@ -486,7 +485,7 @@ namespace KinosGUI.Firmware_Update
                         page.SetControl("progBarRemoteUpdate", "0");
                         page.SetControl("lblRemoteUpdate", Resources.FW_Update_DeviceNotResponding);
                         page.SetControl("progBarRemoteUpdate", "false");
-                        page.SetControl("pBoxRemoteUpdate", "image");
+                        page.SetControl("pboxRemoteUpdate", "image");
                         isRemoteFailed = true;
                     }
                     else
@@ -494,7 +493,7 @@ namespace KinosGUI.Firmware_Update
                         page.SetControl("progBarRemoteUpdate", "0");
                         page.SetControl("lblRemoteUpdate", Resources.FW_Update_Reason_CannotConnectToDevice);
                         page.SetControl("progBarRemoteUpdate", "false");
-                        page.SetControl("pBoxRemoteUpdate", "image");
+                        page.SetControl("pboxRemoteUpdate", "image");
                         isRemoteFailed = true;
                     }
                 }
@@ -930,7 +929,7 @@ namespace KinosGUI.Firmware_Update
                 {
                     page.SetControl("progBarRemoteUpdate", "0");
                     page.SetControl("lblRemoteUpdate", Resources.FW_Update_DeviceBusy);
-                    page.SetControl("pBoxRemoteUpdate", "image");
+                    page.SetControl("pboxRemoteUpdate", "image");
                     isRemoteFailed = true;
                 }
                 else if (deviceType == "GetSystemID" || deviceType == "EndSystemRequest")

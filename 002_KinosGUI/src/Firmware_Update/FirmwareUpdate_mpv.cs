@@ -548,8 +548,10 @@ namespace KinosGUI.Firmware_Update
                                 page.SetControl("label4", Properties.Resources.FW_Update_VerifyingZipPackage);
 
                                 System.Xml.Serialization.XmlSerializer newSerializer1 = new System.Xml.Serialization.XmlSerializer(typeof(PackageManifest));
-                                fileStream = new FileStream(manifestFile, FileMode.Open, FileAccess.Read, FileShare.Read);
-                                packageManifestVerify = newSerializer1.Deserialize(fileStream) as PackageManifest;
+                                using (fileStream = new FileStream(manifestFile, FileMode.Open, FileAccess.Read, FileShare.Read))
+                                {
+                                    packageManifestVerify = newSerializer1.Deserialize(fileStream) as PackageManifest;
+                                }
                                 bool isTandemSystem = packageManifestVerify.cbTwoBaseFiles;
 
                                 // The reason of a package that fails as a whole; a corrupted file

@@ -153,11 +153,10 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
                         // As per new requirement ZHMajor.ZHMinor.DECVALUE(Functional level ID)
                         // Dec value of Functional level ID looks like: 03 00 05 00  - Get the last two bytes to next integer variable in reverse order
 
-                        string sFuncID = Convert.ToString(getSysIDBytes[35]) + Convert.ToString(getSysIDBytes[34]);
-                        // The two bytes are joined as plain decimal text with no padding, high
-                        // byte (35) first. For example, bytes 32 to 35 = 03 00 05 00 give "0" +
-                        // "5" = 5, and the result is Version(0, 3, 5), shown as "0.3.5". Bytes 35
-                        // = 1 and 34 = 20 give 120.
+                        string sFuncID = Convert.ToString(getSysIDBytes[35] * 256 + getSysIDBytes[34]);
+                        // Byte 35 is the high byte of the level. For example, bytes 32 to 35 =
+                        // 03 00 05 00 give 5, and the result is Version(0, 3, 5), shown as
+                        // "0.3.5". Bytes 35 = 1 and 34 = 20 give 276.
                         vendorID = Convert.ToInt32(sFuncID);
                         Version BaseFuncLevelID = new Version(Convert.ToInt32(getSysIDBytes[33]), Convert.ToInt32(getSysIDBytes[32]), vendorID);
                         getSystemIdBase1Property.Base1FuncLevelID = BaseFuncLevelID.ToString();
@@ -234,7 +233,7 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
                         // As per new requirement ZHMajor.ZHMinor.DECVALUE(Functional level ID)
                         // Dec value of Functional level ID looks like: 03 00 05 00  - Get the last two bytes to next integer variable in reverse order
 
-                        string sFuncLevelID = Convert.ToString(getSysIDBytes[69]) + Convert.ToString(getSysIDBytes[68]);
+                        string sFuncLevelID = Convert.ToString(getSysIDBytes[69] * 256 + getSysIDBytes[68]);
                         // For example, bytes 66 to 69 = 03 00 05 00 give Version(0, 3, 5), shown
                         // as "0.3.5".
                         vendorID = Convert.ToInt32(sFuncLevelID);
@@ -317,9 +316,9 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
 
                     // As per new requirement ZHMajor.ZHMinor.DECVALUE(Functional level ID)
                     // Dec value of Functional level ID looks like: 03 00 05 00  - For three byte version - Get the last two bytes to second integer variable in reverse order
-                    remoteCmdResponsestr = Convert.ToString(getSysIDBytes[109]) + Convert.ToString(getSysIDBytes[108]);
-                    // This uses the same unpadded decimal join as the base blocks, high byte (109)
-                    // first. For example, bytes 106 to 109 = 03 00 05 00 give "0.3.5".
+                    remoteCmdResponsestr = Convert.ToString(getSysIDBytes[109] * 256 + getSysIDBytes[108]);
+                    // As in the base blocks, byte 109 is the high byte of the level. For example,
+                    // bytes 106 to 109 = 03 00 05 00 give "0.3.5".
                     remoteCmdResponse = Convert.ToInt32(remoteCmdResponsestr);
                     Version RemoteFuncLevelID = new Version(Convert.ToInt32(getSysIDBytes[107]), Convert.ToInt32(getSysIDBytes[106]), remoteCmdResponse);
                     getSystemIdRemoteProperty.RemoteFuncLevelID = RemoteFuncLevelID.ToString();

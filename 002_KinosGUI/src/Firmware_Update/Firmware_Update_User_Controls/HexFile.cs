@@ -76,7 +76,7 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
                 string md5 = GetMD5HashFromFile(hexFilePath);
                 if (packageManifestFile.BaseFirmware.crc == md5)
                 {
-                    ParseHexFile(hexFilePath, packageManifestFile);
+                    hexDataReadError = ParseHexFile(hexFilePath, packageManifestFile);
                 }
                 else
                 {
@@ -88,7 +88,7 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
                 string md5 = GetMD5HashFromFile(hexFilePath);
                 if (packageManifestFile.BaseRAMLoader.crc == md5)
                 {
-                    ParseHexFile(hexFilePath, packageManifestFile);
+                    hexDataReadError = ParseHexFile(hexFilePath, packageManifestFile);
                 }
                 else
                 {
@@ -100,7 +100,7 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
                 string md5 = GetMD5HashFromFile(hexFilePath);
                 if (packageManifestFile.BaseMicroController1RAMLoader.crc == md5)
                 {
-                    ParseHexFile(hexFilePath, packageManifestFile);
+                    hexDataReadError = ParseHexFile(hexFilePath, packageManifestFile);
                 }
                 else
                 {
@@ -112,7 +112,7 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
                 string md5 = GetMD5HashFromFile(hexFilePath);
                 if (packageManifestFile.BaseMicroController2RAMLoader.crc == md5)
                 {
-                    ParseHexFile(hexFilePath, packageManifestFile);
+                    hexDataReadError = ParseHexFile(hexFilePath, packageManifestFile);
                 }
                 else
                 {
@@ -124,7 +124,7 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
                 string md5 = GetMD5HashFromFile(hexFilePath);
                 if (packageManifestFile.RemoteFirmware.crc == md5)
                 {
-                    ParseHexFile(hexFilePath, packageManifestFile);
+                    hexDataReadError = ParseHexFile(hexFilePath, packageManifestFile);
                 }
                 else
                 {
@@ -136,7 +136,7 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
                 string md5 = GetMD5HashFromFile(hexFilePath);
                 if (packageManifestFile.RemoteRAMLoader.crc == md5)
                 {
-                    ParseHexFile(hexFilePath, packageManifestFile);
+                    hexDataReadError = ParseHexFile(hexFilePath, packageManifestFile);
                 }
                 else
                 {
@@ -238,7 +238,10 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
 
         #region Private Method(s)
 
-        private void ParseHexFile(string filePath, PackageManifest packageManifestFile)
+        /// <summary>
+        /// Packs the records of the file into frames; true when a line is blank or padded with spaces.
+        /// </summary>
+        private bool ParseHexFile(string filePath, PackageManifest packageManifestFile)
         {
             µcTwoBasePresent = packageManifestFile.cbTwoBaseFiles;
             List<byte> lstData = new List<byte>();
@@ -254,7 +257,7 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
                     if (srcHexLines[i].Length == 0 || srcHexLines[i].StartsWith(" ") || srcHexLines[i].EndsWith(" "))
                     {
                         MessageBox.Show(@"Line " + (i + 1) + @" format not proper");
-                        break;
+                        return true;
                     }
                     var singleHexLine = srcHexLines[i].HexLineToByteArray();
                     //get first line
@@ -687,6 +690,7 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
             catch (IOException)
             {
             }
+            return false;
         }
 
         #endregion Private Method(s)

@@ -32,6 +32,13 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
         private bool remoteUpdateErrorImage;
         private bool systemUpdateErrorImage;
         /// <summary>
+        /// The error icons of the rows as the designer set them; "initialImage" replaces the
+        /// icon, so "image" shows these.
+        /// </summary>
+        private readonly Image remoteUpdateErrorIcon;
+        private readonly Image base1UpdateErrorIcon;
+        private readonly Image base2UpdateErrorIcon;
+        /// <summary>
         /// Selection flags. They are written by the properties below and by the cb* keys of
         /// SetControl, and only reach the checkboxes when WhatToUpdate runs.
         /// </summary>
@@ -43,6 +50,9 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
         public UpdateProgress()
         {
             InitializeComponent();
+            this.remoteUpdateErrorIcon = this.pboxRemoteUpdate.Image;
+            this.base1UpdateErrorIcon = this.pBoxBase1Update.Image;
+            this.base2UpdateErrorIcon = this.pBoxBase2Update.Image;
         }
         private void UpdateProgress_Load(object sender, EventArgs e)
         {
@@ -808,7 +818,7 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
                         } 
                         else if (value == "image")
                         {
-                            pboxRemoteUpdate.Image = pboxRemoteUpdate.Image;
+                            pboxRemoteUpdate.Image = remoteUpdateErrorIcon;
                             pboxRemoteUpdate.Visible = true;
                             remoteUpdateErrorImage = true;
                         }
@@ -830,7 +840,7 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
                         }
                         else if (value == "image")
                         {
-                            pBoxBase1Update.Image = pBoxBase1Update.Image;
+                            pBoxBase1Update.Image = base1UpdateErrorIcon;
                             pBoxBase1Update.Visible = true;
                             base1UpdateErrorImage = true;
                         }
@@ -852,7 +862,7 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
                         }
                         else if (value == "image")
                         {
-                            pBoxBase2Update.Image = pBoxBase2Update.Image;
+                            pBoxBase2Update.Image = base2UpdateErrorIcon;
                             pBoxBase2Update.Visible = true;
                             base2UpdateErrorImage = true;
                         }
