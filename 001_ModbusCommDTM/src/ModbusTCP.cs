@@ -159,14 +159,12 @@ namespace ModbusCommDTM
                 // Any other type leaves 0, which matches no case.
                 if (vMessage is uint)
                 {
-                    uint castedMessage = (uint)vMessage;
-                    longMessage = castedMessage;
+                    longMessage = (uint)vMessage;
                 }
 
                 if (vMessage is int)
                 {
-                    int castedMessage = (int)vMessage;
-                    longMessage = castedMessage;
+                    longMessage = (int)vMessage;
                 }
 
                 switch (longMessage)

@@ -91,14 +91,12 @@ namespace ModbusCommDTM
                 long longMessage = 0;
                 if (vMessage is uint)
                 {
-                    uint castedMessage = (uint)vMessage;
-                    longMessage = castedMessage;
+                    longMessage = (uint)vMessage;
                 }
 
                 if (vMessage is int)
                 {
-                    int castedMessage = (int)vMessage;
-                    longMessage = castedMessage;
+                    longMessage = (int)vMessage;
                 }
 
                 // Only the change, add and remove messages are handled. Any other code, or a

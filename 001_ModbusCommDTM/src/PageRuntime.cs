@@ -104,8 +104,7 @@ namespace ModbusCommDTM
                 // Get the current logging status and file name
                 int logStatus = channel.GetLogStatus();
                 // The string format is described at UpdateConnectionCounter.
-                string x = channel.GetConnectionCounters();
-                UpdateConnectionCounter(x);
+                UpdateConnectionCounter(channel.GetConnectionCounters());
 
                 // A status other than 0 or 1, or status 1 with an empty file name, leaves the
                 // controls in their designer state.
@@ -294,10 +293,9 @@ namespace ModbusCommDTM
 
             // Get LogLevel Parameter
             manager.GetParameterData(Literal.P_LogMode_ID, out data);
-            string tmp = data.GetControlString();
             // The mode text must parse as an Int16. 0 means logging off, and any value above 0
             // asks the channel to log.
-            Int16 value = Int16.Parse(tmp);
+            Int16 value = Int16.Parse(data.GetControlString());
             // log file exists and is not open and should be created -> overwrite
             // ask only if private dialogs are enabled and not in silent mode
             if (File.Exists(logfile) &&
@@ -316,10 +314,9 @@ namespace ModbusCommDTM
             }
 
             // set logging in channel...
-            int x=channel.SetLogging(logfile, value);
             // A return of 1 is success. The lock state is then refreshed from the channel, with
             // the same rules as in Init.
-            if (x == 1)
+            if (channel.SetLogging(logfile, value) == 1)
             {
                 int logStatus = channel.GetLogStatus();
                 if (logStatus == 1 && logfile.Length > 0)
@@ -425,16 +422,13 @@ namespace ModbusCommDTM
             // The first character selects the format. "C:3" sets only the connection count to "3".
             // "M:10:9:1:0:2" gives sent 10, received 9, exceptions 1, timeouts 0 and connections
             // 2, and must have at least six fields. Any other prefix is ignored.
-            char p_type = data[0];
-            switch (p_type)
+            switch (data[0])
             {
                 case 'C':
                     textBoxConnection.Text = data.Substring(2);
                     break;
                 case 'M':
-                    char[] sep = new char[1];
-                    sep[0] = ':';
-                    string[] split = data.Split(sep);
+                    string[] split = data.Split(':');
                     textBoxSend.Text = split[1];
                     textBoxRecieved.Text = split[2];
                     textBoxExceptions.Text = split[3];
