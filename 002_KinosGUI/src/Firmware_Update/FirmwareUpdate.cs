@@ -528,8 +528,7 @@ namespace KinosGUI.Firmware_Update
             int failureReason = 0;
             string returnValue = string.Empty;
 
-            byte[] dataToSend = new byte[6];
-            dataToSend = fWUpdateRequest.GetBytes(ActionField.End, FWDeviceType.System, 0);
+            byte[] dataToSend = fWUpdateRequest.GetBytes(ActionField.End, FWDeviceType.System, 0);
 
 
             string dataInString = fWUpdateRequest.GetStringFromByte(dataToSend);
@@ -538,7 +537,7 @@ namespace KinosGUI.Firmware_Update
             // means the write succeeded and ends the loop.
             while(true)
             {
-                status = this.connectionManager.WriteMultipleRegisters("768", System.Convert.ToString(dataInString));
+                status = this.connectionManager.WriteMultipleRegisters("768", dataInString);
 
                 if (status != null)
                 {
@@ -702,7 +701,7 @@ namespace KinosGUI.Firmware_Update
                     break;
                 }
 
-                status = this.connectionManager.WriteMultipleRegisters("768", System.Convert.ToString(dataInString));
+                status = this.connectionManager.WriteMultipleRegisters("768", dataInString);
 
                 if (status != null)
                 {

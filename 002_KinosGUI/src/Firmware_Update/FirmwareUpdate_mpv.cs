@@ -270,10 +270,9 @@ namespace KinosGUI.Firmware_Update
                     else if(!isEndofFirmwareSent)
                     {
                         // Send the "Close Session" request.
-                        FWUpdateRequest obj = new FWUpdateRequest();
-                        byte[] fwUpdMessage = obj.GetBytes(ActionField.End, FWDeviceType.System, 0);
-                        string startFWUpdate = obj.GetStringFromByte(fwUpdMessage);
-                        this.status = this.connectionManager.WriteMultipleRegisters("768", Convert.ToString(startFWUpdate));
+                        FWUpdateRequest fwRequest = new FWUpdateRequest();
+                        byte[] fwUpdMessage = fwRequest.GetBytes(ActionField.End, FWDeviceType.System, 0);
+                        this.status = this.connectionManager.WriteMultipleRegisters("768", fwRequest.GetStringFromByte(fwUpdMessage));
 
                         if (StandardGui != null && StandardGui._KinosCore != null)
                             StandardGui._KinosCore.NotifyFrameAboutDisconnection();
@@ -334,10 +333,9 @@ namespace KinosGUI.Firmware_Update
             else if(!isEndofFirmwareSent)
             {
                 // Send the "Close Session" request.
-                FWUpdateRequest obj = new FWUpdateRequest();
-                byte[] fwUpdMessage = obj.GetBytes(ActionField.End, FWDeviceType.System, 0);
-                string startFWUpdate = obj.GetStringFromByte(fwUpdMessage);
-                this.status = this.connectionManager.WriteMultipleRegisters("768", Convert.ToString(startFWUpdate));
+                FWUpdateRequest fwRequest = new FWUpdateRequest();
+                byte[] fwUpdMessage = fwRequest.GetBytes(ActionField.End, FWDeviceType.System, 0);
+                this.status = this.connectionManager.WriteMultipleRegisters("768", fwRequest.GetStringFromByte(fwUpdMessage));
 
                 if (StandardGui != null && StandardGui._KinosCore != null)
                     StandardGui._KinosCore.NotifyFrameAboutDisconnection();
