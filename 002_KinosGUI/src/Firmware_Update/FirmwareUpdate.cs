@@ -127,7 +127,7 @@ namespace KinosGUI.Firmware_Update
                             pg.SetControl("lbUpdateInterrupted", "true");
                             pg.SetControl("lbReason", Resources.FW_Update_IncorrectFWPackage);
 
-                            this.ifPackageIncorrect = false;
+                            this.isPackageCorrect = false;
                             this.valid = false;
 
                             this.btnNext.Enabled = false;
@@ -151,7 +151,7 @@ namespace KinosGUI.Firmware_Update
                             {
                                 packageManifestVerify = reader.Deserialize(fileStream) as PackageManifest;
                             }
-                            bool checkVersion = packageManifestVerify.cbTwoBaseFiles;
+                            bool twoBaseFiles = packageManifestVerify.cbTwoBaseFiles;
 
                             if (packageManifestVerify.PackageName != null)
                             {
@@ -167,7 +167,7 @@ namespace KinosGUI.Firmware_Update
 
                             // When true, the two microcontroller RAM loader entries are shown and
                             // checked; otherwise BaseRAMLoader is.
-                            if (checkVersion == true)
+                            if (twoBaseFiles == true)
                             {
                                 pg.SetControl("lbBaseRAMLoaderValue", packageManifestVerify.BaseMicroController1RAMLoader.Version);
                             }
@@ -200,7 +200,7 @@ namespace KinosGUI.Firmware_Update
                                     }
                                 }
 
-                                if (checkVersion != true)
+                                if (twoBaseFiles != true)
                                 {
                                     if (packageManifestVerify.BaseRAMLoader.Name != null && file.Contains(packageManifestVerify.BaseRAMLoader.Name))
                                     {
@@ -218,7 +218,7 @@ namespace KinosGUI.Firmware_Update
                                         }
                                     }
                                 }
-                                if (checkVersion == true && packageManifestVerify.BaseMicroController1RAMLoader.Name != null && file.Contains(packageManifestVerify.BaseMicroController1RAMLoader.Name))
+                                if (twoBaseFiles == true && packageManifestVerify.BaseMicroController1RAMLoader.Name != null && file.Contains(packageManifestVerify.BaseMicroController1RAMLoader.Name))
                                 {
                                     pg.SetControl("lbMessage", Resources.FW_Update_ValidatingFile + packageManifestVerify.BaseMicroController1RAMLoader.Name);
                                     lbl = 150;
@@ -236,7 +236,7 @@ namespace KinosGUI.Firmware_Update
                                         pg.SetControl("pbBaseRAM", "image");
                                     }
                                 }
-                                if (checkVersion == true && packageManifestVerify.BaseMicroController2RAMLoader.Name != null && file.Contains(packageManifestVerify.BaseMicroController2RAMLoader.Name))
+                                if (twoBaseFiles == true && packageManifestVerify.BaseMicroController2RAMLoader.Name != null && file.Contains(packageManifestVerify.BaseMicroController2RAMLoader.Name))
                                 {
                                     pg.SetControl("lbMessage", Resources.FW_Update_ValidatingFile + packageManifestVerify.BaseMicroController2RAMLoader.Name);
                                     lbl = 150;

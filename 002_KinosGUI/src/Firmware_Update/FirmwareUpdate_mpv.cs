@@ -155,7 +155,7 @@ namespace KinosGUI.Firmware_Update
             this.VerifyZipPackage(e.FilePath);
             this.packageFilePath = e.FilePath;
 
-            if (ifPackageIncorrect == false)
+            if (isPackageCorrect == false)
             {
                 if (currentPage is WarningWindow)
                 {
@@ -522,7 +522,7 @@ namespace KinosGUI.Firmware_Update
                                 page.SetControl("lbUpdateInterrupted", "true");
                                 page.SetControl("lbReason", Properties.Resources.FW_Update_IncorrectFWPackage);
 
-                                this.ifPackageIncorrect = false;
+                                this.isPackageCorrect = false;
                                 btnNext.Enabled = false;
                                 btnCancel.Text = Properties.Resources.Button_Close;
                                 return;
@@ -550,7 +550,7 @@ namespace KinosGUI.Firmware_Update
                                 {
                                     packageManifestVerify = newSerializer1.Deserialize(fileStream) as PackageManifest;
                                 }
-                                bool isTandemSystem = packageManifestVerify.cbTwoBaseFiles;
+                                bool twoBaseFiles = packageManifestVerify.cbTwoBaseFiles;
 
                                 // The reason of a package that fails as a whole; a corrupted file
                                 // sets its own reason below.
@@ -581,7 +581,7 @@ namespace KinosGUI.Firmware_Update
                                             break;
                                         }
                                     }
-                                    else if (!isTandemSystem && Path.GetFileNameWithoutExtension(str) == packageManifestVerify.BaseRAMLoader.Name)
+                                    else if (!twoBaseFiles && Path.GetFileNameWithoutExtension(str) == packageManifestVerify.BaseRAMLoader.Name)
                                     {
                                         //Checking the md5 data
                                         md5ForBaseRAMLoaderFile1 = GetMD5HashFromFile(str);
@@ -597,7 +597,7 @@ namespace KinosGUI.Firmware_Update
                                             break;
                                         }
                                     }
-                                    else if (isTandemSystem && Path.GetFileNameWithoutExtension(str) == packageManifestVerify.BaseMicroController1RAMLoader.Name)
+                                    else if (twoBaseFiles && Path.GetFileNameWithoutExtension(str) == packageManifestVerify.BaseMicroController1RAMLoader.Name)
                                     {
                                         //Checking the md5 data
                                         md5ForBaseMC1RAMLoaderFile1 = GetMD5HashFromFile(str);
@@ -613,7 +613,7 @@ namespace KinosGUI.Firmware_Update
                                             break;
                                         }
                                     }
-                                    else if (isTandemSystem && Path.GetFileNameWithoutExtension(str) == packageManifestVerify.BaseMicroController2RAMLoader.Name)
+                                    else if (twoBaseFiles && Path.GetFileNameWithoutExtension(str) == packageManifestVerify.BaseMicroController2RAMLoader.Name)
                                     {
                                         //Checking the md5 data
                                         md5ForBaseMC2RAMLoaderFile1 = GetMD5HashFromFile(str);
@@ -679,7 +679,7 @@ namespace KinosGUI.Firmware_Update
                                     page.SetControl("label4", Properties.Resources.FW_Update_PackageVerified);
                                     fileStream.Close();
                                     Directory.Delete(destinationZipFileName, true);
-                                    this.ifPackageIncorrect = true;
+                                    this.isPackageCorrect = true;
                                 }
                                 else if (count == (arrFileNames.Length - 1) && otherFileValidation == false)
                                 {
@@ -687,7 +687,7 @@ namespace KinosGUI.Firmware_Update
                                     page.SetControl("label4", Properties.Resources.FW_Update_PackageVerified);
                                     fileStream.Close();
                                     Directory.Delete(destinationZipFileName, true);
-                                    this.ifPackageIncorrect = true;
+                                    this.isPackageCorrect = true;
                                 }
                                 else
                                 {
@@ -695,7 +695,7 @@ namespace KinosGUI.Firmware_Update
                                     page.SetControl("lbUpdateInterrupted", Properties.Resources.FW_Update_Interrupted);
                                     page.SetControl("lbUpdateInterrupted", "true");
 
-                                    this.ifPackageIncorrect = false;
+                                    this.isPackageCorrect = false;
                                     btnNext.Enabled = false;
                                     btnCancel.Text = Properties.Resources.Button_Close;
                                 }
@@ -707,7 +707,7 @@ namespace KinosGUI.Firmware_Update
                                 page.SetControl("lbUpdateInterrupted", "true");
                                 page.SetControl("lbReason", Properties.Resources.FW_Update_ManifestFileIncorrect);
 
-                                this.ifPackageIncorrect = false;
+                                this.isPackageCorrect = false;
                                 btnNext.Enabled = false;
                                 btnCancel.Text = Properties.Resources.Button_Close;
                             }
@@ -719,7 +719,7 @@ namespace KinosGUI.Firmware_Update
                             page.SetControl("lbUpdateInterrupted", "true");
                             page.SetControl("lbReason", Properties.Resources.FW_Update_ZipFileDirectoryNotAvailable);
 
-                            this.ifPackageIncorrect = false;
+                            this.isPackageCorrect = false;
                             btnNext.Enabled = false;
                             btnCancel.Text = Properties.Resources.Button_Close;
                         }
@@ -732,7 +732,7 @@ namespace KinosGUI.Firmware_Update
                         page.SetControl("lbReason", Properties.Resources.FW_Update_IncorrectFWPackage);
                         page.SetControl("lbReason", "true");
 
-                        this.ifPackageIncorrect = false;
+                        this.isPackageCorrect = false;
                         btnNext.Enabled = false;
                         btnCancel.Text = Properties.Resources.Button_Close;
                     }
@@ -743,7 +743,7 @@ namespace KinosGUI.Firmware_Update
                     page.SetControl("lbReason", "true");
                     page.SetControl("lbReason", Properties.Resources.FW_Update_IncorrectFWPackage);
 
-                    this.ifPackageIncorrect = false;
+                    this.isPackageCorrect = false;
                     btnNext.Enabled = false;
                     btnCancel.Text = Properties.Resources.Button_Close;
                 }
@@ -917,7 +917,7 @@ namespace KinosGUI.Firmware_Update
         /// </summary>
         public bool valid = false;
         private int totalFileNumber;
-        private bool ifPackageIncorrect = false;
+        private bool isPackageCorrect = false;
 
         /// <summary>
         /// Indicates whether the connection is lost.
