@@ -185,7 +185,7 @@ namespace KinosGUI.Firmware_Update
 
                 // This stays 0 for Base1, since nothing is downloaded before it.
                 int percentageCount = 0; // this is the int that will count the progress bar percentage 
-                IPage pagechooseWhatToUpdate = (ChooseWhatToUpdate)this.currentPageForChoosWhatToUpdate;
+                IPage pagechooseWhatToUpdate = (ChooseWhatToUpdate)this.currentPageForChooseWhatToUpdate;
                 IPage pageupdateProgress = (UpdateProgress)this.currentPage;
 
                 bool isBase2updateSuccessful;
@@ -237,9 +237,9 @@ namespace KinosGUI.Firmware_Update
                 if (((UpdateProgress)pageupdateProgress).Base2UpdateChecked == true && !isFailed && ((UpdateProgress)pageupdateProgress).Base1UpdateChecked == true)
                 {
                     Thread.Sleep(TO_RFU_RRL);
-                    string s = GetSystemID((UpdateProgress)pageupdateProgress);
+                    string systemIdResponse = GetSystemID((UpdateProgress)pageupdateProgress);
                     GetSystemID newSystemId = new GetSystemID();
-                    newSystemId.DecodeGetSystemIDResponse(s);
+                    newSystemId.DecodeGetSystemIDResponse(systemIdResponse);
                     CompatabilityCheck(newSystemId);
                     ((UpdateProgress)pageupdateProgress).WhatToUpdate();
                 }

@@ -42,15 +42,14 @@ namespace KinosGUI.Firmware_Update
                 // CheckHexFileCRC returns false, and the verified test below compares it with the
                 // file count.
                 FirmwareUpdate.count = 0;
-                int lbl = 0;
+                int progressValue = 0;
                 string[] files = new string[8];
 
                 string fileName = string.Empty;
                 string strZipFile = this.packageFilePath;
                 string strTempDir = System.IO.Path.GetTempPath();
-                string[] packageName = strZipFile.Split('\\');
-                int length = packageName.Length;
-                string name = System.IO.Path.GetFileNameWithoutExtension(packageName[length - 1]);
+                string[] pathParts = strZipFile.Split('\\');
+                string name = System.IO.Path.GetFileNameWithoutExtension(pathParts[pathParts.Length - 1]);
 
                 // GetTempPath already ends with a separator, so plain concatenation followed by
                 // Combine gives a doubled folder. For example, "C:\p\FW_1.zip" extracts to
@@ -187,8 +186,8 @@ namespace KinosGUI.Firmware_Update
                                 if (packageManifestVerify.BaseFirmware.Name != null && file.Contains(packageManifestVerify.BaseFirmware.Name))
                                 {
                                     pg.SetControl("lbMessage", Resources.FW_Update_ValidatingFile + packageManifestVerify.BaseFirmware.Name);
-                                    lbl = 150;
-                                    pg.SetControl("progressBarSystemInfo", System.Convert.ToString(lbl));
+                                    progressValue = 150;
+                                    pg.SetControl("progressBarSystemInfo", System.Convert.ToString(progressValue));
                                     if (!hexFile.CheckHexFileCRC(file, packageManifestVerify))
                                     {
                                         FirmwareUpdate.count++;
@@ -205,8 +204,8 @@ namespace KinosGUI.Firmware_Update
                                     if (packageManifestVerify.BaseRAMLoader.Name != null && file.Contains(packageManifestVerify.BaseRAMLoader.Name))
                                     {
                                         pg.SetControl("lbMessage", Resources.FW_Update_ValidatingFile + packageManifestVerify.BaseRAMLoader.Name);
-                                        lbl = 150;
-                                        pg.SetControl("progressBarSystemInfo", System.Convert.ToString(lbl));
+                                        progressValue = 150;
+                                        pg.SetControl("progressBarSystemInfo", System.Convert.ToString(progressValue));
                                         if (!hexFile.CheckHexFileCRC(file, packageManifestVerify))
                                         {
                                             FirmwareUpdate.count++;
@@ -221,8 +220,8 @@ namespace KinosGUI.Firmware_Update
                                 if (twoBaseFiles == true && packageManifestVerify.BaseMicroController1RAMLoader.Name != null && file.Contains(packageManifestVerify.BaseMicroController1RAMLoader.Name))
                                 {
                                     pg.SetControl("lbMessage", Resources.FW_Update_ValidatingFile + packageManifestVerify.BaseMicroController1RAMLoader.Name);
-                                    lbl = 150;
-                                    pg.SetControl("progressBarSystemInfo", System.Convert.ToString(lbl));
+                                    progressValue = 150;
+                                    pg.SetControl("progressBarSystemInfo", System.Convert.ToString(progressValue));
                                     if (!hexFile.CheckHexFileCRC(file, packageManifestVerify))
                                     {
                                         FirmwareUpdate.count++;
@@ -239,8 +238,8 @@ namespace KinosGUI.Firmware_Update
                                 if (twoBaseFiles == true && packageManifestVerify.BaseMicroController2RAMLoader.Name != null && file.Contains(packageManifestVerify.BaseMicroController2RAMLoader.Name))
                                 {
                                     pg.SetControl("lbMessage", Resources.FW_Update_ValidatingFile + packageManifestVerify.BaseMicroController2RAMLoader.Name);
-                                    lbl = 150;
-                                    pg.SetControl("progressBarSystemInfo", System.Convert.ToString(lbl));
+                                    progressValue = 150;
+                                    pg.SetControl("progressBarSystemInfo", System.Convert.ToString(progressValue));
                                     if (!hexFile.CheckHexFileCRC(file, packageManifestVerify))
                                     {
                                         FirmwareUpdate.count++;
@@ -255,8 +254,8 @@ namespace KinosGUI.Firmware_Update
                                 if (packageManifestVerify.RemoteFirmware.Name != null && file.Contains(packageManifestVerify.RemoteFirmware.Name))
                                 {
                                     pg.SetControl("lbMessage", Resources.FW_Update_ValidatingFile + packageManifestVerify.RemoteFirmware.Name);
-                                    lbl = 150;
-                                    pg.SetControl("progressBarSystemInfo", System.Convert.ToString(lbl));
+                                    progressValue = 150;
+                                    pg.SetControl("progressBarSystemInfo", System.Convert.ToString(progressValue));
                                     if (!hexFile.CheckHexFileCRC(file, packageManifestVerify))
                                     {
                                         FirmwareUpdate.count++;
@@ -271,8 +270,8 @@ namespace KinosGUI.Firmware_Update
                                 if (packageManifestVerify.RemoteRAMLoader.Name != null && file.Contains(packageManifestVerify.RemoteRAMLoader.Name))
                                 {
                                     pg.SetControl("lbMessage", Resources.FW_Update_ValidatingFile + packageManifestVerify.RemoteRAMLoader.Name);
-                                    lbl = 150;
-                                    pg.SetControl("progressBarSystemInfo", System.Convert.ToString(lbl));
+                                    progressValue = 150;
+                                    pg.SetControl("progressBarSystemInfo", System.Convert.ToString(progressValue));
                                     if (!hexFile.CheckHexFileCRC(file, packageManifestVerify))
                                     {
                                         FirmwareUpdate.count++;
@@ -319,20 +318,20 @@ namespace KinosGUI.Firmware_Update
                     if (FirmwareUpdate.count == files.Length - 2 && fileFound != false)
                     {
                         pg.SetControl("lbMessage", Resources.FW_Update_PackageVerified);
-                        lbl = 1000;
-                        string FileName = System.IO.Path.GetTempPath();
+                        progressValue = 1000;
+                        string readmeCopyPath = System.IO.Path.GetTempPath();
                         string source = strTempDir;
                         source = source + "\\" + readmeFileName;
                         // The readme keeps its name: "readme.txt" becomes "%TEMP%readme.txt". The
                         // copy must come before the folder is deleted because the source lies
                         // inside it, and overwrite lets repeated runs succeed.
-                        FileName = FileName + readmeFileName;
+                        readmeCopyPath = readmeCopyPath + readmeFileName;
 
-                        System.IO.File.Copy(source, FileName, true);
+                        System.IO.File.Copy(source, readmeCopyPath, true);
 
-                        pg.SetControl("linklblReadMe", FileName);
+                        pg.SetControl("linklblReadMe", readmeCopyPath);
                         pg.SetControl("lblReadMe", "true");
-                        pg.SetControl("progressBarSystemInfo", System.Convert.ToString(lbl));
+                        pg.SetControl("progressBarSystemInfo", System.Convert.ToString(progressValue));
                         fileStream.Close();
                         System.IO.Directory.Delete(strTempDir, true);
                         this.btnNext.Text = Resources.Button_Next;
@@ -341,10 +340,10 @@ namespace KinosGUI.Firmware_Update
                     else if (FirmwareUpdate.count == files.Length - 1 && fileFound == false)
                     {
                         pg.SetControl("lbMessage", Resources.FW_Update_PackageVerified);
-                        lbl = 1000;
+                        progressValue = 1000;
                         pg.SetControl("linklblReadMe", "false");
                         pg.SetControl("lblReadMe", "false");
-                        pg.SetControl("progressBarSystemInfo", System.Convert.ToString(lbl));
+                        pg.SetControl("progressBarSystemInfo", System.Convert.ToString(progressValue));
                         fileStream.Close();
                         System.IO.Directory.Delete(strTempDir, true);
                         this.btnNext.Text = Resources.Button_Next;
@@ -791,18 +790,18 @@ namespace KinosGUI.Firmware_Update
             {
                 int length = HexFile.dictRemoteRAMNumberOfHexFrames.Count;
 
-                int filterVal = 0;
+                int progressBarIncrement = 0;
 
                 if (length == 0)
                 {
-                    filterVal = 1;
+                    progressBarIncrement = 1;
                 }
                 else
                 {
                     // The divisor spreads 600 progress units over the remote RAM frames. For
                     // example, 200 frames give 3 and 601 or more give 0. A count of zero uses 1 so
                     // the division never sees zero.
-                    filterVal = 600 / length;
+                    progressBarIncrement = 600 / length;
                 }
 
                 IPage page = this.currentPage as IPage;
@@ -835,7 +834,7 @@ namespace KinosGUI.Firmware_Update
                 {
                     if (startDownload)
                     {
-                       toEnd = this.RemoteRAMLoaderDownload(page, filterVal);
+                       toEnd = this.RemoteRAMLoaderDownload(page, progressBarIncrement);
 
                        // A cancelled download returns without re-enabling Next.
                        if (userCancelled)

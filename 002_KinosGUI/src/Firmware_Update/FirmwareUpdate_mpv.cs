@@ -364,9 +364,9 @@ namespace KinosGUI.Firmware_Update
             {
                 if (this.CurrentPage == UserControlForm.WarningWindow)
                 {
-                    WarningWindow obj = this.currentPage as WarningWindow;
-                    if (obj != null)
-                        obj.FileSelected -= new System.EventHandler<FilePathEventArgs>(FirmwareUpdate_FileSelected);
+                    WarningWindow warningWindow = this.currentPage as WarningWindow;
+                    if (warningWindow != null)
+                        warningWindow.FileSelected -= new System.EventHandler<FilePathEventArgs>(FirmwareUpdate_FileSelected);
 
                     this.CurrentPage = UserControlForm.ComparisonWindow;
                     this.userPanel.Controls.Clear();
@@ -385,7 +385,7 @@ namespace KinosGUI.Firmware_Update
                         IsTandem = this.IsTandemSytem(),
                         SystemId = this.getSystemId,
                     };
-                    this.currentPageForChoosWhatToUpdate = this.currentPage;
+                    this.currentPageForChooseWhatToUpdate = this.currentPage;
                     this.currentPage.Dock = DockStyle.Fill;
                     this.userPanel.Controls.Add(this.currentPage);
                     btnBack.Visible = false;
@@ -545,17 +545,17 @@ namespace KinosGUI.Firmware_Update
                                 // Some tasks performed on checking manifest file.
                                 page.SetControl("label4", Properties.Resources.FW_Update_VerifyingZipPackage);
 
-                                System.Xml.Serialization.XmlSerializer newSerializer1 = new System.Xml.Serialization.XmlSerializer(typeof(PackageManifest));
+                                System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(PackageManifest));
                                 using (fileStream = new FileStream(manifestFile, FileMode.Open, FileAccess.Read, FileShare.Read))
                                 {
-                                    packageManifestVerify = newSerializer1.Deserialize(fileStream) as PackageManifest;
+                                    packageManifestVerify = serializer.Deserialize(fileStream) as PackageManifest;
                                 }
                                 bool twoBaseFiles = packageManifestVerify.cbTwoBaseFiles;
 
                                 // The reason of a package that fails as a whole; a corrupted file
                                 // sets its own reason below.
                                 page.SetControl("lbReason", Properties.Resources.FW_Update_IncorrectFWPackage);
-                                foreach (string str in arrFileNames)
+                                foreach (string file in arrFileNames)
                                 {
                                     string md5ForBaseFirmwareFile = string.Empty;
                                     string md5ForBaseRAMLoaderFile1 = string.Empty;
@@ -565,10 +565,10 @@ namespace KinosGUI.Firmware_Update
                                     string md5ForRemoteFirmwareFile = string.Empty;
                                     string md5ForRemoteRAMLoaderFile = string.Empty;
 
-                                    if (Path.GetFileNameWithoutExtension(str) == packageManifestVerify.BaseFirmware.Name)
+                                    if (Path.GetFileNameWithoutExtension(file) == packageManifestVerify.BaseFirmware.Name)
                                     {
                                         //Checking the md5 data
-                                        md5ForBaseFirmwareFile = GetMD5HashFromFile(str);
+                                        md5ForBaseFirmwareFile = GetMD5HashFromFile(file);
                                         if (packageManifestVerify.BaseFirmware.crc == md5ForBaseFirmwareFile)
                                         {
                                             count++;
@@ -581,10 +581,10 @@ namespace KinosGUI.Firmware_Update
                                             break;
                                         }
                                     }
-                                    else if (!twoBaseFiles && Path.GetFileNameWithoutExtension(str) == packageManifestVerify.BaseRAMLoader.Name)
+                                    else if (!twoBaseFiles && Path.GetFileNameWithoutExtension(file) == packageManifestVerify.BaseRAMLoader.Name)
                                     {
                                         //Checking the md5 data
-                                        md5ForBaseRAMLoaderFile1 = GetMD5HashFromFile(str);
+                                        md5ForBaseRAMLoaderFile1 = GetMD5HashFromFile(file);
                                         if (packageManifestVerify.BaseRAMLoader.crc == md5ForBaseRAMLoaderFile1)
                                         {
                                             count++;
@@ -597,10 +597,10 @@ namespace KinosGUI.Firmware_Update
                                             break;
                                         }
                                     }
-                                    else if (twoBaseFiles && Path.GetFileNameWithoutExtension(str) == packageManifestVerify.BaseMicroController1RAMLoader.Name)
+                                    else if (twoBaseFiles && Path.GetFileNameWithoutExtension(file) == packageManifestVerify.BaseMicroController1RAMLoader.Name)
                                     {
                                         //Checking the md5 data
-                                        md5ForBaseMC1RAMLoaderFile1 = GetMD5HashFromFile(str);
+                                        md5ForBaseMC1RAMLoaderFile1 = GetMD5HashFromFile(file);
                                         if (packageManifestVerify.BaseMicroController1RAMLoader.crc == md5ForBaseMC1RAMLoaderFile1)
                                         {
                                             count++;
@@ -613,10 +613,10 @@ namespace KinosGUI.Firmware_Update
                                             break;
                                         }
                                     }
-                                    else if (twoBaseFiles && Path.GetFileNameWithoutExtension(str) == packageManifestVerify.BaseMicroController2RAMLoader.Name)
+                                    else if (twoBaseFiles && Path.GetFileNameWithoutExtension(file) == packageManifestVerify.BaseMicroController2RAMLoader.Name)
                                     {
                                         //Checking the md5 data
-                                        md5ForBaseMC2RAMLoaderFile1 = GetMD5HashFromFile(str);
+                                        md5ForBaseMC2RAMLoaderFile1 = GetMD5HashFromFile(file);
                                         if (packageManifestVerify.BaseMicroController2RAMLoader.crc == md5ForBaseMC2RAMLoaderFile1)
                                         {
                                             count++;
@@ -629,10 +629,10 @@ namespace KinosGUI.Firmware_Update
                                             break;
                                         }
                                     }
-                                    else if (Path.GetFileNameWithoutExtension(str) == packageManifestVerify.RemoteFirmware.Name)
+                                    else if (Path.GetFileNameWithoutExtension(file) == packageManifestVerify.RemoteFirmware.Name)
                                     {
                                         //Checking the md5 data
-                                        md5ForRemoteFirmwareFile = GetMD5HashFromFile(str);
+                                        md5ForRemoteFirmwareFile = GetMD5HashFromFile(file);
                                         if (packageManifestVerify.RemoteFirmware.crc == md5ForRemoteFirmwareFile)
                                         {
                                             count++;
@@ -645,10 +645,10 @@ namespace KinosGUI.Firmware_Update
                                             break;
                                         }
                                     }
-                                    else if (Path.GetFileNameWithoutExtension(str) == packageManifestVerify.RemoteRAMLoader.Name)
+                                    else if (Path.GetFileNameWithoutExtension(file) == packageManifestVerify.RemoteRAMLoader.Name)
                                     {
                                         //Checking the md5 data
-                                        md5ForRemoteRAMLoaderFile = GetMD5HashFromFile(str);
+                                        md5ForRemoteRAMLoaderFile = GetMD5HashFromFile(file);
                                         if (packageManifestVerify.RemoteRAMLoader.crc == md5ForRemoteRAMLoaderFile)
                                         {
                                             count++;
@@ -769,7 +769,7 @@ namespace KinosGUI.Firmware_Update
 
         private UserControl currentControl;
         private UserControl currentPage;
-        private UserControl currentPageForChoosWhatToUpdate;
+        private UserControl currentPageForChooseWhatToUpdate;
 
         private string packageFilePath = string.Empty;    
         private CultureInfo currentCulture;
