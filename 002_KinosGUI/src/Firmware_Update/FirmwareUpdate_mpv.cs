@@ -557,19 +557,10 @@ namespace KinosGUI.Firmware_Update
                                 page.SetControl("lbReason", Properties.Resources.FW_Update_IncorrectFWPackage);
                                 foreach (string file in arrFileNames)
                                 {
-                                    string md5ForBaseFirmwareFile = string.Empty;
-                                    string md5ForBaseRAMLoaderFile1 = string.Empty;
-                                    string md5ForBaseRAMLoaderFile2 = string.Empty;
-                                    string md5ForBaseMC1RAMLoaderFile1 = string.Empty;
-                                    string md5ForBaseMC2RAMLoaderFile1 = string.Empty;
-                                    string md5ForRemoteFirmwareFile = string.Empty;
-                                    string md5ForRemoteRAMLoaderFile = string.Empty;
-
                                     if (Path.GetFileNameWithoutExtension(file) == packageManifestVerify.BaseFirmware.Name)
                                     {
                                         //Checking the md5 data
-                                        md5ForBaseFirmwareFile = GetMD5HashFromFile(file);
-                                        if (packageManifestVerify.BaseFirmware.crc == md5ForBaseFirmwareFile)
+                                        if (packageManifestVerify.BaseFirmware.crc == GetMD5HashFromFile(file))
                                         {
                                             count++;
                                             continue;
@@ -584,8 +575,7 @@ namespace KinosGUI.Firmware_Update
                                     else if (!twoBaseFiles && Path.GetFileNameWithoutExtension(file) == packageManifestVerify.BaseRAMLoader.Name)
                                     {
                                         //Checking the md5 data
-                                        md5ForBaseRAMLoaderFile1 = GetMD5HashFromFile(file);
-                                        if (packageManifestVerify.BaseRAMLoader.crc == md5ForBaseRAMLoaderFile1)
+                                        if (packageManifestVerify.BaseRAMLoader.crc == GetMD5HashFromFile(file))
                                         {
                                             count++;
                                             continue;
@@ -600,8 +590,7 @@ namespace KinosGUI.Firmware_Update
                                     else if (twoBaseFiles && Path.GetFileNameWithoutExtension(file) == packageManifestVerify.BaseMicroController1RAMLoader.Name)
                                     {
                                         //Checking the md5 data
-                                        md5ForBaseMC1RAMLoaderFile1 = GetMD5HashFromFile(file);
-                                        if (packageManifestVerify.BaseMicroController1RAMLoader.crc == md5ForBaseMC1RAMLoaderFile1)
+                                        if (packageManifestVerify.BaseMicroController1RAMLoader.crc == GetMD5HashFromFile(file))
                                         {
                                             count++;
                                             continue;
@@ -616,8 +605,7 @@ namespace KinosGUI.Firmware_Update
                                     else if (twoBaseFiles && Path.GetFileNameWithoutExtension(file) == packageManifestVerify.BaseMicroController2RAMLoader.Name)
                                     {
                                         //Checking the md5 data
-                                        md5ForBaseMC2RAMLoaderFile1 = GetMD5HashFromFile(file);
-                                        if (packageManifestVerify.BaseMicroController2RAMLoader.crc == md5ForBaseMC2RAMLoaderFile1)
+                                        if (packageManifestVerify.BaseMicroController2RAMLoader.crc == GetMD5HashFromFile(file))
                                         {
                                             count++;
                                             continue;
@@ -632,8 +620,7 @@ namespace KinosGUI.Firmware_Update
                                     else if (Path.GetFileNameWithoutExtension(file) == packageManifestVerify.RemoteFirmware.Name)
                                     {
                                         //Checking the md5 data
-                                        md5ForRemoteFirmwareFile = GetMD5HashFromFile(file);
-                                        if (packageManifestVerify.RemoteFirmware.crc == md5ForRemoteFirmwareFile)
+                                        if (packageManifestVerify.RemoteFirmware.crc == GetMD5HashFromFile(file))
                                         {
                                             count++;
                                             continue;
@@ -648,8 +635,7 @@ namespace KinosGUI.Firmware_Update
                                     else if (Path.GetFileNameWithoutExtension(file) == packageManifestVerify.RemoteRAMLoader.Name)
                                     {
                                         //Checking the md5 data
-                                        md5ForRemoteRAMLoaderFile = GetMD5HashFromFile(file);
-                                        if (packageManifestVerify.RemoteRAMLoader.crc == md5ForRemoteRAMLoaderFile)
+                                        if (packageManifestVerify.RemoteRAMLoader.crc == GetMD5HashFromFile(file))
                                         {
                                             count++;
                                         }
