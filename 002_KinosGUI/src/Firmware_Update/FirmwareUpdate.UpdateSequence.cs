@@ -100,25 +100,21 @@ namespace KinosGUI.Firmware_Update
             pageUpdateProgress.SetControl("cbRemoteUpdate", Properties.Resources.FW_RemoteID + " [" + getSystemId.GetSystemIDRemote.RemoteBLEAddress + "]");
 
 
-            bool tBase2Updatechecked = ((ChooseWhatToUpdate)pageChooseWhatToUpdate).SystemUpdateChecked;
             ((UpdateProgress)pageUpdateProgress).SystemUpdateChecked = ((ChooseWhatToUpdate)pageChooseWhatToUpdate).SystemUpdateChecked;
 
 
-            bool tRemoteUpdatechecked = ((ChooseWhatToUpdate)pageChooseWhatToUpdate).RemoteUpdateChecked;
             ((UpdateProgress)pageUpdateProgress).RemoteUpdateChecked = ((ChooseWhatToUpdate)pageChooseWhatToUpdate).RemoteUpdateChecked;
             if (((UpdateProgress)pageUpdateProgress).RemoteUpdateChecked == true)
             {
                 this.RemotePresent = true;
             }
 
-            bool tBase1Updatechecked = ((ChooseWhatToUpdate)pageChooseWhatToUpdate).Base1UpdateChecked;
             ((UpdateProgress)pageUpdateProgress).Base1UpdateChecked = ((ChooseWhatToUpdate)pageChooseWhatToUpdate).Base1UpdateChecked;
             if (((UpdateProgress)pageUpdateProgress).Base1UpdateChecked == true)
             {
                 this.Base1Present = true;
             }
 
-            bool tBase2Updatechicked = ((ChooseWhatToUpdate)pageChooseWhatToUpdate).Base2UpdateChecked;
             ((UpdateProgress)pageUpdateProgress).Base2UpdateChecked = ((ChooseWhatToUpdate)pageChooseWhatToUpdate).Base2UpdateChecked;
             if (((UpdateProgress)pageUpdateProgress).Base2UpdateChecked == true)
             {

@@ -806,8 +806,6 @@ namespace KinosGUI.Firmware_Update
 
                 IPage page = this.currentPage as IPage;
 
-                string returnValue = string.Empty;
-
                 page.SetControl("progressBarSystemInfo", "0");
 
                 // The first and second start requests are sent with a pause between them. The
@@ -853,9 +851,7 @@ namespace KinosGUI.Firmware_Update
                         // download reported it can end.
                         Thread.Sleep(this.TO_RFU_RRL);
 
-                        string readReturnValue = string.Empty;
-
-                        readReturnValue = GetSystemID(page);
+                        string readReturnValue = GetSystemID(page);
 
                         // An empty or null reply skips the UI update but still lets Next be
                         // enabled below if nothing failed.
