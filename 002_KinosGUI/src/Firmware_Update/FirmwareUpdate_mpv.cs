@@ -460,8 +460,7 @@ namespace KinosGUI.Firmware_Update
                     string zipFile = zipFileName;
                     string baseDestinationPath = System.IO.Path.GetTempPath();
                     string[] splitZipFileName = zipFile.Split('\\');
-                    int lengthOfZipFileNameArray = splitZipFileName.Length;
-                    string zipPackageName = System.IO.Path.GetFileNameWithoutExtension(splitZipFileName[lengthOfZipFileNameArray - 1]);
+                    string zipPackageName = System.IO.Path.GetFileNameWithoutExtension(splitZipFileName[splitZipFileName.Length - 1]);
                     string destinationZipFileName = System.IO.Path.Combine(baseDestinationPath, zipPackageName);
 
                     // Including password Protection
