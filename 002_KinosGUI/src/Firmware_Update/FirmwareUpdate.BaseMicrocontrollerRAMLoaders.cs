@@ -72,12 +72,12 @@ namespace KinosGUI.Firmware_Update
 
             if (firmwareType == 1)
             {
-                page.SetControl("progBarBase1Update", 0.ToString());
-                page.SetControl("progBarSystem", 0.ToString());
+                page.SetControl("progBarBase1Update", "0");
+                page.SetControl("progBarSystem", "0");
             }
             else
             {
-                page.SetControl("progBarBase2Update", 0.ToString());
+                page.SetControl("progBarBase2Update", "0");
             }
             try
             {
@@ -107,7 +107,7 @@ namespace KinosGUI.Firmware_Update
                     // status is taken as success and sets no flag.
                     while (true)
                     {
-                        status = connectionManager.WriteMultipleRegisters("768", Convert.ToString(strActionRequest));
+                        status = connectionManager.WriteMultipleRegisters("768", strActionRequest);
                         if (status != null)
                         {
                             // A 0x8000FFFF reply makes the code read the failure reason from one
@@ -115,7 +115,7 @@ namespace KinosGUI.Firmware_Update
                             // the reason is in failureReasonString.
                             if (status.Contains("0x8000FFFF"))
                             {
-                                failureStatus = connectionManager.ReadHoldingRegisters("783", 1.ToString(), out failureReasonString);
+                                failureStatus = connectionManager.ReadHoldingRegisters("783", "1", out failureReasonString);
                                 if (failureStatus != null)
                                 {
                                     // The reason register could not be read because the connection
@@ -243,13 +243,13 @@ namespace KinosGUI.Firmware_Update
                     {
                         if (firmwareType == 1)
                         {
-                            page.SetControl("progBarBase1Update", 10.ToString());
-                            page.SetControl("progBarSystem", 10.ToString());
+                            page.SetControl("progBarBase1Update", "10");
+                            page.SetControl("progBarSystem", "10");
                         }
                         else
                         {
-                            page.SetControl("progBarBase2Update", 10.ToString());
-                            page.SetControl("progBarSystem", 10.ToString());
+                            page.SetControl("progBarBase2Update", "10");
+                            page.SetControl("progBarSystem", "10");
                         }
                     }
                     if (firmwareType == 1)
@@ -372,7 +372,7 @@ namespace KinosGUI.Firmware_Update
                                 {
                                     // The reason is read only once, after the retry loop has
                                     // ended.
-                                    failureStatus = connectionManager.ReadHoldingRegisters("783", (1).ToString(), out failureReasonString);
+                                    failureStatus = connectionManager.ReadHoldingRegisters("783", "1", out failureReasonString);
                                     if (failureStatus != null)
                                     {
                                         if (failureStatus.Contains("0x80004005"))
@@ -473,14 +473,14 @@ namespace KinosGUI.Firmware_Update
                         {
                             if (!(frmUpdateProgress as UpdateProgress).Base2UpdateChecked && !(frmUpdateProgress as UpdateProgress).RemoteUpdateChecked)
                             {
-                                frmUpdateProgress.SetControl("progBarSystem", 0.ToString());
+                                frmUpdateProgress.SetControl("progBarSystem", "0");
                             }
                         }
                         else
                         {
                             if (!(frmUpdateProgress as UpdateProgress).Base1UpdateChecked && !(frmUpdateProgress as UpdateProgress).RemoteUpdateChecked)
                             {
-                                frmUpdateProgress.SetControl("progBarSystem", 0.ToString());
+                                frmUpdateProgress.SetControl("progBarSystem", "0");
                             }
                         }
                     }
@@ -509,12 +509,12 @@ namespace KinosGUI.Firmware_Update
                         // times.
                         while (true)
                         {
-                            status = connectionManager.WriteMultipleRegisters("768", Convert.ToString(strActionRequest));
+                            status = connectionManager.WriteMultipleRegisters("768", strActionRequest);
                             if (status != null)
                             {
                                 if (status.Contains("0x8000FFFF"))
                                 {
-                                    failureStatus = connectionManager.ReadHoldingRegisters("783", 1.ToString(), out failureReasonString);
+                                    failureStatus = connectionManager.ReadHoldingRegisters("783", "1", out failureReasonString);
                                     if (failureStatus != null)
                                     {
                                         if (failureStatus.Contains("0x80004005"))
@@ -624,13 +624,13 @@ namespace KinosGUI.Firmware_Update
                         {
                             if (firmwareType == 1)
                             {
-                                page.SetControl("progBarBase1Update", 10.ToString());
-                                page.SetControl("progBarSystem", 10.ToString());
+                                page.SetControl("progBarBase1Update", "10");
+                                page.SetControl("progBarSystem", "10");
                             }
                             else
                             {
-                                page.SetControl("progBarBase2Update", 10.ToString());
-                                page.SetControl("progBarSystem", 10.ToString());
+                                page.SetControl("progBarBase2Update", "10");
+                                page.SetControl("progBarSystem", "10");
                             }
                         }
                         if (firmwareType == 1)
@@ -736,13 +736,13 @@ namespace KinosGUI.Firmware_Update
             
             if (firmwareType == 1)
             {
-                page.SetControl("progBarBase1Update", 0.ToString());
-                page.SetControl("progBarSystem", 1000.ToString());
+                page.SetControl("progBarBase1Update", "0");
+                page.SetControl("progBarSystem", "1000");
             }
             else
             {
-                page.SetControl("progBarBase2Update", 0.ToString());
-                page.SetControl("progBarSystem", 1000.ToString());
+                page.SetControl("progBarBase2Update", "0");
+                page.SetControl("progBarSystem", "1000");
             }
             try
             {
@@ -767,12 +767,12 @@ namespace KinosGUI.Firmware_Update
                     // else makes a single pass.
                     while (true)
                     {
-                        status = connectionManager.WriteMultipleRegisters("768", Convert.ToString(strActionRequest));
+                        status = connectionManager.WriteMultipleRegisters("768", strActionRequest);
                         if (status != null)
                         {
                             if (status.Contains("0x8000FFFF"))
                             {
-                                failureStatus = connectionManager.ReadHoldingRegisters("783", 1.ToString(), out failureReasonString);
+                                failureStatus = connectionManager.ReadHoldingRegisters("783", "1", out failureReasonString);
                                 if (failureStatus != null)
                                 {
                                     if (failureStatus.Contains("0x80004005"))
@@ -886,13 +886,13 @@ namespace KinosGUI.Firmware_Update
                     {
                         if (firmwareType == 1)
                         {
-                            page.SetControl("progBarBase1Update", 10.ToString());
-                            page.SetControl("progBarSystem", 10.ToString());
+                            page.SetControl("progBarBase1Update", "10");
+                            page.SetControl("progBarSystem", "10");
                         }
                         else
                         {
-                            page.SetControl("progBarBase2Update", 10.ToString());
-                            page.SetControl("progBarSystem", 10.ToString());
+                            page.SetControl("progBarBase2Update", "10");
+                            page.SetControl("progBarSystem", "10");
                         }
                     }
                     if (firmwareType == 1)
@@ -993,7 +993,7 @@ namespace KinosGUI.Firmware_Update
                             {
                                 if (status.Contains("0x8000FFFF"))
                                 {
-                                    failureStatus = connectionManager.ReadHoldingRegisters("783", 1.ToString(), out failureReasonString);
+                                    failureStatus = connectionManager.ReadHoldingRegisters("783", "1", out failureReasonString);
                                     if (failureStatus != null)
                                     {
                                         if (failureStatus.Contains("0x80004005"))
@@ -1095,14 +1095,14 @@ namespace KinosGUI.Firmware_Update
                         {
                             if (!(frmUpdateProgress as UpdateProgress).Base2UpdateChecked && !(frmUpdateProgress as UpdateProgress).RemoteUpdateChecked)
                             {
-                                frmUpdateProgress.SetControl("progBarSystem", 0.ToString());
+                                frmUpdateProgress.SetControl("progBarSystem", "0");
                             }
                         }
                         else
                         {
                             if (!(frmUpdateProgress as UpdateProgress).Base1UpdateChecked && !(frmUpdateProgress as UpdateProgress).RemoteUpdateChecked)
                             {
-                                frmUpdateProgress.SetControl("progBarSystem", 0.ToString());
+                                frmUpdateProgress.SetControl("progBarSystem", "0");
                             }
                         }
                     }
@@ -1131,12 +1131,12 @@ namespace KinosGUI.Firmware_Update
                         // times.
                         while (true)
                         {
-                            status = connectionManager.WriteMultipleRegisters("768", Convert.ToString(strActionRequest));
+                            status = connectionManager.WriteMultipleRegisters("768", strActionRequest);
                             if (status != null)
                             {
                                 if (status.Contains("0x8000FFFF"))
                                 {
-                                    failureStatus = connectionManager.ReadHoldingRegisters("783", 1.ToString(), out failureReasonString);
+                                    failureStatus = connectionManager.ReadHoldingRegisters("783", "1", out failureReasonString);
                                     if (failureStatus != null)
                                     {
                                         if (failureStatus.Contains("0x80004005"))
@@ -1246,13 +1246,13 @@ namespace KinosGUI.Firmware_Update
                         {
                             if (firmwareType == 1)
                             {
-                                page.SetControl("progBarBase1Update", 10.ToString());
-                                page.SetControl("progBarSystem", 10.ToString());
+                                page.SetControl("progBarBase1Update", "10");
+                                page.SetControl("progBarSystem", "10");
                             }
                             else
                             {
-                                page.SetControl("progBarBase2Update", 10.ToString());
-                                page.SetControl("progBarSystem", 10.ToString());
+                                page.SetControl("progBarBase2Update", "10");
+                                page.SetControl("progBarSystem", "10");
                             }
                         }
                         // This wait runs whenever the End step was attempted, even if it failed,

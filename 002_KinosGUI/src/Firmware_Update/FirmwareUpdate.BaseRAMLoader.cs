@@ -120,7 +120,7 @@ namespace KinosGUI.Firmware_Update
                         // Register 768 takes the Start and End commands. A null status means the
                         // write was accepted and the loop ends. The loop repeats only when the
                         // device reports busy.
-                        status = connectionManager.WriteMultipleRegisters("768", Convert.ToString(stringCursor));
+                        status = connectionManager.WriteMultipleRegisters("768", stringCursor);
                         if (status != null)
                         {
                             // "0x8000FFFF" means the device rejected the write and register 783
@@ -531,7 +531,7 @@ namespace KinosGUI.Firmware_Update
 
                         while (true)
                         {
-                            status = connectionManager.WriteMultipleRegisters("768", Convert.ToString(stringCursor));
+                            status = connectionManager.WriteMultipleRegisters("768", stringCursor);
                             if (status != null)
                             {
                                 if (status.Contains("0x8000FFFF"))

@@ -40,7 +40,7 @@ namespace KinosGUI.Firmware_Update
 			// reports busy.
 			while (true)
 			{
-				status = connectionManager.WriteMultipleRegisters("768", Convert.ToString(startRequestRemoteRAMString));
+				status = connectionManager.WriteMultipleRegisters("768", startRequestRemoteRAMString);
 				if (status != null)
 				{
 					// 0x8000FFFF means the write was rejected. The reason is then read as one
@@ -238,7 +238,7 @@ namespace KinosGUI.Firmware_Update
 				retry = 0;
 				while (true)
 				{
-					status = connectionManager.WriteMultipleRegisters("768", Convert.ToString(ramLoaderRemoteEndString));
+					status = connectionManager.WriteMultipleRegisters("768", ramLoaderRemoteEndString);
 					if (status != null)
 					{
 						if (status.Contains("0x8000FFFF"))
@@ -365,7 +365,7 @@ namespace KinosGUI.Firmware_Update
 			string startRequestBaseFWString = fwRequest.GetStringFromByte(startRequestBaseFW);
 			while (true)
 			{
-				status = connectionManager.WriteMultipleRegisters("768", Convert.ToString(startRequestBaseFWString));
+				status = connectionManager.WriteMultipleRegisters("768", startRequestBaseFWString);
 				if (status != null)
 				{
 					if (status.Contains("0x8000FFFF"))
@@ -710,7 +710,7 @@ namespace KinosGUI.Firmware_Update
 				retry = 0;
 				while (true)
 				{
-					status = connectionManager.WriteMultipleRegisters("768", Convert.ToString(baseFirmwareString));
+					status = connectionManager.WriteMultipleRegisters("768", baseFirmwareString);
 					if (status != null)
 					{
 						if (status.Contains("0x8000FFFF"))
@@ -885,7 +885,7 @@ namespace KinosGUI.Firmware_Update
 			page.SetControl("progBarSystem", "10");
 			while (true)
 			{
-				status = connectionManager.WriteMultipleRegisters("768", Convert.ToString(startRequestRemoteFWString));
+				status = connectionManager.WriteMultipleRegisters("768", startRequestRemoteFWString);
 				if (status != null)
 				{
 					if (status.Contains("0x8000FFFF"))
@@ -1074,7 +1074,7 @@ namespace KinosGUI.Firmware_Update
 				retry = 0;
 				while (true)
 				{
-					status = connectionManager.WriteMultipleRegisters("768", Convert.ToString(remoteFirmwareString));
+					status = connectionManager.WriteMultipleRegisters("768", remoteFirmwareString);
 					if (status != null)
 					{
 						if (status.Contains("0x8000FFFF"))
