@@ -703,7 +703,6 @@ namespace KinosGUI.Firmware_Update
         private bool Baseµc2RAMLoaderDownload(IPage page, int firmwareType, int totalNumberPresent, int percentageCount)
         {
             var pm = new PacketManagement();
-            var sw = new Stopwatch();
             var fwurq = new FWUpdateRequest();
             bool flag = false;
             bool isCondition = false;

@@ -39,7 +39,6 @@ namespace KinosGUI.Firmware_Update
             }
 
             PacketManagement packetManagement = new PacketManagement();
-            Stopwatch stopWatch = new Stopwatch();
 
             FWUpdateRequest reqFW = new FWUpdateRequest();
 

@@ -311,7 +311,6 @@ namespace KinosGUI.Firmware_Update
 		private bool BaseFirmwareDownload(IPage page, int firmwareType, int totalNumberPresent, int percentageCount)
 		{
 			PacketManagement packetManagement = new PacketManagement();
-			System.Diagnostics.Stopwatch timerFW = new System.Diagnostics.Stopwatch();
 			FWUpdateRequest fwRequest = new FWUpdateRequest();
 			int eventCode;
 			int retry = 0;
@@ -850,7 +849,6 @@ namespace KinosGUI.Firmware_Update
 		{
 			(page as UpdateProgress).progBarRemoteUpdateMaxValue(totalNumberPresent);
 			PacketManagement packetManagement = new PacketManagement();
-			System.Diagnostics.Stopwatch timerFW = new System.Diagnostics.Stopwatch();
 			FWUpdateRequest fwRequest = new FWUpdateRequest();
 			bool download = false;
 			int hexPacketCount = HexFile.dictRemoteFWNumberOfHexFrames.Count;
