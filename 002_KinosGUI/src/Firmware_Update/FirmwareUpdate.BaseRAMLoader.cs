@@ -26,7 +26,7 @@ namespace KinosGUI.Firmware_Update
         /// </summary>
         private bool BaseRAMLoaderDownload(IPage page, int firmwareType, int totalNumberPresent, int percentageCount)
         {
-            IPage nextPage = (IPage)this.currentPage;
+            IPage currentPageAsIPage = (IPage)this.currentPage;
             // This runs before the try block. If page is not an UpdateProgress, the
             // NullReferenceException reaches the caller instead of turning into a false return.
             if (firmwareType == 1)
@@ -42,16 +42,16 @@ namespace KinosGUI.Firmware_Update
 
             FWUpdateRequest reqFW = new FWUpdateRequest();
 
-            bool isSussess = false;
-            bool baseFirmwareFailed = false;
+            bool isBaseFirmwareFailed = false;
+            bool isBaseFirmwareDownloaded = false;
             bool failure = false;
             // The frame count comes from the count table, not from dictBaseRAM. It sets the
             // progress bar step only, not how many frames are sent.
             int totalCount = HexFile.dictBaseRAMNumberOfHexFrames.Count;
             int percentageIncrement;
             int count = 0;
-            int failureCount = 0;
-            int readRetryCount = 0;
+            int failureCode = 0;
+            int writeRetryCount = 0;
             string data = string.Empty;
 
             // This guard keeps the divisions below from dividing by zero on an empty frame table.
@@ -90,9 +90,9 @@ namespace KinosGUI.Firmware_Update
                     page.SetControl("progBarSystem", "0");
             }
 
-            int lenRamLodrIm = 0;
-            byte[] bytesarrCursor = new byte[6];
-            string stringCursor;
+            int ramLoaderImageLength = 0;
+            byte[] actionRequest = new byte[6];
+            string strActionRequest;
             try
             {
                 // When the manifest has no RAM loader name, nothing is sent and the method returns
@@ -101,25 +101,25 @@ namespace KinosGUI.Firmware_Update
                 {
                     // The image length goes into both the Start and End commands, so both describe
                     // the same size.
-                    lenRamLodrIm = HexFile.GetFileSize(packageManifestVerify.BaseRAMLoader.Name, packageManifestVerify);
-                    bytesarrCursor = new byte[6];
+                    ramLoaderImageLength = HexFile.GetFileSize(packageManifestVerify.BaseRAMLoader.Name, packageManifestVerify);
+                    actionRequest = new byte[6];
                     if (firmwareType == 1)
                     {
-                        bytesarrCursor = reqFW.GetBytes(ActionField.Start, FWDeviceType.RAMLoaderBase1, lenRamLodrIm);
+                        actionRequest = reqFW.GetBytes(ActionField.Start, FWDeviceType.RAMLoaderBase1, ramLoaderImageLength);
                     }
                     else
                     {
-                        bytesarrCursor = reqFW.GetBytes(ActionField.Start, FWDeviceType.RAMLoaderBase2, lenRamLodrIm);
+                        actionRequest = reqFW.GetBytes(ActionField.Start, FWDeviceType.RAMLoaderBase2, ramLoaderImageLength);
                     }
 
-                    stringCursor = reqFW.GetStringFromByte(bytesarrCursor);
+                    strActionRequest = reqFW.GetStringFromByte(actionRequest);
 
                     while (true)
                     {
                         // Register 768 takes the Start and End commands. A null status means the
                         // write was accepted and the loop ends. The loop repeats only when the
                         // device reports busy.
-                        status = connectionManager.WriteMultipleRegisters("768", stringCursor);
+                        status = connectionManager.WriteMultipleRegisters("768", strActionRequest);
                         if (status != null)
                         {
                             // "0x8000FFFF" means the device rejected the write and register 783
@@ -162,10 +162,10 @@ namespace KinosGUI.Firmware_Update
                                     break;
                                 }
 
-                                failureCount = int.Parse(data, System.Globalization.NumberStyles.HexNumber);
+                                failureCode = int.Parse(data, System.Globalization.NumberStyles.HexNumber);
                                 // Busy replies repeat the Start write straight away. The 61st busy
                                 // reply in a row gives up and reports the device as busy.
-                                if (failureCount == Convert.ToInt32(GetFailureReason.ServerDeviceBusy))
+                                if (failureCode == Convert.ToInt32(GetFailureReason.ServerDeviceBusy))
                                 {
                                     count++;
                                     if (count >= 61)
@@ -185,11 +185,11 @@ namespace KinosGUI.Firmware_Update
                                     {
                                         if (firmwareType == 1)
                                         {
-                                            GetFailureReasonFromDeviceUpdateProgress((GetFailureReason)failureCount, "Base1");
+                                            GetFailureReasonFromDeviceUpdateProgress((GetFailureReason)failureCode, "Base1");
                                         }
                                         else
                                         {
-                                            GetFailureReasonFromDeviceUpdateProgress((GetFailureReason)failureCount, "Base2");
+                                            GetFailureReasonFromDeviceUpdateProgress((GetFailureReason)failureCode, "Base2");
                                         }
                                     }
                                 }
@@ -197,11 +197,11 @@ namespace KinosGUI.Firmware_Update
                                 {
                                     if (firmwareType == 1)
                                     {
-                                        FailureReason(failureCount, page, "Base1");
+                                        FailureReason(failureCode, page, "Base1");
                                     }
                                     else
                                     {
-                                        FailureReason(failureCount, page, "Base2");
+                                        FailureReason(failureCode, page, "Base2");
                                     }
                                     count = 0;
                                     break;
@@ -284,45 +284,45 @@ namespace KinosGUI.Firmware_Update
                     if (!failure)
                     {
                         page.SetControl("lblDownloadUpdate", Resources.FW_Update_DownloadingBaseRAMLoader);
-                        byte[] byteAdd = new byte[4];
+                        byte[] frameHeader = new byte[4];
                         var dictKey = 0;
-                        ushort addressCount;
+                        ushort numberOfHexFrames;
 
                         foreach (KeyValuePair<int, byte[]> pair in HexFile.dictBaseRAM)
                         {
                             int addressInBaseRFU = pair.Key;
                             byte[] byteArr = pair.Value;
-                            byte[] addbits = BitConverter.GetBytes(addressInBaseRFU);
+                            byte[] addressBytes = BitConverter.GetBytes(addressInBaseRFU);
 
                             // Only the low 24 bits of the address are sent, in BitConverter order
                             // (low byte first on little-endian hosts). Higher bits are dropped.
                             // For example, 0x012345 gives 45 23 01.
-                            byteAdd[0] = addbits[0];
-                            byteAdd[1] = addbits[1];
-                            byteAdd[2] = addbits[2];
+                            frameHeader[0] = addressBytes[0];
+                            frameHeader[1] = addressBytes[1];
+                            frameHeader[2] = addressBytes[2];
                             // Frames are paired with their counts by position: the n-th entry
                             // enumerated from dictBaseRAM takes key n of
                             // dictBaseRAMNumberOfHexFrames. On a missing key, TryGetValue leaves
-                            // addressCount at 0, and 0 is sent.
-                            HexFile.dictBaseRAMNumberOfHexFrames.TryGetValue(dictKey, out addressCount);
+                            // numberOfHexFrames at 0, and 0 is sent.
+                            HexFile.dictBaseRAMNumberOfHexFrames.TryGetValue(dictKey, out numberOfHexFrames);
                             dictKey = dictKey + 1;
                             percentageCount = percentageCount + 1;
 
-                            byte[] checksums = BitConverter.GetBytes(addressCount);
+                            byte[] numberOfHexFramesBytes = BitConverter.GetBytes(numberOfHexFrames);
                             // The fourth header byte is the low byte of the frame count. A count
                             // of 0x0110 sends 0x10.
-                            byteAdd[3] = checksums[0];
+                            frameHeader[3] = numberOfHexFramesBytes[0];
 
 
-                            byte[] byteApp = new byte[byteAdd.Length + byteArr.Length];
-                            Array.Copy(byteAdd, 0, byteApp, 0, byteAdd.Length);
-                            Array.Copy(byteArr, 0, byteApp, byteAdd.Length, byteArr.Length);
+                            byte[] packetBytes = new byte[frameHeader.Length + byteArr.Length];
+                            Array.Copy(frameHeader, 0, packetBytes, 0, frameHeader.Length);
+                            Array.Copy(byteArr, 0, packetBytes, frameHeader.Length, byteArr.Length);
 
-                            var convertStr = packetManagement.GetStringFromByte(byteApp);
+                            var convertStr = packetManagement.GetStringFromByte(packetBytes);
                             // A data frame is resent only while the reply contains "0x8000FFFF". A
                             // null status means the write succeeded, and any other status ends the
                             // attempts for that frame. Each frame has three attempts.
-                            readRetryCount = 0;
+                            writeRetryCount = 0;
                             do
                             {
                                 // Pause and cancel are checked before every write attempt,
@@ -369,9 +369,9 @@ namespace KinosGUI.Firmware_Update
                                 {
                                     break;
                                 }
-                                readRetryCount++;
+                                writeRetryCount++;
                             }
-                            while (readRetryCount < 3);
+                            while (writeRetryCount < 3);
 
                             // This is reached with the last status of the frame. An exhausted
                             // resend loop still holds "0x8000FFFF", so the failure code is read
@@ -411,15 +411,15 @@ namespace KinosGUI.Firmware_Update
                                     }
                                     else
                                     {
-                                        failureCount = int.Parse(data, System.Globalization.NumberStyles.HexNumber);
+                                        failureCode = int.Parse(data, System.Globalization.NumberStyles.HexNumber);
 
                                         if (firmwareType == 1)
                                         {
-                                            FailureReason(failureCount, page, "Base1");
+                                            FailureReason(failureCode, page, "Base1");
                                         }
                                         else
                                         {
-                                            FailureReason(failureCount, page, "Base2");
+                                            FailureReason(failureCode, page, "Base2");
                                         }
                                     }
                                 }
@@ -486,9 +486,9 @@ namespace KinosGUI.Firmware_Update
                         // After a failed base 1 run, the system bar is cleared only when neither
                         // base 2 nor the remote unit is selected. This leaves alone a bar that
                         // other selected updates still use.
-                        if ((nextPage as UpdateProgress).Base2UpdateChecked == false && (nextPage as UpdateProgress).RemoteUpdateChecked == false)
+                        if ((currentPageAsIPage as UpdateProgress).Base2UpdateChecked == false && (currentPageAsIPage as UpdateProgress).RemoteUpdateChecked == false)
                         {
-                            nextPage.SetControl("progBarSystem", "0");
+                            currentPageAsIPage.SetControl("progBarSystem", "0");
                         }
 
                     }
@@ -496,9 +496,9 @@ namespace KinosGUI.Firmware_Update
                     {
                         // This is the base 2 counterpart: the bar is cleared only when neither
                         // base 1 nor the remote unit is selected.
-                        if ((nextPage as UpdateProgress).Base1UpdateChecked == false && (nextPage as UpdateProgress).RemoteUpdateChecked == false)
+                        if ((currentPageAsIPage as UpdateProgress).Base1UpdateChecked == false && (currentPageAsIPage as UpdateProgress).RemoteUpdateChecked == false)
                         {
-                            nextPage.SetControl("progBarSystem", "0");
+                            currentPageAsIPage.SetControl("progBarSystem", "0");
                         }
 
                     }
@@ -518,19 +518,19 @@ namespace KinosGUI.Firmware_Update
                     {
                         if (firmwareType == 1)
                         {
-                            bytesarrCursor = reqFW.GetBytes(ActionField.End, FWDeviceType.RAMLoaderBase1, lenRamLodrIm);
+                            actionRequest = reqFW.GetBytes(ActionField.End, FWDeviceType.RAMLoaderBase1, ramLoaderImageLength);
                         }
                         else
                         {
-                            bytesarrCursor = reqFW.GetBytes(ActionField.End, FWDeviceType.RAMLoaderBase2, lenRamLodrIm);
+                            actionRequest = reqFW.GetBytes(ActionField.End, FWDeviceType.RAMLoaderBase2, ramLoaderImageLength);
                         }
 
 
-                        stringCursor = reqFW.GetStringFromByte(bytesarrCursor);
+                        strActionRequest = reqFW.GetStringFromByte(actionRequest);
 
                         while (true)
                         {
-                            status = connectionManager.WriteMultipleRegisters("768", stringCursor);
+                            status = connectionManager.WriteMultipleRegisters("768", strActionRequest);
                             if (status != null)
                             {
                                 if (status.Contains("0x8000FFFF"))
@@ -564,8 +564,8 @@ namespace KinosGUI.Firmware_Update
                                         count = 0;
                                         break;
                                     }
-                                    failureCount = int.Parse(data, System.Globalization.NumberStyles.HexNumber);
-                                    if (failureCount == Convert.ToInt32(GetFailureReason.ServerDeviceBusy))
+                                    failureCode = int.Parse(data, System.Globalization.NumberStyles.HexNumber);
+                                    if (failureCode == Convert.ToInt32(GetFailureReason.ServerDeviceBusy))
                                     {
                                         count++;
                                         if (count >= 61)
@@ -585,11 +585,11 @@ namespace KinosGUI.Firmware_Update
                                         {
                                             if (firmwareType == 1)
                                             {
-                                                GetFailureReasonFromDeviceUpdateProgress((GetFailureReason)failureCount, "Base1");
+                                                GetFailureReasonFromDeviceUpdateProgress((GetFailureReason)failureCode, "Base1");
                                             }
                                             else
                                             {
-                                                GetFailureReasonFromDeviceUpdateProgress((GetFailureReason)failureCount, "Base2");
+                                                GetFailureReasonFromDeviceUpdateProgress((GetFailureReason)failureCode, "Base2");
                                             }
                                         }
                                     }
@@ -597,11 +597,11 @@ namespace KinosGUI.Firmware_Update
                                     {
                                         if (firmwareType == 1)
                                         {
-                                            FailureReason(failureCount, page, "Base1");
+                                            FailureReason(failureCode, page, "Base1");
                                         }
                                         else
                                         {
-                                            FailureReason(failureCount, page, "Base2");
+                                            FailureReason(failureCode, page, "Base2");
                                         }
                                         count = 0;
                                         break;
@@ -682,7 +682,7 @@ namespace KinosGUI.Firmware_Update
                         {
                             // percentageCount has been advanced by every frame sent here, so the
                             // overall percentage continues from this point in the main download.
-                            isSussess = BaseFirmwareDownload(page, firmwareType, totalNumberPresent, percentageCount);
+                            isBaseFirmwareFailed = BaseFirmwareDownload(page, firmwareType, totalNumberPresent, percentageCount);
                             if (userCancelled)
                             {
                                 return false;
@@ -690,15 +690,15 @@ namespace KinosGUI.Firmware_Update
 
                             // A false result from the main download is the only path that makes
                             // this method return true.
-                            if (!isSussess)
+                            if (!isBaseFirmwareFailed)
                             {
-                                baseFirmwareFailed = true;
+                                isBaseFirmwareDownloaded = true;
                             }
                         }
 
                     }
                 }
-                return baseFirmwareFailed;
+                return isBaseFirmwareDownloaded;
             }
             catch (Exception)
             {
