@@ -35,34 +35,34 @@ namespace KinosGUI.Firmware_Update
             {
                 (page as UpdateProgress).progBarBase2UpdateMaxValue(totalNumberPresent);
             }
-            var pm = new PacketManagement();
-            var fwurq = new FWUpdateRequest();
-            bool flag = false;
-            bool isCondition = false;
+            var packetManagement = new PacketManagement();
+            var fwRequest = new FWUpdateRequest();
+            bool isDownloaded = false;
+            bool hasFailed = false;
             int count = HexFile.dictBaseµc1RAMNumberOfHexFrames.Count;
-            int hexIndexValue;
+            int percentageIncrement;
 
-            // hexIndexValue is the single progress-bar value sent with every frame of this image;
-            // it does not grow per frame. The dividend is chosen by totalNumberPresent (3, 2, or
-            // anything else), and the divisor is the number of frame lengths, not the number of
-            // data entries. For example, 50 frames with totalNumberPresent 2 gives 6000 / 50 =
+            // percentageIncrement is the single progress-bar value sent with every frame of this
+            // image; it does not grow per frame. The dividend is chosen by totalNumberPresent (3,
+            // 2, or anything else), and the divisor is the number of frame lengths, not the number
+            // of data entries. For example, 50 frames with totalNumberPresent 2 gives 6000 / 50 =
             // 120. Integer division gives 0 once the frame count exceeds the dividend. With no
             // frames, 100 is used so that nothing is divided by zero.
             if (count == 0)
             {
-                hexIndexValue = 100;
+                percentageIncrement = 100;
             }
             else if (totalNumberPresent == 3)
             {
-                hexIndexValue = 2000 / count;
+                percentageIncrement = 2000 / count;
             }
             else if (totalNumberPresent == 2)
             {
-                hexIndexValue = 6000 / count;
+                percentageIncrement = 6000 / count;
             }
             else
             {
-                hexIndexValue = 15000 / count;
+                percentageIncrement = 15000 / count;
             }
 
             int counter = 0;
@@ -93,14 +93,14 @@ namespace KinosGUI.Firmware_Update
 
                     if (firmwareType == 1)
                     {
-                        actionRequest = fwurq.GetBytes(ActionField.Start, FWDeviceType.RAMLoaderBase1µc1, length);
+                        actionRequest = fwRequest.GetBytes(ActionField.Start, FWDeviceType.RAMLoaderBase1µc1, length);
                     }
                     else
                     {
-                        actionRequest = fwurq.GetBytes(ActionField.Start, FWDeviceType.RAMLoaderBase2µc1, length);
+                        actionRequest = fwRequest.GetBytes(ActionField.Start, FWDeviceType.RAMLoaderBase2µc1, length);
                     }
                     
-                    var strActionRequest = fwurq.GetStringFromByte(actionRequest);
+                    var strActionRequest = fwRequest.GetStringFromByte(actionRequest);
 
                     // Sends the Start request to register 768. The loop repeats only on a busy
                     // reply; every other outcome reaches the break after a single pass. A null
@@ -233,13 +233,13 @@ namespace KinosGUI.Firmware_Update
                     // a failure raised by any earlier step skips every later one.
                     if (firmwareType == 1)
                     {
-                        isCondition = isFailed || isBase1Failed;
+                        hasFailed = isFailed || isBase1Failed;
                     }
                     else
                     {
-                        isCondition = isFailed || isBase2Failed;
+                        hasFailed = isFailed || isBase2Failed;
                     }
-                    if (!isCondition)
+                    if (!hasFailed)
                     {
                         if (firmwareType == 1)
                         {
@@ -254,18 +254,18 @@ namespace KinosGUI.Firmware_Update
                     }
                     if (firmwareType == 1)
                     {
-                        isCondition = isFailed || isBase1Failed;
+                        hasFailed = isFailed || isBase1Failed;
                     }
                     else
                     {
-                        isCondition = isFailed || isBase2Failed;
+                        hasFailed = isFailed || isBase2Failed;
                     }
-                    if (!isCondition)
+                    if (!hasFailed)
                     {
                         page.SetControl("lblDownloadUpdate", Resources.FW_Update_DownloadingBaseMC1RAMLoader);
-                        // One StatRequest buffer is reused for every frame. All four bytes are
+                        // One frameHeader buffer is reused for every frame. All four bytes are
                         // rewritten per frame, so nothing carries over from the previous frame.
-                        var StatRequest = new byte[4];
+                        var frameHeader = new byte[4];
                         var hexIndex = 0;
 
                         foreach (KeyValuePair<int, byte[]> kvp in HexFile.dictBaseµc1RAM)
@@ -273,32 +273,32 @@ namespace KinosGUI.Firmware_Update
                             int key = kvp.Key;
                             byte[] value = kvp.Value;
                             // BitConverter follows machine byte order, which is little-endian on
-                            // Windows, so Record[0..2] are the low three bytes of the key and its
-                            // top byte is dropped. Keys must fit in 24 bits; for example, key
+                            // Windows, so addressBytes[0..2] are the low three bytes of the key and
+                            // its top byte is dropped. Keys must fit in 24 bits; for example, key
                             // 0x012345 gives header bytes 45 23 01.
-                            var Record = BitConverter.GetBytes(key);
-                            StatRequest[0] = Record[0];
-                            StatRequest[1] = Record[1];
-                            StatRequest[2] = Record[2];
+                            var addressBytes = BitConverter.GetBytes(key);
+                            frameHeader[0] = addressBytes[0];
+                            frameHeader[1] = addressBytes[1];
+                            frameHeader[2] = addressBytes[2];
                             // hexIndex counts frames in the order dictBaseµc1RAM is enumerated, so
                             // the Nth data entry is paired with key N of
                             // dictBaseµc1RAMNumberOfHexFrames. Both collections must list frames
-                            // in the same order. A missing key leaves value1 at 0, and that frame
-                            // is sent with length byte 0.
-                            HexFile.dictBaseµc1RAMNumberOfHexFrames.TryGetValue(hexIndex, out ushort value1);
+                            // in the same order. A missing key leaves numberOfHexFrames at 0, and
+                            // that frame is sent with length byte 0.
+                            HexFile.dictBaseµc1RAMNumberOfHexFrames.TryGetValue(hexIndex, out ushort numberOfHexFrames);
                             hexIndex++;
                             percentageCount++;
-                            var lenRecord = BitConverter.GetBytes(value1);
+                            var numberOfHexFramesBytes = BitConverter.GetBytes(numberOfHexFrames);
                             // Only the low byte of the ushort frame length goes into the header,
                             // so only lengths 0 to 255 survive intact; a length of 16 gives header
                             // byte 0x10.
-                            StatRequest[3] = lenRecord[0];
+                            frameHeader[3] = numberOfHexFramesBytes[0];
                             // Frame layout is three key bytes, one length byte, then the data
                             // bytes; a 16-byte data block gives a 20-byte packet.
-                            var q = new byte[StatRequest.Length + value.Length];
-                            System.Array.Copy(StatRequest, 0, q, 0, StatRequest.Length);
-                            Array.Copy(value, 0, q, StatRequest.Length, value.Length);
-                            var strChunkedHexData = pm.GetStringFromByte(q);
+                            var packetBytes = new byte[frameHeader.Length + value.Length];
+                            System.Array.Copy(frameHeader, 0, packetBytes, 0, frameHeader.Length);
+                            Array.Copy(value, 0, packetBytes, frameHeader.Length, value.Length);
+                            var strChunkedHexData = packetManagement.GetStringFromByte(packetBytes);
 
                             // Re-sends the same frame while the reply contains 0x8000FFFF, until
                             // counter, reset for each frame, reaches 3. A null reply or any other
@@ -332,16 +332,16 @@ namespace KinosGUI.Firmware_Update
                                     // totalPercentageCount throws DivideByZeroException, and the
                                     // outer catch turns that into a false return.
                                     int percentComplete = (100 * percentageCount) / totalPercentageCount;
-                                    page.SetControl("progBarBase1Update", hexIndexValue.ToString());
-                                    page.SetControl("progBarSystem", hexIndexValue.ToString());
+                                    page.SetControl("progBarBase1Update", percentageIncrement.ToString());
+                                    page.SetControl("progBarSystem", percentageIncrement.ToString());
                                     page.SetControl("lblDownloadUpdate", Resources.FW_Update_DownloadingBaseRAMLoader);
                                     page.SetControl("lblProgress", percentComplete + "%");
                                 }
                                 else
                                 {
                                     int percentComplete = (100 * percentageCount) / totalPercentageCount;
-                                    page.SetControl("progBarBase2Update", hexIndexValue.ToString());
-                                    page.SetControl("progBarSystem", hexIndexValue.ToString());
+                                    page.SetControl("progBarBase2Update", percentageIncrement.ToString());
+                                    page.SetControl("progBarSystem", percentageIncrement.ToString());
                                     page.SetControl("lblDownloadUpdate", Resources.FW_Update_DownloadingBaseRAMLoader);
                                     page.SetControl("lblProgress", percentComplete + "%");
                                 }
@@ -453,13 +453,13 @@ namespace KinosGUI.Firmware_Update
 
                     if (firmwareType == 1)
                     {
-                        isCondition = isFailed || isBase1Failed;
+                        hasFailed = isFailed || isBase1Failed;
                     }
                     else
                     {
-                        isCondition = isFailed || isBase2Failed;
+                        hasFailed = isFailed || isBase2Failed;
                     }
-                    if (!isCondition)
+                    if (!hasFailed)
                     {
                         page.SetControl("lblDownloadUpdate", Resources.FW_Update_BaseMC1RAMLoaderDownloaded);
                     }
@@ -486,25 +486,25 @@ namespace KinosGUI.Firmware_Update
                     }
                     if (firmwareType == 1)
                     {
-                        isCondition = isFailed || isBase1Failed;
+                        hasFailed = isFailed || isBase1Failed;
                     }
                     else
                     {
-                        isCondition = isFailed || isBase2Failed;
+                        hasFailed = isFailed || isBase2Failed;
                     }
                     // The End request carries the same device type and length as the Start
                     // request, and it is sent only if no failure flag is set after the frames.
-                    if (!isCondition)
+                    if (!hasFailed)
                     {
                         if (firmwareType == 1)
                         {
-                            actionRequest = fwurq.GetBytes(ActionField.End, FWDeviceType.RAMLoaderBase1µc1, length);
+                            actionRequest = fwRequest.GetBytes(ActionField.End, FWDeviceType.RAMLoaderBase1µc1, length);
                         }
                         else
                         {
-                            actionRequest = fwurq.GetBytes(ActionField.End, FWDeviceType.RAMLoaderBase2µc1, length);
+                            actionRequest = fwRequest.GetBytes(ActionField.End, FWDeviceType.RAMLoaderBase2µc1, length);
                         }
-                        strActionRequest = fwurq.GetStringFromByte(actionRequest);
+                        strActionRequest = fwRequest.GetStringFromByte(actionRequest);
                         // Same handling as the Start request: only busy replies repeat, up to 60
                         // times.
                         while (true)
@@ -614,13 +614,13 @@ namespace KinosGUI.Firmware_Update
 
                         if (firmwareType == 1)
                         {
-                            isCondition = isFailed || isBase1Failed;
+                            hasFailed = isFailed || isBase1Failed;
                         }
                         else
                         {
-                            isCondition = isFailed || isBase2Failed;
+                            hasFailed = isFailed || isBase2Failed;
                         }
-                        if (!isCondition)
+                        if (!hasFailed)
                         {
                             if (firmwareType == 1)
                             {
@@ -635,13 +635,13 @@ namespace KinosGUI.Firmware_Update
                         }
                         if (firmwareType == 1)
                         {
-                            isCondition = isFailed || isBase1Failed;
+                            hasFailed = isFailed || isBase1Failed;
                         }
                         else
                         {
-                            isCondition = isFailed || isBase2Failed;
+                            hasFailed = isFailed || isBase2Failed;
                         }
-                        if (!isCondition)
+                        if (!hasFailed)
                         {
                             // The µc2 loader is sent only after the µc1 End request went through.
                             // percentageCount is passed by value, so the µc2 frames counted inside
@@ -658,31 +658,31 @@ namespace KinosGUI.Firmware_Update
                                 if (!isFailed)
                                 {
                                     percentageCount += HexFile.dictBaseµc2RAM.Count;
-                                    var bSucceed = BaseFirmwareDownload(page, firmwareType, totalNumberPresent, percentageCount);
+                                    var bFirmwareFailed = BaseFirmwareDownload(page, firmwareType, totalNumberPresent, percentageCount);
                                     if (userCancelled)
                                     {
                                         return false;
                                     }
-                                    if (!bSucceed)
+                                    if (!bFirmwareFailed)
                                     {
-                                        flag = true;
+                                        isDownloaded = true;
                                     }
                                     else
                                     {
-                                        flag = false;
+                                        isDownloaded = false;
                                     }
                                 }
                             }
                             else
                             {
-                                flag = false;
+                                isDownloaded = false;
                             }
                         }
                     }
                 }
-                // Only flag can make the result true. A failed step, a cancel, or an exception all
-                // end in false.
-                if (flag == true)
+                // Only isDownloaded can make the result true. A failed step, a cancel, or an
+                // exception all end in false.
+                if (isDownloaded == true)
                 {
                     return true;
                 }
@@ -702,30 +702,30 @@ namespace KinosGUI.Firmware_Update
         /// </summary>
         private bool Baseµc2RAMLoaderDownload(IPage page, int firmwareType, int totalNumberPresent, int percentageCount)
         {
-            var pm = new PacketManagement();
-            var fwurq = new FWUpdateRequest();
-            bool flag = false;
-            bool isCondition = false;
+            var packetManagement = new PacketManagement();
+            var fwRequest = new FWUpdateRequest();
+            bool isDownloaded = false;
+            bool hasFailed = false;
             int count = HexFile.dictBaseµc2RAMNumberOfHexFrames.Count;
-            int hexIndexValue;
+            int percentageIncrement;
 
             // Same progress value as for µc1, taken from the µc2 frame count; for example, 40
             // frames with totalNumberPresent 3 gives 2000 / 40 = 50.
             if (count == 0)
             {
-                hexIndexValue = 100;
+                percentageIncrement = 100;
             }
             else if (totalNumberPresent == 3)
             {
-                hexIndexValue = 2000 / count;
+                percentageIncrement = 2000 / count;
             }
             else if (totalNumberPresent == 2)
             {
-                hexIndexValue = 6000 / count;
+                percentageIncrement = 6000 / count;
             }
             else
             {
-                hexIndexValue = 15000 / count;
+                percentageIncrement = 15000 / count;
             }
 
             int counter = 0;
@@ -745,7 +745,7 @@ namespace KinosGUI.Firmware_Update
             }
             try
             {
-                // If the manifest names no µc2 RAM loader, nothing is sent. isCondition keeps its
+                // If the manifest names no µc2 RAM loader, nothing is sent. hasFailed keeps its
                 // initial false, and the method falls through to return true.
                 if (packageManifestVerify.BaseMicroController2RAMLoader.Name != null)
                 {
@@ -754,14 +754,14 @@ namespace KinosGUI.Firmware_Update
 
                     if (firmwareType == 1)
                     {
-                        actionRequest = fwurq.GetBytes(ActionField.Start, FWDeviceType.RAMLoaderBase1µc2, length);
+                        actionRequest = fwRequest.GetBytes(ActionField.Start, FWDeviceType.RAMLoaderBase1µc2, length);
                     }
                     else
                     {
-                        actionRequest = fwurq.GetBytes(ActionField.Start, FWDeviceType.RAMLoaderBase2µc2, length);
+                        actionRequest = fwRequest.GetBytes(ActionField.Start, FWDeviceType.RAMLoaderBase2µc2, length);
                     }
 
-                    var strActionRequest = fwurq.GetStringFromByte(actionRequest);
+                    var strActionRequest = fwRequest.GetStringFromByte(actionRequest);
                     // Start request for µc2 on register 768. Only busy replies loop; everything
                     // else makes a single pass.
                     while (true)
@@ -875,13 +875,13 @@ namespace KinosGUI.Firmware_Update
 
                     if (firmwareType == 1)
                     {
-                        isCondition = isFailed || isBase1Failed;
+                        hasFailed = isFailed || isBase1Failed;
                     }
                     else
                     {
-                        isCondition = isFailed || isBase2Failed;
+                        hasFailed = isFailed || isBase2Failed;
                     }
-                    if (!isCondition)
+                    if (!hasFailed)
                     {
                         if (firmwareType == 1)
                         {
@@ -896,16 +896,16 @@ namespace KinosGUI.Firmware_Update
                     }
                     if (firmwareType == 1)
                     {
-                        isCondition = isFailed || isBase1Failed;
+                        hasFailed = isFailed || isBase1Failed;
                     }
                     else
                     {
-                        isCondition = isFailed || isBase2Failed;
+                        hasFailed = isFailed || isBase2Failed;
                     }
-                    if (!isCondition)
+                    if (!hasFailed)
                     {
                         page.SetControl("lblDownloadUpdate", Resources.FW_Update_DownloadingBaseMC2RAMLoader);
-                        var StatRequest = new byte[4];
+                        var frameHeader = new byte[4];
                         var hexIndex = 0;
                         foreach (KeyValuePair<int, byte[]> kvp in HexFile.dictBaseµc2RAM)
                         {
@@ -914,25 +914,25 @@ namespace KinosGUI.Firmware_Update
                             // Same header as the µc1 frames: the low three key bytes in
                             // little-endian order, with the top byte dropped, so keys must fit in
                             // 24 bits.
-                            var Record = BitConverter.GetBytes(key);
-                            StatRequest[0] = Record[0];
-                            StatRequest[1] = Record[1];
-                            StatRequest[2] = Record[2];
+                            var addressBytes = BitConverter.GetBytes(key);
+                            frameHeader[0] = addressBytes[0];
+                            frameHeader[1] = addressBytes[1];
+                            frameHeader[2] = addressBytes[2];
                             // The µc2 frame-count dictionary is read by position, so its keys must
                             // follow the enumeration order of dictBaseµc2RAM. A missing key sends
                             // length byte 0.
-                            HexFile.dictBaseµc2RAMNumberOfHexFrames.TryGetValue(hexIndex, out ushort value1);
+                            HexFile.dictBaseµc2RAMNumberOfHexFrames.TryGetValue(hexIndex, out ushort numberOfHexFrames);
                             hexIndex++;
                             percentageCount++;
                             // Only the low byte of the µc2 frame length is sent, so lengths above
                             // 255 are cut to their low byte.
-                            var lenRecord = BitConverter.GetBytes(value1);
-                            StatRequest[3] = lenRecord[0];
+                            var numberOfHexFramesBytes = BitConverter.GetBytes(numberOfHexFrames);
+                            frameHeader[3] = numberOfHexFramesBytes[0];
 
-                            var q = new byte[StatRequest.Length + value.Length];
-                            System.Array.Copy(StatRequest, 0, q, 0, StatRequest.Length);
-                            Array.Copy(value, 0, q, StatRequest.Length, value.Length);
-                            var strChunkedHexData = pm.GetStringFromByte(q);
+                            var packetBytes = new byte[frameHeader.Length + value.Length];
+                            System.Array.Copy(frameHeader, 0, packetBytes, 0, frameHeader.Length);
+                            Array.Copy(value, 0, packetBytes, frameHeader.Length, value.Length);
+                            var strChunkedHexData = packetManagement.GetStringFromByte(packetBytes);
 
                             // Same retry rule as for µc1: the frame is re-sent while the reply
                             // contains 0x8000FFFF and counter, reset for each frame, is below 3.
@@ -957,16 +957,16 @@ namespace KinosGUI.Firmware_Update
                                     // 90 gives 50. A zero totalPercentageCount throws, and the
                                     // catch returns false.
                                     int percentComplete = (100 * percentageCount) / totalPercentageCount;
-                                    page.SetControl("progBarBase1Update", hexIndexValue.ToString());
-                                    page.SetControl("progBarSystem", hexIndexValue.ToString());
+                                    page.SetControl("progBarBase1Update", percentageIncrement.ToString());
+                                    page.SetControl("progBarSystem", percentageIncrement.ToString());
                                     page.SetControl("lblDownloadUpdate", Resources.FW_Update_DownloadingBaseRAMLoader + percentComplete + "%");
                                     page.SetControl("lblProgress", percentComplete + "%");
                                 }
                                 else
                                 {
                                     int percentComplete = (100 * percentageCount) / totalPercentageCount;
-                                    page.SetControl("progBarBase2Update", hexIndexValue.ToString());
-                                    page.SetControl("progBarSystem", hexIndexValue.ToString());
+                                    page.SetControl("progBarBase2Update", percentageIncrement.ToString());
+                                    page.SetControl("progBarSystem", percentageIncrement.ToString());
                                     page.SetControl("lblDownloadUpdate", Resources.FW_Update_DownloadingBaseRAMLoader);
                                     page.SetControl("lblProgress", percentComplete + "%");
                                 }
@@ -1075,13 +1075,13 @@ namespace KinosGUI.Firmware_Update
 
                     if (firmwareType == 1)
                     {
-                        isCondition = isFailed || isBase1Failed;
+                        hasFailed = isFailed || isBase1Failed;
                     }
                     else
                     {
-                        isCondition = isFailed || isBase2Failed;
+                        hasFailed = isFailed || isBase2Failed;
                     }
-                    if (!isCondition)
+                    if (!hasFailed)
                     {
                         page.SetControl("lblDownloadUpdate", Resources.FW_Update_BaseMC2RAMLoaderDownloaded);
                     }
@@ -1107,25 +1107,25 @@ namespace KinosGUI.Firmware_Update
                     }
                     if (firmwareType == 1)
                     {
-                        isCondition = isFailed || isBase1Failed;
+                        hasFailed = isFailed || isBase1Failed;
                     }
                     else
                     {
-                        isCondition = isFailed || isBase2Failed;
+                        hasFailed = isFailed || isBase2Failed;
                     }
                     // The End request reuses the µc2 device type and length of the Start request.
-                    if (!isCondition)
+                    if (!hasFailed)
                     {
                         if (firmwareType == 1)
                         {
-                            actionRequest = fwurq.GetBytes(ActionField.End, FWDeviceType.RAMLoaderBase1µc2, length);
+                            actionRequest = fwRequest.GetBytes(ActionField.End, FWDeviceType.RAMLoaderBase1µc2, length);
                         }
                         else
                         {
-                            actionRequest = fwurq.GetBytes(ActionField.End, FWDeviceType.RAMLoaderBase2µc2, length);
+                            actionRequest = fwRequest.GetBytes(ActionField.End, FWDeviceType.RAMLoaderBase2µc2, length);
                         }
 
-                        strActionRequest = fwurq.GetStringFromByte(actionRequest);
+                        strActionRequest = fwRequest.GetStringFromByte(actionRequest);
                         // Same loop as the Start request: only busy replies repeat, up to 60
                         // times.
                         while (true)
@@ -1235,13 +1235,13 @@ namespace KinosGUI.Firmware_Update
 
                         if (firmwareType == 1)
                         {
-                            isCondition = isFailed || isBase1Failed;
+                            hasFailed = isFailed || isBase1Failed;
                         }
                         else
                         {
-                            isCondition = isFailed || isBase2Failed;
+                            hasFailed = isFailed || isBase2Failed;
                         }
-                        if (!isCondition)
+                        if (!hasFailed)
                         {
                             if (firmwareType == 1)
                             {
@@ -1260,25 +1260,25 @@ namespace KinosGUI.Firmware_Update
 
                         if (firmwareType == 1)
                         {
-                            isCondition = isFailed || isBase1Failed;
+                            hasFailed = isFailed || isBase1Failed;
                         }
                         else
                         {
-                            isCondition = isFailed || isBase2Failed;
+                            hasFailed = isFailed || isBase2Failed;
                         }
-                        if (!isCondition)
+                        if (!hasFailed)
                         {
-                            flag = true;  
+                            isDownloaded = true;  
                         }
                     }
                 }
-                // isCondition holds the result of the last flag check, so any failure seen there
-                // returns false. flag becomes true only when that check passed.
-                if (isCondition)
+                // hasFailed holds the result of the last flag check, so any failure seen there
+                // returns false. isDownloaded becomes true only when that check passed.
+                if (hasFailed)
                 {
-                    return flag;
+                    return isDownloaded;
                 }
-                flag = true;
+                isDownloaded = true;
                 return true;
             }
             catch (Exception)
