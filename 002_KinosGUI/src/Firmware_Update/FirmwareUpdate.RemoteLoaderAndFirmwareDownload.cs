@@ -1057,8 +1057,7 @@ namespace KinosGUI.Firmware_Update
 			{
 				// On failure the overall bar always resets, whichever other units are selected.
 				// currentPage must implement IPage, or SetControl is called on null.
-				IPage currentPageAsIPage = currentPage as IPage;
-				currentPageAsIPage.SetControl("progBarSystem", "0");
+				(currentPage as IPage).SetControl("progBarSystem", "0");
 			}
 
 			isRemoteFWDownloadFailed = isFailed || isRemoteFailed;
