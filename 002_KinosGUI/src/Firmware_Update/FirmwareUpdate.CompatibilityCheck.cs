@@ -256,7 +256,7 @@ namespace KinosGUI.Firmware_Update
         /// <returns>Boolean value to confirm if the system is tandem</returns>
         private bool IsTandemSytem()
         {
-            bool tandemSytemCheck = false;
+            bool tandemSystemCheck = false;
             int paramHandle=0;
             // A handle of 0 or less means the parameter was not found, and the system is then
             // treated as non-tandem.
@@ -272,12 +272,12 @@ namespace KinosGUI.Firmware_Update
                     // "2", counts as tandem, and a null value counts as non-tandem.
                     if (!tandemsystemValue.ToString().Equals("0"))
                     {
-                        tandemSytemCheck = true;
+                        tandemSystemCheck = true;
                     }
                 }
             }
 
-            return tandemSytemCheck;
+            return tandemSystemCheck;
         }
 
         /// <summary>
