@@ -10,8 +10,7 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
         /// </summary>
         public static byte GetLeastSignificantByte(ushort code)
         {
-            byte lsb = (byte)(code & 0xFF);
-            return lsb;
+            return (byte)(code & 0xFF);
         }
 
         /// <summary>
@@ -19,17 +18,14 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
         /// </summary>
         public static byte GetMostSignificantByte(ushort code)
         {
-            byte lsb = (byte)(code >> 8);
-            byte msb = (byte)(lsb & 0xFF);
-            return msb;
+            return (byte)((code >> 8) & 0xFF);
         }
 
         public object GetStringFromByte(byte[] outBuffer)
         {
             // Hex pairs have no separators, e.g. {0x0A, 0x1B} gives "0A1B". An empty array gives
             // "".
-            string str=BitConverter.ToString(outBuffer).Replace("-", "");
-            return str;
+            return BitConverter.ToString(outBuffer).Replace("-", "");
         }
 
         public static byte[] ConvertHexStringToByteArray(string hexString)
@@ -46,16 +42,14 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
                 byte[] data = new byte[hexString.Length / 2];
                 for (int index = 0; index < data.Length; index++)
                 {
-                    string byteValue = hexString.Substring(index * 2, 2);
-                    data[index] = byte.Parse(byteValue, NumberStyles.HexNumber, CultureInfo.InvariantCulture);
+                    data[index] = byte.Parse(hexString.Substring(index * 2, 2), NumberStyles.HexNumber, CultureInfo.InvariantCulture);
                 }
                 return data;
             }
             else
             {
                 // A null input yields two zero bytes instead of an exception.
-                byte[] data = new byte[2];
-                return data;
+                return new byte[2];
             }
         }
     }
