@@ -61,11 +61,11 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
                 // The response must hold at least 110 bytes, because the last index read is 109; a
                 // shorter response throws IndexOutOfRangeException. A null or empty string leaves
                 // every property as it was.
-                byte[] getSysIDBytes = PacketManagement.ConvertHexStringToByteArray(Convert.ToString(FWUpdateGetSysID));
-                int remoteCmdResponse = 0;
+                byte[] getSysIDBytes = PacketManagement.ConvertHexStringToByteArray(FWUpdateGetSysID);
+                int remoteFunctionalLevel = 0;
 
                 //Block - 1 (Base 1)
-                int base1IsValid = Convert.ToInt16(getSysIDBytes[3]);
+                int base1IsValid = getSysIDBytes[3];
                 // Only the flag values 0, 1 and 3 change behaviour. 0 skips the whole Base 1
                 // block. 1 also decodes the firmware version. 3 skips the BLE stack, vendor ID and
                 // functional level ID. Any other nonzero value decodes everything except the
@@ -74,14 +74,14 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
 
                 string hexValue = "";
                 string bleAddress = ""; //Remote BLE address
-                int vendorID = 0;
+                int functionalLevel = 0;
 
                 byte[] bytes = new byte[2];
 
                 if (base1IsValid != 0)// if not empty
                 {
                     // As per new requirement HW version major.minor -  Since minor can go more than 9 values are getting misinterpreted, so reverse the version major and minor
-                    Version Base1HWVersion = new Version(Convert.ToInt32(getSysIDBytes[5]), Convert.ToInt32(getSysIDBytes[4]));
+                    Version Base1HWVersion = new Version(getSysIDBytes[5], getSysIDBytes[4]);
                     // Byte 5 is the major and byte 4 the minor, so a minor above 9 stays a
                     // separate component. For example, byte 4 = 0x0A and byte 5 = 0x01 give
                     // "1.10".
@@ -144,7 +144,7 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
                     {
                         // The vendor ID uses the same reversed major/minor pair as the HW version.
                         // For example, byte 30 = 2 and byte 31 = 1 give "1.2".
-                        Version Base1VendorID = new Version(Convert.ToInt32(getSysIDBytes[31]), Convert.ToInt32(getSysIDBytes[30]));
+                        Version Base1VendorID = new Version(getSysIDBytes[31], getSysIDBytes[30]);
                         getSystemIdBase1Property.Base1VendorID = Base1VendorID.ToString();
                     }
 
@@ -153,17 +153,16 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
                         // As per new requirement ZHMajor.ZHMinor.DECVALUE(Functional level ID)
                         // Dec value of Functional level ID looks like: 03 00 05 00  - Get the last two bytes to next integer variable in reverse order
 
-                        string sFuncID = Convert.ToString(getSysIDBytes[35] * 256 + getSysIDBytes[34]);
                         // Byte 35 is the high byte of the level. For example, bytes 32 to 35 =
                         // 03 00 05 00 give 5, and the result is Version(0, 3, 5), shown as
                         // "0.3.5". Bytes 35 = 1 and 34 = 20 give 276.
-                        vendorID = Convert.ToInt32(sFuncID);
-                        Version BaseFuncLevelID = new Version(Convert.ToInt32(getSysIDBytes[33]), Convert.ToInt32(getSysIDBytes[32]), vendorID);
+                        functionalLevel = getSysIDBytes[35] * 256 + getSysIDBytes[34];
+                        Version BaseFuncLevelID = new Version(getSysIDBytes[33], getSysIDBytes[32], functionalLevel);
                         getSystemIdBase1Property.Base1FuncLevelID = BaseFuncLevelID.ToString();
                     }
                 }
                 //Block - 2 (Base 2)
-                int base2IsValid = Convert.ToInt16(getSysIDBytes[37]);
+                int base2IsValid = getSysIDBytes[37];
                 // Base 2 uses the Base 1 layout shifted by 34 bytes: flag at 37, HW version at 38
                 // and 39, firmware at 40 to 45, BLE stack at 46 to 51, address at 52 to 57, loader
                 // at 58 to 63, vendor at 64 and 65, functional level at 66 to 69. The flag rules
@@ -173,7 +172,7 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
                 if (base2IsValid != 0)
                 {
                     // As per new requirement HW version major.minor -  Since minor can go more than 9 values are getting misinterpreted, so reverse the version major and minor
-                    Version Base2HWVersion = new Version(Convert.ToInt32(getSysIDBytes[39]), Convert.ToInt32(getSysIDBytes[38]));
+                    Version Base2HWVersion = new Version(getSysIDBytes[39], getSysIDBytes[38]);
                     getSystemIdBase2Property.Base2HWVersion = Base2HWVersion.ToString();
 
                     // The shared two-byte buffer is overwritten here, after the Base 1 hex string
@@ -223,7 +222,7 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
                     // As per new requirement Vendor ID major.minor -  Since minor can go more than 9 values are getting misinterpreted, so reverse the version major and minor
                     if (getSystemIdBase2Property.Base2IsValid != 3)
                     {
-                        Version Base2VendorID = new Version(Convert.ToInt32(getSysIDBytes[65]), Convert.ToInt32(getSysIDBytes[64]));
+                        Version Base2VendorID = new Version(getSysIDBytes[65], getSysIDBytes[64]);
                         getSystemIdBase2Property.Base2VendorID = Base2VendorID.ToString();
                     }
 
@@ -233,26 +232,23 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
                         // As per new requirement ZHMajor.ZHMinor.DECVALUE(Functional level ID)
                         // Dec value of Functional level ID looks like: 03 00 05 00  - Get the last two bytes to next integer variable in reverse order
 
-                        string sFuncLevelID = Convert.ToString(getSysIDBytes[69] * 256 + getSysIDBytes[68]);
                         // For example, bytes 66 to 69 = 03 00 05 00 give Version(0, 3, 5), shown
                         // as "0.3.5".
-                        vendorID = Convert.ToInt32(sFuncLevelID);
-                        Version FuncLevelID = new Version(Convert.ToInt32(getSysIDBytes[67]), Convert.ToInt32(getSysIDBytes[66]), vendorID);
+                        functionalLevel = getSysIDBytes[69] * 256 + getSysIDBytes[68];
+                        Version FuncLevelID = new Version(getSysIDBytes[67], getSysIDBytes[66], functionalLevel);
                         getSystemIdBase2Property.Base2FuncLevelID = FuncLevelID.ToString();
                     }
                 }
 
                 //Block - 3 (Remote)
-                String remoteCmdResponsestr = "";
-
                 // The remote block starts at byte 71, again 34 bytes after Base 2. Unlike the base
                 // blocks, its HW version, BLE stack, address, loader, vendor ID and functional
                 // level ID are decoded whatever the flag value.
-                int remoteIsValid = Convert.ToInt16(getSysIDBytes[71]);
+                int remoteIsValid = getSysIDBytes[71];
                 getSystemIdRemoteProperty.RemoteFWPresent = remoteIsValid;
 
                 // As per new requirement HW version major.minor -  Since minor can go more than 9 values are getting misinterpreted, so reverse the version major and minor
-                Version RemoteHWVersion = new Version(Convert.ToInt32(getSysIDBytes[73]), Convert.ToInt32(getSysIDBytes[72]));
+                Version RemoteHWVersion = new Version(getSysIDBytes[73], getSysIDBytes[72]);
                 getSystemIdRemoteProperty.RemoteHWVersion = RemoteHWVersion.ToString();
 
                 bytes[0] = getSysIDBytes[73];
@@ -311,16 +307,15 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
 
 
                     // As per new requirement Vendor ID major.minor -  Since minor can go more than 9 values are getting misinterpreted, so reverse the version major and minor
-                    Version RemoteVendorID = new Version(Convert.ToInt32(getSysIDBytes[105]), Convert.ToInt32(getSysIDBytes[104]));
+                    Version RemoteVendorID = new Version(getSysIDBytes[105], getSysIDBytes[104]);
                     getSystemIdRemoteProperty.RemoteVendorID = RemoteVendorID.ToString();
 
                     // As per new requirement ZHMajor.ZHMinor.DECVALUE(Functional level ID)
                     // Dec value of Functional level ID looks like: 03 00 05 00  - For three byte version - Get the last two bytes to second integer variable in reverse order
-                    remoteCmdResponsestr = Convert.ToString(getSysIDBytes[109] * 256 + getSysIDBytes[108]);
                     // As in the base blocks, byte 109 is the high byte of the level. For example,
                     // bytes 106 to 109 = 03 00 05 00 give "0.3.5".
-                    remoteCmdResponse = Convert.ToInt32(remoteCmdResponsestr);
-                    Version RemoteFuncLevelID = new Version(Convert.ToInt32(getSysIDBytes[107]), Convert.ToInt32(getSysIDBytes[106]), remoteCmdResponse);
+                    remoteFunctionalLevel = getSysIDBytes[109] * 256 + getSysIDBytes[108];
+                    Version RemoteFuncLevelID = new Version(getSysIDBytes[107], getSysIDBytes[106], remoteFunctionalLevel);
                     getSystemIdRemoteProperty.RemoteFuncLevelID = RemoteFuncLevelID.ToString();
                 }
             }
