@@ -73,7 +73,6 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
                 getSystemIdBase1Property.Base1IsValid = base1IsValid;
 
                 string hexValue = "";
-                string bleAddress = ""; //Remote BLE address
                 int functionalLevel = 0;
 
                 byte[] bytes = new byte[2];
@@ -81,11 +80,10 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
                 if (base1IsValid != 0)// if not empty
                 {
                     // As per new requirement HW version major.minor -  Since minor can go more than 9 values are getting misinterpreted, so reverse the version major and minor
-                    Version Base1HWVersion = new Version(getSysIDBytes[5], getSysIDBytes[4]);
                     // Byte 5 is the major and byte 4 the minor, so a minor above 9 stays a
                     // separate component. For example, byte 4 = 0x0A and byte 5 = 0x01 give
                     // "1.10".
-                    getSystemIdBase1Property.Base1HWVersion = Base1HWVersion.ToString();
+                    getSystemIdBase1Property.Base1HWVersion = new Version(getSysIDBytes[5], getSysIDBytes[4]).ToString();
 
                     // The same two bytes, major first, as four hex digits with the dash removed.
                     // For example, 0x01 and 0x0A give "010A". The comparison view highlights
@@ -104,19 +102,14 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
                     // nonzero flags, Base1FWVersion keeps its earlier value.
                     if (getSystemIdBase1Property.Base1IsValid == 1)
                     {
-                        var bytefwversion = VersionDisplayof6Bytes(getSysIDBytes[6], getSysIDBytes[7], getSysIDBytes[8], getSysIDBytes[9], getSysIDBytes[10], getSysIDBytes[11]);
-
-                        Version Base1FWVersion = new Version(bytefwversion);
-                        getSystemIdBase1Property.Base1FWVersion = Base1FWVersion.ToString();
+                        getSystemIdBase1Property.Base1FWVersion = new Version(VersionDisplayof6Bytes(getSysIDBytes[6], getSysIDBytes[7], getSysIDBytes[8], getSysIDBytes[9], getSysIDBytes[10], getSysIDBytes[11])).ToString();
                     }
 
                     // As per new requirement version major.minor.ZHmajorZHminor.THmajorTHminor -  Since minor can go to more than 9 values are getting misinterpreted, so reversed the version major and minor
                     if (getSystemIdBase1Property.Base1IsValid != 3)
                     {
                         // The BLE stack version is skipped when the flag is 3.
-                        var byteblestackversion = VersionDisplayof6Bytes(getSysIDBytes[12], getSysIDBytes[13], getSysIDBytes[14], getSysIDBytes[15], getSysIDBytes[16], getSysIDBytes[17]);
-                        Version Base1BLEStackVersion = new Version(byteblestackversion);
-                        getSystemIdBase1Property.Base1BLEStack = Base1BLEStackVersion.ToString();
+                        getSystemIdBase1Property.Base1BLEStack = new Version(VersionDisplayof6Bytes(getSysIDBytes[12], getSysIDBytes[13], getSysIDBytes[14], getSysIDBytes[15], getSysIDBytes[16], getSysIDBytes[17])).ToString();
                     }
 
                     // BLE Address  as 8 bytes:(MSB first - shows only 6 bytes - for displaying in standard format)
@@ -127,16 +120,12 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
                         // display as space-separated two-digit hex. For example, 11 22 33 44 55 66
                         // at 18 to 23 give "66 55 44 33 22 11".
                         byte[] bleaddr = new byte[] { getSysIDBytes[23], getSysIDBytes[22], getSysIDBytes[21], getSysIDBytes[20], getSysIDBytes[19], getSysIDBytes[18] };
-                        bleAddress = String.Format("{0:X2} {1:X2} {2:X2} {3:X2} {4:X2} {5:X2}", bleaddr[0], bleaddr[1], bleaddr[2], bleaddr[3], bleaddr[4], bleaddr[5]);
-                        getSystemIdBase1Property.Base1BLEAddress = bleAddress;
+                        getSystemIdBase1Property.Base1BLEAddress = String.Format("{0:X2} {1:X2} {2:X2} {3:X2} {4:X2} {5:X2}", bleaddr[0], bleaddr[1], bleaddr[2], bleaddr[3], bleaddr[4], bleaddr[5]);
                     }
 
                     // As per new requirement version major.minor.ZHmajorZHminor.THmajorTHminor -  Since minor can go to more than 9 values are getting misinterpreted, so reversed the version major and minor
-                    var bytepmtloader = VersionDisplayof6Bytes(getSysIDBytes[24], getSysIDBytes[25], getSysIDBytes[26], getSysIDBytes[27], getSysIDBytes[28], getSysIDBytes[29]);
-
                     // The loader version is decoded for any nonzero flag, including 3.
-                    Version Base1PMTLoader = new Version(bytepmtloader);
-                    getSystemIdBase1Property.Base1PmtLoader = Base1PMTLoader.ToString();
+                    getSystemIdBase1Property.Base1PmtLoader = new Version(VersionDisplayof6Bytes(getSysIDBytes[24], getSysIDBytes[25], getSysIDBytes[26], getSysIDBytes[27], getSysIDBytes[28], getSysIDBytes[29])).ToString();
 
 
                     // As per new requirement Vendor ID major.minor -  Since minor can go more than 9 values are getting misinterpreted, so reverse the version major and minor
@@ -144,8 +133,7 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
                     {
                         // The vendor ID uses the same reversed major/minor pair as the HW version.
                         // For example, byte 30 = 2 and byte 31 = 1 give "1.2".
-                        Version Base1VendorID = new Version(getSysIDBytes[31], getSysIDBytes[30]);
-                        getSystemIdBase1Property.Base1VendorID = Base1VendorID.ToString();
+                        getSystemIdBase1Property.Base1VendorID = new Version(getSysIDBytes[31], getSysIDBytes[30]).ToString();
                     }
 
                     if (getSystemIdBase1Property.Base1IsValid != 3)
@@ -157,8 +145,7 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
                         // 03 00 05 00 give 5, and the result is Version(0, 3, 5), shown as
                         // "0.3.5". Bytes 35 = 1 and 34 = 20 give 276.
                         functionalLevel = getSysIDBytes[35] * 256 + getSysIDBytes[34];
-                        Version BaseFuncLevelID = new Version(getSysIDBytes[33], getSysIDBytes[32], functionalLevel);
-                        getSystemIdBase1Property.Base1FuncLevelID = BaseFuncLevelID.ToString();
+                        getSystemIdBase1Property.Base1FuncLevelID = new Version(getSysIDBytes[33], getSysIDBytes[32], functionalLevel).ToString();
                     }
                 }
                 //Block - 2 (Base 2)
@@ -172,8 +159,7 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
                 if (base2IsValid != 0)
                 {
                     // As per new requirement HW version major.minor -  Since minor can go more than 9 values are getting misinterpreted, so reverse the version major and minor
-                    Version Base2HWVersion = new Version(getSysIDBytes[39], getSysIDBytes[38]);
-                    getSystemIdBase2Property.Base2HWVersion = Base2HWVersion.ToString();
+                    getSystemIdBase2Property.Base2HWVersion = new Version(getSysIDBytes[39], getSysIDBytes[38]).ToString();
 
                     // The shared two-byte buffer is overwritten here, after the Base 1 hex string
                     // has already been built from it.
@@ -189,18 +175,13 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
                     // As per new requirement version major.minor.ZHmajorZHminor.THmajorTHminor -  Since minor can go to more than 9 values are getting misinterpreted, so reversed the version major and minor
                     if (getSystemIdBase2Property.Base2IsValid == 1)
                     {
-                      var byte2fwversion = VersionDisplayof6Bytes(getSysIDBytes[40], getSysIDBytes[41], getSysIDBytes[42], getSysIDBytes[43], getSysIDBytes[44], getSysIDBytes[45]);
-
-                        Version Base2FWVersion = new Version(byte2fwversion);
-                        getSystemIdBase2Property.Base2FWVersion = Base2FWVersion.ToString();
+                        getSystemIdBase2Property.Base2FWVersion = new Version(VersionDisplayof6Bytes(getSysIDBytes[40], getSysIDBytes[41], getSysIDBytes[42], getSysIDBytes[43], getSysIDBytes[44], getSysIDBytes[45])).ToString();
                     }
 
                     // As per new requirement version major.minor.ZHmajorZHminor.THmajorTHminor -  Since minor can go to more than 9 values are getting misinterpreted, so reversed the version major and minor
                     if (getSystemIdBase2Property.Base2IsValid != 3)
                     {
-                        var byte2blestackversion = VersionDisplayof6Bytes(getSysIDBytes[46], getSysIDBytes[47], getSysIDBytes[48], getSysIDBytes[49], getSysIDBytes[50], getSysIDBytes[51]);
-                        Version Base2BLEStackVersion = new Version(byte2blestackversion);
-                        getSystemIdBase2Property.Base2BLEStack = Base2BLEStackVersion.ToString();
+                        getSystemIdBase2Property.Base2BLEStack = new Version(VersionDisplayof6Bytes(getSysIDBytes[46], getSysIDBytes[47], getSysIDBytes[48], getSysIDBytes[49], getSysIDBytes[50], getSysIDBytes[51])).ToString();
                     }
 
                     // BLE Address  as 8 bytes:(MSB first - showing only 6 bytes - for displaying in standard format)
@@ -208,22 +189,17 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
                     if (getSystemIdBase2Property.Base2IsValid != 0)
                     {
                         byte[] bleaddr = new byte[] { getSysIDBytes[57], getSysIDBytes[56], getSysIDBytes[55], getSysIDBytes[54], getSysIDBytes[53], getSysIDBytes[52] };
-                        bleAddress = String.Format("{0:X2} {1:X2} {2:X2} {3:X2} {4:X2} {5:X2}", bleaddr[0], bleaddr[1], bleaddr[2], bleaddr[3], bleaddr[4], bleaddr[5]);
-                        getSystemIdBase2Property.Base2BLEAddress = bleAddress;
+                        getSystemIdBase2Property.Base2BLEAddress = String.Format("{0:X2} {1:X2} {2:X2} {3:X2} {4:X2} {5:X2}", bleaddr[0], bleaddr[1], bleaddr[2], bleaddr[3], bleaddr[4], bleaddr[5]);
                     }
 
                     // As per new requirement version major.minor.ZHmajorZHminor.THmajorTHminor -  Since minor can go to more than 9 values are getting misinterpreted, so reversed the version major and minor
-                    var bytepmtloader = VersionDisplayof6Bytes(getSysIDBytes[58], getSysIDBytes[59], getSysIDBytes[60], getSysIDBytes[61], getSysIDBytes[62], getSysIDBytes[63]);
-
-                    Version Base2PMTLoader = new Version(bytepmtloader);
-                    getSystemIdBase2Property.Base2PmtLoader = Base2PMTLoader.ToString();
+                    getSystemIdBase2Property.Base2PmtLoader = new Version(VersionDisplayof6Bytes(getSysIDBytes[58], getSysIDBytes[59], getSysIDBytes[60], getSysIDBytes[61], getSysIDBytes[62], getSysIDBytes[63])).ToString();
 
 
                     // As per new requirement Vendor ID major.minor -  Since minor can go more than 9 values are getting misinterpreted, so reverse the version major and minor
                     if (getSystemIdBase2Property.Base2IsValid != 3)
                     {
-                        Version Base2VendorID = new Version(getSysIDBytes[65], getSysIDBytes[64]);
-                        getSystemIdBase2Property.Base2VendorID = Base2VendorID.ToString();
+                        getSystemIdBase2Property.Base2VendorID = new Version(getSysIDBytes[65], getSysIDBytes[64]).ToString();
                     }
 
 
@@ -235,8 +211,7 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
                         // For example, bytes 66 to 69 = 03 00 05 00 give Version(0, 3, 5), shown
                         // as "0.3.5".
                         functionalLevel = getSysIDBytes[69] * 256 + getSysIDBytes[68];
-                        Version FuncLevelID = new Version(getSysIDBytes[67], getSysIDBytes[66], functionalLevel);
-                        getSystemIdBase2Property.Base2FuncLevelID = FuncLevelID.ToString();
+                        getSystemIdBase2Property.Base2FuncLevelID = new Version(getSysIDBytes[67], getSysIDBytes[66], functionalLevel).ToString();
                     }
                 }
 
@@ -244,12 +219,10 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
                 // The remote block starts at byte 71, again 34 bytes after Base 2. Unlike the base
                 // blocks, its HW version, BLE stack, address, loader, vendor ID and functional
                 // level ID are decoded whatever the flag value.
-                int remoteIsValid = getSysIDBytes[71];
-                getSystemIdRemoteProperty.RemoteFWPresent = remoteIsValid;
+                getSystemIdRemoteProperty.RemoteFWPresent = getSysIDBytes[71];
 
                 // As per new requirement HW version major.minor -  Since minor can go more than 9 values are getting misinterpreted, so reverse the version major and minor
-                Version RemoteHWVersion = new Version(getSysIDBytes[73], getSysIDBytes[72]);
-                getSystemIdRemoteProperty.RemoteHWVersion = RemoteHWVersion.ToString();
+                getSystemIdRemoteProperty.RemoteHWVersion = new Version(getSysIDBytes[73], getSysIDBytes[72]).ToString();
 
                 bytes[0] = getSysIDBytes[73];
                 bytes[1] = getSysIDBytes[72];
@@ -264,21 +237,15 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
 
 
                     // As per new requirement version major.minor.ZHmajorZHminor.THmajorTHminor -  Since minor can go to more than 9 values are getting misinterpreted, so reversed the version major and minor
-                    string bytefwversion;
                     // The firmware version (74 to 79) and the KCF version (92 to 97) are decoded
                     // only when the flag is exactly 1. Otherwise they keep their earlier values.
                     if (getSystemIdRemoteProperty.RemoteFWPresent == 1)
                     {
-                       bytefwversion = VersionDisplayof6Bytes(getSysIDBytes[74], getSysIDBytes[75], getSysIDBytes[76], getSysIDBytes[77], getSysIDBytes[78], getSysIDBytes[79]);
-
-                        Version RemoteFWVersion = new Version(bytefwversion);
-                        getSystemIdRemoteProperty.RemoteFWVersion = RemoteFWVersion.ToString();
+                        getSystemIdRemoteProperty.RemoteFWVersion = new Version(VersionDisplayof6Bytes(getSysIDBytes[74], getSysIDBytes[75], getSysIDBytes[76], getSysIDBytes[77], getSysIDBytes[78], getSysIDBytes[79])).ToString();
                     }
 
                     // As per new requirement version major.minor.ZHmajorZHminor.THmajorTHminor -  Since minor can go to more than 9 values are getting misinterpreted, so reversed the version major and minor
-                    var byteblestackversion = VersionDisplayof6Bytes(getSysIDBytes[80], getSysIDBytes[81], getSysIDBytes[82], getSysIDBytes[83], getSysIDBytes[84], getSysIDBytes[85]);
-                    Version RemoteBLEStackVersion = new Version(byteblestackversion);
-                    getSystemIdRemoteProperty.RemoteBLEStack = RemoteBLEStackVersion.ToString();
+                    getSystemIdRemoteProperty.RemoteBLEStack = new Version(VersionDisplayof6Bytes(getSysIDBytes[80], getSysIDBytes[81], getSysIDBytes[82], getSysIDBytes[83], getSysIDBytes[84], getSysIDBytes[85])).ToString();
 
                     // BLE Address  as 8 bytes:(MSB first - showing only 6 bytes - for displaying in standard format)
                     //  LSB 6 bytes is considered for Version display
@@ -286,37 +253,27 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
                     byte[] bleaddr = new byte[] { getSysIDBytes[91], getSysIDBytes[90], getSysIDBytes[89], getSysIDBytes[88], getSysIDBytes[87], getSysIDBytes[86]};
                     // Bytes 86 to 91 are reversed so the most significant byte prints first, as in
                     // the base blocks.
-                    bleAddress = String.Format("{0:X2} {1:X2} {2:X2} {3:X2} {4:X2} {5:X2}", bleaddr[0],bleaddr[1],bleaddr[2],bleaddr[3],bleaddr[4],bleaddr[5]);
-                    getSystemIdRemoteProperty.RemoteBLEAddress = bleAddress;
+                    getSystemIdRemoteProperty.RemoteBLEAddress = String.Format("{0:X2} {1:X2} {2:X2} {3:X2} {4:X2} {5:X2}", bleaddr[0],bleaddr[1],bleaddr[2],bleaddr[3],bleaddr[4],bleaddr[5]);
 
                     // As per new requirement version major.minor.ZHmajorZHminor.THmajorTHminor -  Since minor can go to more than 9 values are getting misinterpreted, so reversed the version major and minor
-                    string bytekcf;
                     if (getSystemIdRemoteProperty.RemoteFWPresent == 1)
                     {
-                       bytekcf = VersionDisplayof6Bytes(getSysIDBytes[92], getSysIDBytes[93], getSysIDBytes[94], getSysIDBytes[95], getSysIDBytes[96], getSysIDBytes[97]);
-
-                        Version RemoteKCFVersion = new Version(bytekcf);
-                        getSystemIdRemoteProperty.RemoteKCF = RemoteKCFVersion.ToString();
+                        getSystemIdRemoteProperty.RemoteKCF = new Version(VersionDisplayof6Bytes(getSysIDBytes[92], getSysIDBytes[93], getSysIDBytes[94], getSysIDBytes[95], getSysIDBytes[96], getSysIDBytes[97])).ToString();
                     }
 
                     // As per new requirement version major.minor.ZHmajorZHminor.THmajorTHminor -  Since minor can go to more than 9 values are getting misinterpreted, so reversed the version major and minor
-                    var bytepmtloader = VersionDisplayof6Bytes(getSysIDBytes[98], getSysIDBytes[99], getSysIDBytes[100], getSysIDBytes[101], getSysIDBytes[102], getSysIDBytes[103]);
-
-                    Version RemotePMTLoader = new Version(bytepmtloader);
-                    getSystemIdRemoteProperty.RemotePmtLoader = RemotePMTLoader.ToString();
+                    getSystemIdRemoteProperty.RemotePmtLoader = new Version(VersionDisplayof6Bytes(getSysIDBytes[98], getSysIDBytes[99], getSysIDBytes[100], getSysIDBytes[101], getSysIDBytes[102], getSysIDBytes[103])).ToString();
 
 
                     // As per new requirement Vendor ID major.minor -  Since minor can go more than 9 values are getting misinterpreted, so reverse the version major and minor
-                    Version RemoteVendorID = new Version(getSysIDBytes[105], getSysIDBytes[104]);
-                    getSystemIdRemoteProperty.RemoteVendorID = RemoteVendorID.ToString();
+                    getSystemIdRemoteProperty.RemoteVendorID = new Version(getSysIDBytes[105], getSysIDBytes[104]).ToString();
 
                     // As per new requirement ZHMajor.ZHMinor.DECVALUE(Functional level ID)
                     // Dec value of Functional level ID looks like: 03 00 05 00  - For three byte version - Get the last two bytes to second integer variable in reverse order
                     // As in the base blocks, byte 109 is the high byte of the level. For example,
                     // bytes 106 to 109 = 03 00 05 00 give "0.3.5".
                     remoteFunctionalLevel = getSysIDBytes[109] * 256 + getSysIDBytes[108];
-                    Version RemoteFuncLevelID = new Version(getSysIDBytes[107], getSysIDBytes[106], remoteFunctionalLevel);
-                    getSystemIdRemoteProperty.RemoteFuncLevelID = RemoteFuncLevelID.ToString();
+                    getSystemIdRemoteProperty.RemoteFuncLevelID = new Version(getSysIDBytes[107], getSysIDBytes[106], remoteFunctionalLevel).ToString();
                 }
             }
         }
