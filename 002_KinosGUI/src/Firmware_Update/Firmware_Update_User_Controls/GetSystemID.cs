@@ -77,7 +77,7 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
 
                 byte[] bytes = new byte[2];
 
-                if (base1IsValid != 0)// if not empty
+                if (base1IsValid != (int)FwUpdateBaseState.NOT_RESPONDING)// if not empty
                 {
                     // As per new requirement HW version major.minor -  Since minor can go more than 9 values are getting misinterpreted, so reverse the version major and minor
                     // Byte 5 is the major and byte 4 the minor, so a minor above 9 stays a
@@ -100,13 +100,13 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
 
                     // The firmware version is decoded only when the flag is exactly 1. For other
                     // nonzero flags, Base1FWVersion keeps its earlier value.
-                    if (getSystemIdBase1Property.Base1IsValid == 1)
+                    if (getSystemIdBase1Property.Base1IsValid == (int)FwUpdateBaseState.MAIN_FW_DEVICE)
                     {
                         getSystemIdBase1Property.Base1FWVersion = new Version(VersionDisplayof6Bytes(getSysIDBytes[6], getSysIDBytes[7], getSysIDBytes[8], getSysIDBytes[9], getSysIDBytes[10], getSysIDBytes[11])).ToString();
                     }
 
                     // As per new requirement version major.minor.ZHmajorZHminor.THmajorTHminor -  Since minor can go to more than 9 values are getting misinterpreted, so reversed the version major and minor
-                    if (getSystemIdBase1Property.Base1IsValid != 3)
+                    if (getSystemIdBase1Property.Base1IsValid != (int)FwUpdateBaseState.MAIN_LOADER_DETECTED)
                     {
                         // The BLE stack version is skipped when the flag is 3.
                         getSystemIdBase1Property.Base1BLEStack = new Version(VersionDisplayof6Bytes(getSysIDBytes[12], getSysIDBytes[13], getSysIDBytes[14], getSysIDBytes[15], getSysIDBytes[16], getSysIDBytes[17])).ToString();
@@ -114,7 +114,7 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
 
                     // BLE Address  as 8 bytes:(MSB first - shows only 6 bytes - for displaying in standard format)
                     //  LSB 6 bytes is considered for Version display
-                    if (getSystemIdBase1Property.Base1IsValid != 0)
+                    if (getSystemIdBase1Property.Base1IsValid != (int)FwUpdateBaseState.NOT_RESPONDING)
                     {
                         // Bytes 18 to 23 arrive least significant first and are reversed for
                         // display as space-separated two-digit hex. For example, 11 22 33 44 55 66
@@ -129,14 +129,14 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
 
 
                     // As per new requirement Vendor ID major.minor -  Since minor can go more than 9 values are getting misinterpreted, so reverse the version major and minor
-                    if (getSystemIdBase1Property.Base1IsValid != 3)
+                    if (getSystemIdBase1Property.Base1IsValid != (int)FwUpdateBaseState.MAIN_LOADER_DETECTED)
                     {
                         // The vendor ID uses the same reversed major/minor pair as the HW version.
                         // For example, byte 30 = 2 and byte 31 = 1 give "1.2".
                         getSystemIdBase1Property.Base1VendorID = new Version(getSysIDBytes[31], getSysIDBytes[30]).ToString();
                     }
 
-                    if (getSystemIdBase1Property.Base1IsValid != 3)
+                    if (getSystemIdBase1Property.Base1IsValid != (int)FwUpdateBaseState.MAIN_LOADER_DETECTED)
                     {
                         // As per new requirement ZHMajor.ZHMinor.DECVALUE(Functional level ID)
                         // Dec value of Functional level ID looks like: 03 00 05 00  - Get the last two bytes to next integer variable in reverse order
@@ -156,7 +156,7 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
                 // are the same as for Base 1.
                 getSystemIdBase2Property.Base2IsValid = base2IsValid;
 
-                if (base2IsValid != 0)
+                if (base2IsValid != (int)FwUpdateBaseState.NOT_RESPONDING)
                 {
                     // As per new requirement HW version major.minor -  Since minor can go more than 9 values are getting misinterpreted, so reverse the version major and minor
                     getSystemIdBase2Property.Base2HWVersion = new Version(getSysIDBytes[39], getSysIDBytes[38]).ToString();
@@ -173,20 +173,20 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
                     getSystemIdBase2Property.HexFormatofBase2HWVersion = hexValue;// Hex value of Base2 HWVersion
 
                     // As per new requirement version major.minor.ZHmajorZHminor.THmajorTHminor -  Since minor can go to more than 9 values are getting misinterpreted, so reversed the version major and minor
-                    if (getSystemIdBase2Property.Base2IsValid == 1)
+                    if (getSystemIdBase2Property.Base2IsValid == (int)FwUpdateBaseState.MAIN_FW_DEVICE)
                     {
                         getSystemIdBase2Property.Base2FWVersion = new Version(VersionDisplayof6Bytes(getSysIDBytes[40], getSysIDBytes[41], getSysIDBytes[42], getSysIDBytes[43], getSysIDBytes[44], getSysIDBytes[45])).ToString();
                     }
 
                     // As per new requirement version major.minor.ZHmajorZHminor.THmajorTHminor -  Since minor can go to more than 9 values are getting misinterpreted, so reversed the version major and minor
-                    if (getSystemIdBase2Property.Base2IsValid != 3)
+                    if (getSystemIdBase2Property.Base2IsValid != (int)FwUpdateBaseState.MAIN_LOADER_DETECTED)
                     {
                         getSystemIdBase2Property.Base2BLEStack = new Version(VersionDisplayof6Bytes(getSysIDBytes[46], getSysIDBytes[47], getSysIDBytes[48], getSysIDBytes[49], getSysIDBytes[50], getSysIDBytes[51])).ToString();
                     }
 
                     // BLE Address  as 8 bytes:(MSB first - showing only 6 bytes - for displaying in standard format)
                     //  LSB 6 bytes is considered for Version display
-                    if (getSystemIdBase2Property.Base2IsValid != 0)
+                    if (getSystemIdBase2Property.Base2IsValid != (int)FwUpdateBaseState.NOT_RESPONDING)
                     {
                         byte[] bleaddr = new byte[] { getSysIDBytes[57], getSysIDBytes[56], getSysIDBytes[55], getSysIDBytes[54], getSysIDBytes[53], getSysIDBytes[52] };
                         getSystemIdBase2Property.Base2BLEAddress = String.Format("{0:X2} {1:X2} {2:X2} {3:X2} {4:X2} {5:X2}", bleaddr[0], bleaddr[1], bleaddr[2], bleaddr[3], bleaddr[4], bleaddr[5]);
@@ -197,13 +197,13 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
 
 
                     // As per new requirement Vendor ID major.minor -  Since minor can go more than 9 values are getting misinterpreted, so reverse the version major and minor
-                    if (getSystemIdBase2Property.Base2IsValid != 3)
+                    if (getSystemIdBase2Property.Base2IsValid != (int)FwUpdateBaseState.MAIN_LOADER_DETECTED)
                     {
                         getSystemIdBase2Property.Base2VendorID = new Version(getSysIDBytes[65], getSysIDBytes[64]).ToString();
                     }
 
 
-                    if (getSystemIdBase2Property.Base2IsValid != 3)
+                    if (getSystemIdBase2Property.Base2IsValid != (int)FwUpdateBaseState.MAIN_LOADER_DETECTED)
                     {
                         // As per new requirement ZHMajor.ZHMinor.DECVALUE(Functional level ID)
                         // Dec value of Functional level ID looks like: 03 00 05 00  - Get the last two bytes to next integer variable in reverse order
@@ -239,7 +239,7 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
                     // As per new requirement version major.minor.ZHmajorZHminor.THmajorTHminor -  Since minor can go to more than 9 values are getting misinterpreted, so reversed the version major and minor
                     // The firmware version (74 to 79) and the KCF version (92 to 97) are decoded
                     // only when the flag is exactly 1. Otherwise they keep their earlier values.
-                    if (getSystemIdRemoteProperty.RemoteFWPresent == 1)
+                    if (getSystemIdRemoteProperty.RemoteFWPresent == (int)RemoteInformation.REMOTE_STATE.STATUS_REMOTE_IN_APPLICATION)
                     {
                         getSystemIdRemoteProperty.RemoteFWVersion = new Version(VersionDisplayof6Bytes(getSysIDBytes[74], getSysIDBytes[75], getSysIDBytes[76], getSysIDBytes[77], getSysIDBytes[78], getSysIDBytes[79])).ToString();
                     }
@@ -256,7 +256,7 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
                     getSystemIdRemoteProperty.RemoteBLEAddress = String.Format("{0:X2} {1:X2} {2:X2} {3:X2} {4:X2} {5:X2}", bleaddr[0],bleaddr[1],bleaddr[2],bleaddr[3],bleaddr[4],bleaddr[5]);
 
                     // As per new requirement version major.minor.ZHmajorZHminor.THmajorTHminor -  Since minor can go to more than 9 values are getting misinterpreted, so reversed the version major and minor
-                    if (getSystemIdRemoteProperty.RemoteFWPresent == 1)
+                    if (getSystemIdRemoteProperty.RemoteFWPresent == (int)RemoteInformation.REMOTE_STATE.STATUS_REMOTE_IN_APPLICATION)
                     {
                         getSystemIdRemoteProperty.RemoteKCF = new Version(VersionDisplayof6Bytes(getSysIDBytes[92], getSysIDBytes[93], getSysIDBytes[94], getSysIDBytes[95], getSysIDBytes[96], getSysIDBytes[97])).ToString();
                     }
