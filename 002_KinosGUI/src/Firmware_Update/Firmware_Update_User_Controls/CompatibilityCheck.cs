@@ -14,7 +14,7 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
         /// To verify package is complete or not, if it is not complete then the below property will have the values of the missing package,
         /// based upon the values user has to perform the left over activities.
         /// </summary>
-        string Base1;
+        string base1Verified;
         /// <summary>
         /// Counts incomplete manifest entries seen by CompareVersions. It is never reset, so the
         /// corrupted-manifest warning box appears only once for the lifetime of this instance.
@@ -22,8 +22,8 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
         int count;
         public string Base1Verified
         {
-            get { return Base1; }
-            set { Base1 = value; }
+            get { return base1Verified; }
+            set { base1Verified = value; }
         }
 
         /// <summary>
@@ -468,8 +468,7 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
             Version deviceVersion = new Version(deviceBaseVersion);
             Version defaultVersion = new Version(defaultBaseVersion);
 
-            int result = deviceVersion.CompareTo(defaultVersion);
-            if (result > 0)
+            if (deviceVersion.CompareTo(defaultVersion) > 0)
                 baseSupported = true;
             return baseSupported;
         }
@@ -492,8 +491,7 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
                 Version deviceVersion = new Version(deviceCurrentVersion);
                 Version defaultVersion = new Version(defaultCurrentVersion);
 
-                int mCompareValue = deviceVersion.CompareTo(defaultVersion);
-                if (mCompareValue == 0)
+                if (deviceVersion.CompareTo(defaultVersion) == 0)
                     result = true;
             }
             return result;
@@ -542,8 +540,7 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
                 // high.
                 if (!isHighCompatible)
                 {
-                    int mCompareValue = deviceToVersion.CompareTo(lowToVersion);
-                    if (mCompareValue >= 0)
+                    if (deviceToVersion.CompareTo(lowToVersion) >= 0)
                         result = true;
                 }
                 else
@@ -551,11 +548,9 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
                     // Both ends are inclusive. A device exactly at lowVersion or highVersion
                     // passes.
                     Version highVersionTo = new Version(highVersion);
-                    int mCompareValue = deviceToVersion.CompareTo(lowToVersion);
-                    if (mCompareValue >= 0)
+                    if (deviceToVersion.CompareTo(lowToVersion) >= 0)
                     {
-                        int result1 = deviceToVersion.CompareTo(highVersionTo);
-                        if (result1 <= 0)
+                        if (deviceToVersion.CompareTo(highVersionTo) <= 0)
                             result = true;
                     }
                 }
