@@ -173,18 +173,18 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
                             }
                         }
 
-                        bool wasChecked = false;
+                        bool baseAbsent = false;
 
-                        // wasChecked becomes true when either base is absent and its box is
+                        // baseAbsent becomes true when either base is absent and its box is
                         // unchecked. So the warning below appears only when both bases are valid.
                         if (SystemId.GetSystemIDBase2.Base2IsValid == 0 && this.cbBase2Update.Checked == false)
                         {
-                            wasChecked = true;
+                            baseAbsent = true;
                         }
 
                         if (SystemId.GetSystemIDBase1.Base1IsValid == 0 && this.cbBase1Update.Checked == false)
                         {
-                            wasChecked = true;
+                            baseAbsent = true;
                         }
                         isSystemUpdateChecked = false;
                         isRemoteUpdateChecked = false;
@@ -196,7 +196,7 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
                         this.cbBase1Update.Checked = false;
                         this.cbBase2Update.Checked = false;
                         this.cbRemoteUpdate.Checked = false;
-                        if (wasChecked != true)
+                        if (baseAbsent != true)
                         {
                             MessageBox.Show(Properties.Resources.Message_FW_Update_DeviceSelectionUnchecked, Properties.Resources.Message_Title_FirmwareUpdate, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         }
@@ -400,9 +400,9 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
             {
                 RtfBuilder rtf = new RtfBuilder();
 
-                // hasError stays true only when nothing was appended, and true hides the label and
-                // the box.
-                bool hasError = true;
+                // noErrorMessage stays true only when nothing was appended, and true hides the
+                // label and the box.
+                bool noErrorMessage = true;
 
                 if (string.IsNullOrEmpty(this.systemUpdateErrorMessage) == false)
                 {
@@ -410,7 +410,7 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
                     rtf.AppendLine("");
                     rtf.AppendLine("");
                     rtf.AppendLine(this.systemUpdateErrorMessage);
-                    hasError = false;
+                    noErrorMessage = false;
                 }
                 else
                 {
@@ -419,7 +419,7 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
                         rtf.AppendBold(Properties.Resources.FW_Update_Base1Update + "[" + getSystemID.GetSystemIDBase1.Base1BLEAddress + "]" + Properties.Resources.FW_Update_NotCompatible);
                         rtf.AppendLine("");
                         rtf.AppendLine(this.base1UpdateErrorMessage);
-                        hasError = false;
+                        noErrorMessage = false;
                     }
 
                     if (string.IsNullOrEmpty(this.base2UpdateErrorMessage) == false)
@@ -427,7 +427,7 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
                         rtf.AppendBold(Properties.Resources.FW_Update_Base2Update + "[" + getSystemID.GetSystemIDBase2.Base2BLEAddress + "]" + Properties.Resources.FW_Update_NotCompatible);
                         rtf.AppendLine("");
                         rtf.AppendLine(this.base2UpdateErrorMessage);
-                        hasError = false;
+                        noErrorMessage = false;
                     }
 
                     if (string.IsNullOrEmpty(this.remoteUpdateErrorMessage) == false)
@@ -435,12 +435,12 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
                         rtf.AppendBold(Properties.Resources.FW_RemoteID + " [" + getSystemID.GetSystemIDRemote.RemoteBLEAddress + "]" + Properties.Resources.FW_Update_NotCompatible);
                         rtf.AppendLine("");
                         rtf.AppendLine(this.remoteUpdateErrorMessage);
-                        hasError = false;
+                        noErrorMessage = false;
                     }
                 }
 
                 
-                if (hasError == true)
+                if (noErrorMessage == true)
                 {
                     this.lblErrorInformation.Visible = false;
                     this.richTbErrorInformation.Visible = false;
