@@ -100,15 +100,9 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
             // Off the UI thread the call is re-posted with BeginInvoke. Posted calls run in
             // posting order, so a later SetControl from the same thread already sees the new
             // Maximum.
-            MethodInvoker invoker = null;
-
             if (this.InvokeRequired)
             {
-                if (invoker == null)
-                {
-                    invoker = () => { progBarRemoteUpdateMaxValue(value); };
-                }
-                BeginInvoke(invoker);
+                BeginInvoke(new MethodInvoker(() => { progBarRemoteUpdateMaxValue(value); }));
             }
             else
             {
@@ -142,15 +136,9 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
         {
             // Same mapping as the remote bar: 3 gives 10000, 2 gives 15000, anything else gives
             // 30000.
-            MethodInvoker invoker = null;
-
             if (this.InvokeRequired)
             {
-                if (invoker == null)
-                {
-                    invoker = () => { progBarBase1UpdateMaxValue(value); };
-                }
-                BeginInvoke(invoker);
+                BeginInvoke(new MethodInvoker(() => { progBarBase1UpdateMaxValue(value); }));
             }
             else
             {
@@ -180,15 +168,9 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
         {
             // Same mapping as the remote bar: 3 gives 10000, 2 gives 15000, anything else gives
             // 30000.
-            MethodInvoker invoker = null;
-
             if (this.InvokeRequired)
             {
-                if (invoker == null)
-                {
-                    invoker = () => { progBarBase2UpdateMaxValue(value); };
-                }
-                BeginInvoke(invoker);
+                BeginInvoke(new MethodInvoker(() => { progBarBase2UpdateMaxValue(value); }));
             }
             else
             {
@@ -410,15 +392,9 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
         {
             // The addresses are captured by the lambda, so the re-posted call sees the same
             // values.
-            MethodInvoker invoker = null;
-
             if (this.InvokeRequired)
             {
-                if (invoker == null)
-                {
-                    invoker = () => { UpdateUI(base1BLEAddress,base2BLEAddress);  };
-                }
-                BeginInvoke(invoker);
+                BeginInvoke(new MethodInvoker(() => { UpdateUI(base1BLEAddress,base2BLEAddress);  }));
             }
             else
             {
@@ -663,17 +639,9 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
         {
             // The key and value are captured by the lambda, and the call returns before the
             // control is updated.
-            MethodInvoker invoker = null;
-
             if (this.InvokeRequired)
             {
-                
-                if(invoker == null)
-                {
-                    
-                    invoker = () => SetControl(key, value);
-                }
-                this.BeginInvoke(invoker);
+                this.BeginInvoke(new MethodInvoker(() => SetControl(key, value)));
             }
             else
             {
