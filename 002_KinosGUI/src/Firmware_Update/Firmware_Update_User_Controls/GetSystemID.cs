@@ -296,9 +296,8 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
             // A byte above 99 prints three digits, so (1, 2, 100, 5, 0, 0) gives
             // "01.02.10005.0000". Even 255 in every byte gives at most 255255 per component, which
             // stays within the int range that Version requires.
-            var readable = string.Format("{0:D2}.{1:D2}.{2:D2}{3:D2}.{4:D2}{5:D2}", major, minor,
+            return string.Format("{0:D2}.{1:D2}.{2:D2}{3:D2}.{4:D2}{5:D2}", major, minor,
                 ZHigh, ZLow, THigh, TLow);
-            return readable;
         }
         /// <summary>
         /// This function modify input  to display in HEX format
