@@ -357,11 +357,10 @@ namespace KinosGUI
             {
                 return;
             }
-            Int16 bIndex = System.Convert.ToInt16(rb.Tag);
             // The Tag holds the input index 0 to 5, and the grid's input columns start at 2. Both
             // buttons of a pair raise CheckedChanged when one is clicked. Each call rebuilds the
             // whole value from the current state, so the second write repeats the first.
-            SetParameterValue(dataGridBase1, bIndex + 2);
+            SetParameterValue(dataGridBase1, System.Convert.ToInt16(rb.Tag) + 2);
         }  
 
         /// <summary>
@@ -378,10 +377,9 @@ namespace KinosGUI
             {
                 return;
             }
-            Int16 bIndex = System.Convert.ToInt16(rb.Tag);
             // This uses the same mapping as the High handler, and it rewrites the full value for
             // the input, alarm code included.
-            SetParameterValue(dataGridBase1, bIndex + 2);
+            SetParameterValue(dataGridBase1, System.Convert.ToInt16(rb.Tag) + 2);
         }
 
         #endregion
@@ -561,8 +559,7 @@ namespace KinosGUI
                             // the alarm row, and a nonzero high byte means active High. For
                             // example, 259 splits into {3, 1}, so the row tagged "3" gets the icon
                             // and High is checked.
-                            Int16 i16Value = System.Convert.ToInt16(valueObj);
-                            byte[] ByteValue = BitConverter.GetBytes(i16Value);
+                            byte[] ByteValue = BitConverter.GetBytes(System.Convert.ToInt16(valueObj));
                             // Set Check or unchecked to Radio buttons
                             SetActiveState(column.Index - 2, System.Convert.ToBoolean(ByteValue[1]));
 
@@ -620,8 +617,7 @@ namespace KinosGUI
                     {
                         if (dataGridBase1.Rows[row.Index].Cells[column.Index].Tag != null && dataGridBase1.Rows[row.Index].Cells[column.Index].Tag.Equals("Selected"))
                         {
-                            DataGridViewTextBoxCell cell = new DataGridViewTextBoxCell();
-                            dataGridBase1.Rows[row.Index].Cells[column.Index] = cell;
+                            dataGridBase1.Rows[row.Index].Cells[column.Index] = new DataGridViewTextBoxCell();
                             dataGridBase1.Rows[row.Index].Cells[column.Index].Tag = "UnSelected";
                         }
                     }
@@ -717,15 +713,13 @@ namespace KinosGUI
             // by index, so it does not matter which column object ends up at which index.
             GridView.ColumnCount = 6;
 
-            DataGridViewColumn column1 = new DataGridViewTextBoxColumn();
-            GridView.Columns.Add(column1);
+            GridView.Columns.Add(new DataGridViewTextBoxColumn());
             GridView.Columns[0].Name = " ";
             GridView.Columns[0].Width = 205;
             GridView.Columns[0].ReadOnly = true;
             GridView.Columns[0].SortMode = DataGridViewColumnSortMode.NotSortable;
 
-            DataGridViewColumn column2 = new DataGridViewTextBoxColumn();
-            GridView.Columns.Add(column2);
+            GridView.Columns.Add(new DataGridViewTextBoxColumn());
             GridView.Columns[1].Name = " ";
             // The grid widths 41 and 29 are one pixel more than layout columns 40 and 28, which is
             // the width of one single cell border. Column 0 is 205 in both.
@@ -825,15 +819,13 @@ namespace KinosGUI
                 // The low byte is the alarm code from the row Tag, 1 to 6. In the else branch it
                 // stays 0, which marks the input as unassigned.
                 ByteValue[0] = Convert.ToByte(dataGrid.Rows[rowIndex].Tag.ToString());
-                Boolean HighLowStatus = GetActiveState(columnIndex - 2);
                 // Convert.ToByte(bool) gives 1 for High and 0 for Low.
-                ByteValue[1] = Convert.ToByte(HighLowStatus);
+                ByteValue[1] = Convert.ToByte(GetActiveState(columnIndex - 2));
             }
             else
             {
                 ByteValue[0] = 0;
-                Boolean HighLowStatus = GetActiveState(columnIndex - 2);
-                ByteValue[1] = Convert.ToByte(HighLowStatus);
+                ByteValue[1] = Convert.ToByte(GetActiveState(columnIndex - 2));
             }
 
 
@@ -871,9 +863,7 @@ namespace KinosGUI
             }
 
             // Grid column c maps to radio pair c - 2.
-            Boolean HighLowStatus = GetActiveState(columnIndex - 2);
-
-            ByteValue[1] = Convert.ToByte(HighLowStatus);
+            ByteValue[1] = Convert.ToByte(GetActiveState(columnIndex - 2));
             Int16 i16Value = BitConverter.ToInt16(ByteValue, 0);
             DataManager.GetParameterData(dataGrid.Columns[columnIndex].Tag.ToString(), out parameterData);
             parameterData.SetControlString(i16Value.ToString(System.Globalization.CultureInfo.InvariantCulture));
@@ -949,16 +939,14 @@ namespace KinosGUI
             // selection state lives only in these cell tags.
             if (dataGrid.Rows[rowIndex].Cells[columnindex].Tag != null && dataGrid.Rows[rowIndex].Cells[columnindex].Tag.Equals("Selected"))
             {
-                DataGridViewTextBoxCell cell = new DataGridViewTextBoxCell();
-                dataGrid.Rows[rowIndex].Cells[columnindex] = cell;
+                dataGrid.Rows[rowIndex].Cells[columnindex] = new DataGridViewTextBoxCell();
                 dataGrid.Rows[rowIndex].Cells[columnindex].ReadOnly = true;
                 dataGrid.Rows[rowIndex].Cells[columnindex].Tag = "UnSelected";
                 return;
             }
 
             DataGridViewImageCell cellImage = new DataGridViewImageCell();
-            System.Drawing.Bitmap bmpImage = new System.Drawing.Bitmap(KinosGUI.Properties.Resources.RelayOn, new Size(23, 24));
-            cellImage.Value = bmpImage;
+            cellImage.Value = new System.Drawing.Bitmap(KinosGUI.Properties.Resources.RelayOn, new Size(23, 24));
             dataGrid.Rows[rowIndex].Cells[columnindex] = cellImage;
             dataGrid.Rows[rowIndex].Cells[columnindex].Tag = "Selected";
 
