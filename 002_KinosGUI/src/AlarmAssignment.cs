@@ -790,7 +790,7 @@ namespace KinosGUI
             // leaves the cell and the parameter untouched.
             if (!IsAlarmAssignmentValid(dataGridBase1, e.RowIndex, e.ColumnIndex, out strMessage))
             {
-                ((IErrorOutput)DataManager.DtmFormControlObject.RuntimeInterface).ErrorOutput(strMessage, Properties.Resources.Dialog_Title_Warning, 0, 48);
+                DataManager.DtmFormControlObject.RuntimeInterface.ErrorOutput(strMessage, Properties.Resources.Dialog_Title_Warning, 0, 48);
                 dataGridBase1.Rows[e.RowIndex].Cells[e.ColumnIndex].ReadOnly = true;
                 return;
             }
