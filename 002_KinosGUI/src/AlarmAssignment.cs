@@ -765,11 +765,11 @@ namespace KinosGUI
         }
 
         /// <summary>
-        /// Handles the CellClick event of the dataGridView1 control.
+        /// Handles the CellClick event of the dataGridBase1 control.
         /// </summary>
         /// <param name="sender">The source of the event.</param>
         /// <param name="e">The <see cref="DataGridViewCellEventArgs"/> instance containing the event data.</param>
-        private void dataGridView1_CellClick(object sender, DataGridViewCellEventArgs e)
+        private void dataGridBase1_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             if (e.RowIndex >= dataGridBase1.RowCount)
             {
@@ -1055,7 +1055,7 @@ namespace KinosGUI
             this.dataGridBase1.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
             dataGridViewCellStyle2.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
             this.dataGridBase1.RowsDefaultCellStyle = dataGridViewCellStyle2;
-            this.dataGridBase1.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellClick);
+            this.dataGridBase1.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridBase1_CellClick);
             this.dataGridBase1.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.dataGridBase1_DataError);
             // 
             // lblTandem
