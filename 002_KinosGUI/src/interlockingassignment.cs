@@ -280,13 +280,12 @@ namespace KinosGUI
             DataManager.GetParameterData(dgRow.Tag.ToString(), out this.parameterData);
             if (this.parameterData != null)
             {
-              object bindVal = this.parameterData.GetRawValue();
               // Raw value as base-2 text, padded to one digit per button column. With 25 columns
               // and a raw value of 5, this is 21 zeros then "101", marking bits 0 and 2. A value
               // wider than the padding is not cut, and all its digits are read. The raw value must
               // be a boxed UInt32. Any other type throws, and the catch below skips the remaining
               // rows.
-              string binRep = Convert.ToString((UInt32)bindVal, 2);
+              string binRep = Convert.ToString((UInt32)this.parameterData.GetRawValue(), 2);
               this.LoadImage(binRep.PadLeft(dataGridView1.Columns.Count - 1, '0'), dgRow.Index);
             }
           }
@@ -309,8 +308,7 @@ namespace KinosGUI
           // only the diagonal styled.
           if (dgColumn.Index >= 1 && this.dataGridView1.Rows[dgRow.Index].Cells[dgColumn.Index].Tag != null && this.dataGridView1.Rows[dgRow.Index].Cells[dgColumn.Index].Tag.Equals("Selected"))
           {
-            DataGridViewTextBoxCell text = new DataGridViewTextBoxCell();
-            this.dataGridView1.Rows[dgRow.Index].Cells[dgColumn.Index] = text;
+            this.dataGridView1.Rows[dgRow.Index].Cells[dgColumn.Index] = new DataGridViewTextBoxCell();
             this.dataGridView1.Rows[dgRow.Index].Cells[dgColumn.Index].Tag = "UnSelected";
           }
         }
@@ -333,8 +331,7 @@ namespace KinosGUI
           if (strValue[charPos] == '1')
           {
             DataGridViewImageCell n = new DataGridViewImageCell();
-            System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(Properties.Resources.InterLock, this.imageSize);
-            n.Value = bmp;
+            n.Value = new System.Drawing.Bitmap(Properties.Resources.InterLock, this.imageSize);
             // Bits with no column of that Name draw no mark.
             if (this.dataGridView1.Columns[loopCount.ToString(CultureInfo.InvariantCulture)] != null)
             {
@@ -405,28 +402,24 @@ namespace KinosGUI
       // The clicked cell's Tag decides whether this click clears or sets the pair.
       if (this.dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Tag != null && this.dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Tag.ToString() == Properties.Resources.Selected)
       {
-        DataGridViewTextBoxCell selectCell = new DataGridViewTextBoxCell();
-        this.dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex] = selectCell;
+        this.dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex] = new DataGridViewTextBoxCell();
         this.dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].ReadOnly = true;
         this.dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Tag = Properties.Resources.UnSelected;
-        DataGridViewTextBoxCell dgtextRecord = new DataGridViewTextBoxCell();
         // The mirror cell for the same pair: row r, column c maps to row c-1, column r+1. For
         // example, clicking row 2, column 5 also updates row 4, column 3. This holds only while
         // the button columns follow the row order.
-        this.dataGridView1.Rows[e.ColumnIndex - 1].Cells[e.RowIndex + 1] = dgtextRecord;
+        this.dataGridView1.Rows[e.ColumnIndex - 1].Cells[e.RowIndex + 1] = new DataGridViewTextBoxCell();
         this.dataGridView1.Rows[e.ColumnIndex - 1].Cells[e.RowIndex + 1].ReadOnly = true;
         this.dataGridView1.Rows[e.ColumnIndex - 1].Cells[e.RowIndex + 1].Tag = Properties.Resources.UnSelected;
       }
       else
       {
         DataGridViewImageCell cell1selection = new DataGridViewImageCell();
-        System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(Properties.Resources.InterLock, this.imageSize);
-        cell1selection.Value = bmp;
+        cell1selection.Value = new System.Drawing.Bitmap(Properties.Resources.InterLock, this.imageSize);
         this.dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex] = cell1selection;
         this.dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Tag = Properties.Resources.Selected;
         DataGridViewImageCell dgimgSelection = new DataGridViewImageCell();
-        System.Drawing.Bitmap dgbtmpobj = new System.Drawing.Bitmap(Properties.Resources.InterLock, this.imageSize);
-        dgimgSelection.Value = dgbtmpobj;
+        dgimgSelection.Value = new System.Drawing.Bitmap(Properties.Resources.InterLock, this.imageSize);
         this.dataGridView1.Rows[e.ColumnIndex - 1].Cells[e.RowIndex + 1] = dgimgSelection;
         this.dataGridView1.Rows[e.ColumnIndex - 1].Cells[e.RowIndex + 1].Tag = Properties.Resources.Selected;
       }
@@ -477,8 +470,7 @@ namespace KinosGUI
       // is negative, and it is written as a negative decimal string.
       int bnary32 = this.BitArrayToNumber(bytedata);
       // The row Tag must still hold the parameter name at this point.
-      string parmName = this.dataGridView1.Rows[rowIndex].Tag.ToString();
-      this.DataManager.GetParameterData(parmName, out this.parameterData);
+      this.DataManager.GetParameterData(this.dataGridView1.Rows[rowIndex].Tag.ToString(), out this.parameterData);
       //Setting the parameter data
       this.parameterData.SetControlString(bnary32.ToString(CultureInfo.InvariantCulture));
     }
@@ -850,13 +842,11 @@ namespace KinosGUI
     private void AddRows(XmlNode rowNodes)
     {
       XmlNode remoteButton;
-      DataGridViewRow newRow1;
       int index;
       foreach (XmlNode rowNode in rowNodes.ChildNodes)
       {
         remoteButton = rowNode.SelectSingleNode(Properties.Resources.CurrentXmlElementRemoteButton);
-        newRow1 = new DataGridViewRow();
-        index = this.dataGridView1.Rows.Add(newRow1);
+        index = this.dataGridView1.Rows.Add(new DataGridViewRow());
         // A row whose XML has no remote-button element gets no tooltip text entry.
         if(!this.rowHeader.ContainsKey(index) && remoteButton != null)
           this.rowHeader.Add(index, remoteButton.InnerText);
@@ -926,8 +916,7 @@ namespace KinosGUI
           // not rewritten here.
           if (dataGridView.Rows[rowIndex].Cells[colIndex].Tag != null && dataGridView.Rows[rowIndex].Cells[colIndex].Tag.Equals("Selected"))
           {
-            DataGridViewTextBoxCell selectCell = new DataGridViewTextBoxCell();
-            dataGridView.Rows[rowIndex].Cells[colIndex] = selectCell;
+            dataGridView.Rows[rowIndex].Cells[colIndex] = new DataGridViewTextBoxCell();
             dataGridView.Rows[rowIndex].Cells[colIndex].Tag = "UnSelected";
           }
           dataGridView.Rows[rowIndex].Cells[colIndex].Style.BackColor = clrBackColor;
