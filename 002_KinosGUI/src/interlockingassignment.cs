@@ -330,20 +330,20 @@ namespace KinosGUI
           int charPos = strValue.Length - 1 - loopCount;
           if (strValue[charPos] == '1')
           {
-            DataGridViewImageCell n = new DataGridViewImageCell();
-            n.Value = new System.Drawing.Bitmap(Properties.Resources.InterLock, this.imageSize);
+            DataGridViewImageCell imgCell = new DataGridViewImageCell();
+            imgCell.Value = new System.Drawing.Bitmap(Properties.Resources.InterLock, this.imageSize);
             // Bits with no column of that Name draw no mark.
             if (this.dataGridView1.Columns[loopCount.ToString(CultureInfo.InvariantCulture)] != null)
             {
-              DataGridViewColumn innerbar = this.dataGridView1.Columns[loopCount.ToString(CultureInfo.InvariantCulture)];
-              if (innerbar != null)
+              DataGridViewColumn imageColumn = this.dataGridView1.Columns[loopCount.ToString(CultureInfo.InvariantCulture)];
+              if (imageColumn != null)
               {
-                this.dataGridView1.Rows[rowIndex].Cells[innerbar.Index] = n;
+                this.dataGridView1.Rows[rowIndex].Cells[imageColumn.Index] = imgCell;
               }
-              DataGridViewColumn vectortype = this.dataGridView1.Columns[loopCount.ToString(CultureInfo.InvariantCulture)];
-              if (vectortype != null)
+              DataGridViewColumn tagColumn = this.dataGridView1.Columns[loopCount.ToString(CultureInfo.InvariantCulture)];
+              if (tagColumn != null)
               {
-                this.dataGridView1.Rows[rowIndex].Cells[vectortype.Index].Tag = Properties.Resources.Selected;
+                this.dataGridView1.Rows[rowIndex].Cells[tagColumn.Index].Tag = Properties.Resources.Selected;
               }
             }
           }
@@ -414,13 +414,13 @@ namespace KinosGUI
       }
       else
       {
-        DataGridViewImageCell cell1selection = new DataGridViewImageCell();
-        cell1selection.Value = new System.Drawing.Bitmap(Properties.Resources.InterLock, this.imageSize);
-        this.dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex] = cell1selection;
+        DataGridViewImageCell selectedCell = new DataGridViewImageCell();
+        selectedCell.Value = new System.Drawing.Bitmap(Properties.Resources.InterLock, this.imageSize);
+        this.dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex] = selectedCell;
         this.dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Tag = Properties.Resources.Selected;
-        DataGridViewImageCell dgimgSelection = new DataGridViewImageCell();
-        dgimgSelection.Value = new System.Drawing.Bitmap(Properties.Resources.InterLock, this.imageSize);
-        this.dataGridView1.Rows[e.ColumnIndex - 1].Cells[e.RowIndex + 1] = dgimgSelection;
+        DataGridViewImageCell mirrorCell = new DataGridViewImageCell();
+        mirrorCell.Value = new System.Drawing.Bitmap(Properties.Resources.InterLock, this.imageSize);
+        this.dataGridView1.Rows[e.ColumnIndex - 1].Cells[e.RowIndex + 1] = mirrorCell;
         this.dataGridView1.Rows[e.ColumnIndex - 1].Cells[e.RowIndex + 1].Tag = Properties.Resources.Selected;
       }
       // One click changes the masks of both buttons, so both rows are written back. The mirrored
@@ -446,7 +446,7 @@ namespace KinosGUI
     {
       // The mask is rebuilt from the grid alone, starting from all zeros. Bits that have no
       // matching column are therefore cleared when this row is written.
-      BitArray bytedata = new BitArray(32);
+      BitArray bits = new BitArray(32);
       int index;
       foreach (DataGridViewColumn dgColumn in this.dataGridView1.Columns)
       {
@@ -458,21 +458,21 @@ namespace KinosGUI
           // clear.
           if (dataGridView1.Rows[rowIndex].Cells[dgColumn.Index].Tag != null && dataGridView1.Rows[rowIndex].Cells[dgColumn.Index].Tag.ToString().Equals("Selected"))
           {
-            bytedata.Set(index, true);
+            bits.Set(index, true);
           }
           else
           {
-            bytedata.Set(index, false);
+            bits.Set(index, false);
           }
         }
       }
       // For example, columns named "1" and "3" selected give 2 + 8 = 10. If bit 31 is set the int
       // is negative, and it is written as a negative decimal string.
-      int bnary32 = this.BitArrayToNumber(bytedata);
+      int mask = this.BitArrayToNumber(bits);
       // The row Tag must still hold the parameter name at this point.
       this.DataManager.GetParameterData(this.dataGridView1.Rows[rowIndex].Tag.ToString(), out this.parameterData);
       //Setting the parameter data
-      this.parameterData.SetControlString(bnary32.ToString(CultureInfo.InvariantCulture));
+      this.parameterData.SetControlString(mask.ToString(CultureInfo.InvariantCulture));
     }
 
     /// <summary>
@@ -815,7 +815,7 @@ namespace KinosGUI
             {
               // Name must be the XML index, because LoadImage and SetParameterValue find a bit's
               // column by this Name.
-              DataGridViewTextBoxColumn cols = new DataGridViewTextBoxColumn()
+              DataGridViewTextBoxColumn buttonColumn = new DataGridViewTextBoxColumn()
                                                          {
                                                            HeaderText = remoteButton.InnerText,
                                                            ReadOnly = true,
@@ -824,7 +824,7 @@ namespace KinosGUI
                                                            Name = currentNode.Attributes[Properties.Resources.XmlattrIndex].Value,
                                                            SortMode = DataGridViewColumnSortMode.NotSortable
                                                          };
-              this.dataGridView1.Columns.Add(cols);
+              this.dataGridView1.Columns.Add(buttonColumn);
             }
           }
         }
@@ -854,16 +854,16 @@ namespace KinosGUI
         this.dataGridView1.Rows[index].Tag = rowNode.Attributes[Properties.Resources.uniqueIDRef].Value;
         this.dataGridView1.Rows[index].Height = 25;
       }
-      // Grays out the diagonal, where row index1-1 and column index1 are the same button. This
+      // Grays out the diagonal, where row colIndex-1 and column colIndex are the same button. This
       // needs more columns than rows, so AddColumns must run first. With 24 rows and 25 columns,
       // the last step touches row 23, column 24.
-      for (int index1 = 1; index1 <= this.dataGridView1.Rows.Count; index1++)
+      for (int colIndex = 1; colIndex <= this.dataGridView1.Rows.Count; colIndex++)
       {
-        this.dataGridView1.Rows[index1 - 1].Cells[index1].Style.BackColor = this.clrBackColor;
-        this.dataGridView1.Rows[index1 - 1].Cells[index1].Style.ForeColor = this.clrBackColor;
-        this.dataGridView1.Rows[index1 - 1].Cells[index1].Style.SelectionForeColor = this.clrBackColor;
-        this.dataGridView1.Rows[index1 - 1].Cells[index1].Style.SelectionBackColor = this.clrBackColor;
-        this.dataGridView1.Rows[index1 - 1].Cells[index1].Tag = "-1";
+        this.dataGridView1.Rows[colIndex - 1].Cells[colIndex].Style.BackColor = this.clrBackColor;
+        this.dataGridView1.Rows[colIndex - 1].Cells[colIndex].Style.ForeColor = this.clrBackColor;
+        this.dataGridView1.Rows[colIndex - 1].Cells[colIndex].Style.SelectionForeColor = this.clrBackColor;
+        this.dataGridView1.Rows[colIndex - 1].Cells[colIndex].Style.SelectionBackColor = this.clrBackColor;
+        this.dataGridView1.Rows[colIndex - 1].Cells[colIndex].Tag = "-1";
       }
     }
 
