@@ -393,7 +393,7 @@ namespace KinosGUI
       // Column 0 holds the button names and is never toggled.
       if (e.ColumnIndex < 1)
         return;
-      // Rows grayed out by EnableRow carry the Tag "-1".
+      // Rows grayed out by DisableRow carry the Tag "-1".
       if (Convert.ToString(dataGridView1.Rows[e.RowIndex].Tag) == "-1")
         return;
       // The diagonal cell (row i-1, column i) pairs a button with itself; AddRows tags it "-1".
@@ -890,7 +890,7 @@ namespace KinosGUI
         case MachineSystem.XART8D_Tandem:
           // For 8-button models, rows from 16 on are grayed out and columns from 17 on are hidden.
           for (int r = 16; r < this.dataGridView1.RowCount; r++)
-            EnableRow(r, true);
+            DisableRow(r, true);
           for (int c = 17; c < this.dataGridView1.ColumnCount; c++)
             dataGridView1.Columns[c].Visible = false;
           break;
@@ -901,13 +901,13 @@ namespace KinosGUI
     /// Enable/Disable the Row
     /// </summary>
     /// <param name="rowIndex">Row Index</param>
-    /// <param name="bEnable"></param>
-    private void EnableRow(int rowIndex, bool bEnable)
+    /// <param name="bDisable"></param>
+    private void DisableRow(int rowIndex, bool bDisable)
     {
       DataGridView dataGridView = this.dataGridView1;
       // Passing true grays the row, makes it read-only, removes its marks and tags it "-1", so
       // clicks and tooltips skip it. Passing false restores white cells and sets the Tag to "0".
-      if (bEnable)
+      if (bDisable)
       {
         dataGridView.Rows[rowIndex].ReadOnly = true;
         for (int colIndex = 0; colIndex < dataGridView.ColumnCount; colIndex++)
