@@ -135,7 +135,6 @@ namespace KinosGUI.Wiring_Diagram
                     bool ifFileSelected = false;
                     string saveFilePath = string.Empty;
                     string uniqueFilePath = string.Empty;
-                    string deleteExcelFilePath = string.Empty;
                     string directoryPath = string.Empty;
 
                     saveFilePath = SaveFilePath(out ifFileSelected);
@@ -157,10 +156,9 @@ namespace KinosGUI.Wiring_Diagram
                         {
                             // delete already existing directory to delete the file
                             // because of the error "because it is being used by another process"
-                            string[] filestrins = Directory.GetFiles(uniqueFilePath);
                             // Removes files left by an earlier attempt with the same GUID;
                             // subfolders are not touched.
-                            foreach (string file in filestrins)
+                            foreach (string file in Directory.GetFiles(uniqueFilePath))
                             {
                                 File.Delete(file);
                             }
@@ -379,8 +377,7 @@ namespace KinosGUI.Wiring_Diagram
         /// <param name="saveExcelFilePath">Excel file path</param>
         private void GeneratePDFofExcel(string saveFilePath, string saveExcelFilePath)
         {
-            ExcelToPdfConverter converter = new ExcelToPdfConverter(saveExcelFilePath);
-            PdfDocument pdfDocument = converter.Convert();
+            PdfDocument pdfDocument = new ExcelToPdfConverter(saveExcelFilePath).Convert();
 
             pdfDocument.Save(saveFilePath);
             pdfDocument.Close();
@@ -390,8 +387,7 @@ namespace KinosGUI.Wiring_Diagram
 
         private void OpenFileDialogBox(string filePath)
         {
-            string message = string.Format(Resources.Message_Wiring_Diagram_Open_File, filePath);
-            var result = MessageBox.Show(message, Resources.Message_Title_Wiring_Diagram, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+            var result = MessageBox.Show(string.Format(Resources.Message_Wiring_Diagram_Open_File, filePath), Resources.Message_Title_Wiring_Diagram, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             if (result == DialogResult.Yes)
             {
                 if (File.Exists(filePath) == true)
@@ -920,8 +916,7 @@ namespace KinosGUI.Wiring_Diagram
                             // Needs mDictionaryName filled by GetSpecificData with this key
                             // present.
                             mDictionaryName.TryGetValue("P_Relay_Assignment_Button1_Name", out parameterData);
-                            string label1 = parameterData.GetControlString();
-                            str = "Limit switch " + label1;
+                            str = "Limit switch " + parameterData.GetControlString();
                             WritetoExcelWorksheet_0(str, "L6");
                             WritetoExcelWorksheet_2(str, "H51");
                             break;
@@ -932,8 +927,7 @@ namespace KinosGUI.Wiring_Diagram
                             }
 
                             mDictionaryName.TryGetValue("P_Relay_Assignment_Button1_High_Speed_Name", out parameterData);
-                            string nameH1 = parameterData.GetControlString();
-                            str = "Limit switch " + nameH1;
+                            str = "Limit switch " + parameterData.GetControlString();
                             WritetoExcelWorksheet_0(str, "L5");
                             WritetoExcelWorksheet_2(str, "H52");
                             break;
@@ -944,8 +938,7 @@ namespace KinosGUI.Wiring_Diagram
                             }
 
                             mDictionaryName.TryGetValue("P_Relay_Assignment_Button2_Name", out parameterData);
-                            string label2 = parameterData.GetControlString();
-                            str = "Limit switch " + label2;
+                            str = "Limit switch " + parameterData.GetControlString();
                             WritetoExcelWorksheet_0(str, "L7");
                             WritetoExcelWorksheet_2(str, "H50");
                             break;
@@ -956,8 +949,7 @@ namespace KinosGUI.Wiring_Diagram
                             }
 
                             mDictionaryName.TryGetValue("P_Relay_Assignment_Button2_High_Speed_Name", out parameterData);
-                            string nameH2 = parameterData.GetControlString();
-                            str = "Limit switch " + nameH2;
+                            str = "Limit switch " + parameterData.GetControlString();
                             WritetoExcelWorksheet_0(str, "L8");
                             WritetoExcelWorksheet_2(str, "H49");
                             break;
@@ -968,8 +960,7 @@ namespace KinosGUI.Wiring_Diagram
                             }
 
                             mDictionaryName.TryGetValue("P_Relay_Assignment_Button3_Name", out parameterData);
-                            string name3 = parameterData.GetControlString();
-                            str = "Limit switch " + name3;
+                            str = "Limit switch " + parameterData.GetControlString();
                             WritetoExcelWorksheet_0(str, "J7");
                             WritetoExcelWorksheet_2(str, "J50");
                             break;
@@ -980,8 +971,7 @@ namespace KinosGUI.Wiring_Diagram
                             }
 
                             mDictionaryName.TryGetValue("P_Relay_Assignment_Button3_High_Speed_Name", out parameterData);
-                            string nameH3 = parameterData.GetControlString();
-                            str = "Limit switch " + nameH3;
+                            str = "Limit switch " + parameterData.GetControlString();
                             WritetoExcelWorksheet_0(str, "J6");
                             WritetoExcelWorksheet_2(str, "J51");
                             break;
@@ -992,8 +982,7 @@ namespace KinosGUI.Wiring_Diagram
                             }
 
                             mDictionaryName.TryGetValue("P_Relay_Assignment_Button4_Name", out parameterData);
-                            string name4 = parameterData.GetControlString();
-                            str = "Limit switch " + name4;
+                            str = "Limit switch " + parameterData.GetControlString();
                             WritetoExcelWorksheet_0(str, "J8");
                             WritetoExcelWorksheet_2(str, "J49");
                             break;
@@ -1004,8 +993,7 @@ namespace KinosGUI.Wiring_Diagram
                             }
 
                             mDictionaryName.TryGetValue("P_Relay_Assignment_Button4_High_Speed_Name", out parameterData);
-                            string nameH4 = parameterData.GetControlString();
-                            str = "Limit switch " + nameH4;
+                            str = "Limit switch " + parameterData.GetControlString();
                             WritetoExcelWorksheet_0(str, "J9");
                             WritetoExcelWorksheet_2(str, "J48");
                             break;
@@ -1016,8 +1004,7 @@ namespace KinosGUI.Wiring_Diagram
                             }
 
                             mDictionaryName.TryGetValue("P_Relay_Assignment_Button5_Name", out parameterData);
-                            string name5 = parameterData.GetControlString();
-                            str = "Limit switch " + name5;
+                            str = "Limit switch " + parameterData.GetControlString();
                             WritetoExcelWorksheet_0(str, "H6");
                             WritetoExcelWorksheet_2(str, "L51");
                             break;
@@ -1028,8 +1015,7 @@ namespace KinosGUI.Wiring_Diagram
                             }
 
                             mDictionaryName.TryGetValue("P_Relay_Assignment_Button5_Button7_Name", out parameterData);
-                            string name5_7 = parameterData.GetControlString();
-                            str = "Limit switch " + name5_7;
+                            str = "Limit switch " + parameterData.GetControlString();
                             WritetoExcelWorksheet_0(str, "H5");
                             WritetoExcelWorksheet_2(str, "L52");
                             break;
@@ -1040,8 +1026,7 @@ namespace KinosGUI.Wiring_Diagram
                             }
 
                             mDictionaryName.TryGetValue("P_Relay_Assignment_Button6_Name", out parameterData);
-                            string name6 = parameterData.GetControlString();
-                            str = "Limit switch " + name6;
+                            str = "Limit switch " + parameterData.GetControlString();
                             WritetoExcelWorksheet_0(str, "H7");
                             WritetoExcelWorksheet_2(str, "L50");
                             break;
@@ -1049,8 +1034,7 @@ namespace KinosGUI.Wiring_Diagram
                             if (deviceType != DeviceType.ZART8L)
                             {
                                 mDictionaryName.TryGetValue("P_Relay_Assignment_Button6_Button7_Name", out parameterData);
-                                string name6_7 = parameterData.GetControlString();
-                                str = "Limit switch " + name6_7;
+                                str = "Limit switch " + parameterData.GetControlString();
                                 WritetoExcelWorksheet_0(str, "H8");
                                 WritetoExcelWorksheet_2(str, "L49");
                             }
