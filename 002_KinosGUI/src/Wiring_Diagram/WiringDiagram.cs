@@ -85,7 +85,7 @@ namespace KinosGUI.Wiring_Diagram
         /// <summary>
         /// Set once a PDF has been saved; nothing in this class sets it back to false.
         /// </summary>
-        private bool isFileOpened;
+        private bool isFileSaved;
 
         #endregion
 
@@ -120,7 +120,7 @@ namespace KinosGUI.Wiring_Diagram
         /// <summary>
         /// To get device type
         /// </summary>
-        public void GetDeviceType(DeviceType dType, DDXML_Object dDXML_Objecj)
+        public void GetDeviceType(DeviceType dType, DDXML_Object ddxmlObject)
         {
             // Get Unique string
             Guid uniqueGUID = Guid.NewGuid();
@@ -132,14 +132,14 @@ namespace KinosGUI.Wiring_Diagram
             {
                 try
                 {
-                    bool ifFileSelected = false;
+                    bool isFileSelected = false;
                     string saveFilePath = string.Empty;
                     string uniqueFilePath = string.Empty;
                     string directoryPath = string.Empty;
 
-                    saveFilePath = SaveFilePath(out ifFileSelected);
+                    saveFilePath = SaveFilePath(out isFileSelected);
 
-                    if (ifFileSelected == true)
+                    if (isFileSelected == true)
                     {
                         // GetTempPath ends with a directory separator, so appending the GUID gives
                         // a folder directly under the temp directory.
@@ -225,7 +225,7 @@ namespace KinosGUI.Wiring_Diagram
                         // mDictionaryName. GetAlarmAssignmentData and GetUOCFData repoint
                         // paramGroupNumber to their own groups, so they must stay after
                         // GetSpecificData.
-                        GetParameterList(dDXML_Objecj);
+                        GetParameterList(ddxmlObject);
                         GetSpecificData();
                         // GetData and GetLimitSwitchData both read mDictionaryName, so
                         // GetSpecificData has to run before them in every pass.
@@ -248,7 +248,7 @@ namespace KinosGUI.Wiring_Diagram
                         GeneratePDFofExcel(saveFilePath, uniqueFilePath);
 
                         // Set only by GeneratePDFofExcel, after the PDF has been saved.
-                        if (isFileOpened)
+                        if (isFileSaved)
                         {
                             OpenFileDialogBox(saveFilePath);
                         }
@@ -310,13 +310,13 @@ namespace KinosGUI.Wiring_Diagram
         /// <summary>
         /// To get the file path
         /// </summary>
-        /// <param name="ifFileSelected">File selected status</param>
+        /// <param name="isFileSelected">File selected status</param>
         /// <returns>File save path</returns>
-        private string SaveFilePath(out bool ifFileSelected)
+        private string SaveFilePath(out bool isFileSelected)
         {
-            // Returns the chosen PDF path with ifFileSelected true, or an empty path with false
+            // Returns the chosen PDF path with isFileSelected true, or an empty path with false
             // when the dialog is cancelled.
-            ifFileSelected = false;
+            isFileSelected = false;
 
             string saveFilePath = string.Empty;
             string saveExcelFilePath = string.Empty;
@@ -340,7 +340,7 @@ namespace KinosGUI.Wiring_Diagram
                         if (saveFilePath != string.Empty)
                         {
                             saveExcelFilePath = saveFilePath;
-                            ifFileSelected = true;
+                            isFileSelected = true;
                             return saveExcelFilePath;
                         }
                         else
@@ -382,7 +382,7 @@ namespace KinosGUI.Wiring_Diagram
             pdfDocument.Save(saveFilePath);
             pdfDocument.Close();
             // Marks success, so the caller offers to open the PDF.
-            isFileOpened = true;
+            isFileSaved = true;
         }
 
         private void OpenFileDialogBox(string filePath)
@@ -416,9 +416,9 @@ namespace KinosGUI.Wiring_Diagram
         /// any other value uses list 1. It then loads every parameter of the button-number group
         /// into mDictionaryNumber.
         /// </summary>
-        private void GetParameterList(DDXML_Object dDXML_Objecj)
+        private void GetParameterList(DDXML_Object ddxmlObject)
         {
-            ddxml_Object = dDXML_Objecj;
+            ddxml_Object = ddxmlObject;
             if (ddxml_Object != null)
             {
                 ParameterData parameterData;
