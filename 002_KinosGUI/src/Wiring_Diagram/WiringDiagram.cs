@@ -859,9 +859,9 @@ namespace KinosGUI.Wiring_Diagram
         /// Both the 257 to 262 form and the 1 to 6 form of each code map to the same text. Any
         /// other value gives empty text, which still overwrites the template cell.
         /// </summary>
-        private string GetAlarmAssignedString(int p)
+        private string GetAlarmAssignedString(int alarmAssignedValue)
         {
-            switch (p)
+            switch (alarmAssignedValue)
             {
                 case 257:
                 case 0x01:
@@ -1052,7 +1052,7 @@ namespace KinosGUI.Wiring_Diagram
         {
             ParameterData parameterData;
             string cellAddress = string.Empty;
-            string address = string.Empty;
+            string cellText = string.Empty;
             int selectorId;
             string binary = string.Empty;
             string selectorButton = string.Empty;
@@ -1077,10 +1077,10 @@ namespace KinosGUI.Wiring_Diagram
 
             foreach (parameterRef paramReference in paramGroupNumber.parameterRef)
             {
-                string filename = paramReference.uniqueIDRef + "_Name";
+                string nameParameterId = paramReference.uniqueIDRef + "_Name";
 
-                base.DataManager.GetParameterData(filename, out parameterData);
-                mDictionaryName.Add(filename, parameterData);
+                base.DataManager.GetParameterData(nameParameterId, out parameterData);
+                mDictionaryName.Add(nameParameterId, parameterData);
             }
 
             foreach (KeyValuePair<string, ParameterData> kvp in mDictionaryName)
@@ -1093,56 +1093,56 @@ namespace KinosGUI.Wiring_Diagram
                 {
                     case "P_Relay_Assignment_Button1_Name":
                         cellAddress = "D4";
-                        address = data;
-                        WritetoExcelWorksheet_1(address, cellAddress);
+                        cellText = data;
+                        WritetoExcelWorksheet_1(cellText, cellAddress);
                         break;
 
                     case "P_Relay_Assignment_Button1_High_Speed_Name":
                         cellAddress = "D5";
-                        address = data;
-                        WritetoExcelWorksheet_1(address, cellAddress);
+                        cellText = data;
+                        WritetoExcelWorksheet_1(cellText, cellAddress);
                         break;
 
                     case "P_Relay_Assignment_Button2_Name":
                         cellAddress = "D6";
-                        address = data;
-                        WritetoExcelWorksheet_1(address, cellAddress);
+                        cellText = data;
+                        WritetoExcelWorksheet_1(cellText, cellAddress);
                         break;
 
                     case "P_Relay_Assignment_Button2_High_Speed_Name":
                         cellAddress = "D7";
-                        address = data;
-                        WritetoExcelWorksheet_1(address, cellAddress);
+                        cellText = data;
+                        WritetoExcelWorksheet_1(cellText, cellAddress);
                         break;
 
                     case "P_Relay_Assignment_Button3_Name":
                         cellAddress = "D8";
-                        address = data;
-                        WritetoExcelWorksheet_1(address, cellAddress);
+                        cellText = data;
+                        WritetoExcelWorksheet_1(cellText, cellAddress);
                         break;
 
                     case "P_Relay_Assignment_Button3_High_Speed_Name":
                         cellAddress = "D9";
-                        address = data;
-                        WritetoExcelWorksheet_1(address, cellAddress);
+                        cellText = data;
+                        WritetoExcelWorksheet_1(cellText, cellAddress);
                         break;
 
                     case "P_Relay_Assignment_Button4_Name":
                         cellAddress = "D10";
-                        address = data;
-                        WritetoExcelWorksheet_1(address, cellAddress);
+                        cellText = data;
+                        WritetoExcelWorksheet_1(cellText, cellAddress);
                         break;
 
                     case "P_Relay_Assignment_Button4_High_Speed_Name":
                         cellAddress = "D11";
-                        address = data;
-                        WritetoExcelWorksheet_1(address, cellAddress);
+                        cellText = data;
+                        WritetoExcelWorksheet_1(cellText, cellAddress);
                         break;
 
                     case "P_Relay_Assignment_Button5_Name":
                         cellAddress = "D12";
-                        address = data;
-                        WritetoExcelWorksheet_1(address, cellAddress);
+                        cellText = data;
+                        WritetoExcelWorksheet_1(cellText, cellAddress);
                         break;
 
                     case "P_Relay_Assignment_Button5_Button7_Name":
@@ -1151,54 +1151,54 @@ namespace KinosGUI.Wiring_Diagram
 
                     case "P_Relay_Assignment_Button6_Name":
                         cellAddress = "D13";
-                        address = data;
-                        WritetoExcelWorksheet_1(address, cellAddress);
+                        cellText = data;
+                        WritetoExcelWorksheet_1(cellText, cellAddress);
                         break;
 
                     case "P_Relay_Assignment_Button6_Button7_Name":
                         cellAddress = "D14";
                         // Example: the names "Open" and "Close" give "Open, Close".
-                        address = selectorButton7 + ", " + data;
-                        WritetoExcelWorksheet_1(address, cellAddress);
+                        cellText = selectorButton7 + ", " + data;
+                        WritetoExcelWorksheet_1(cellText, cellAddress);
                         break;
 
                     case "P_Relay_Assignment_Button10_Name":
                         cellAddress = "D23";
                         if (binary.EndsWith("1") && selectorButton == "10")
                         {
-                            address = "Selector";
+                            cellText = "Selector";
                         }
                         else
                         {
-                            address = data;
+                            cellText = data;
                         }
 
-                        WritetoExcelWorksheet_1(address, cellAddress);
+                        WritetoExcelWorksheet_1(cellText, cellAddress);
                         break;
 
                     case "P_Relay_Assignment_Button10_plus_7_Name":
                         cellAddress = "D15";
-                        address = data;
-                        WritetoExcelWorksheet_1(address, cellAddress);
+                        cellText = data;
+                        WritetoExcelWorksheet_1(cellText, cellAddress);
                         break;
 
                     case "P_Relay_Assignment_Button11_Name":
                         cellAddress = "D25";
                         if (binary.EndsWith("1") && selectorButton == "11")
                         {
-                            address = "Selector";
+                            cellText = "Selector";
                         }
                         else
                         {
-                            address = data;
+                            cellText = data;
                         }
 
-                        WritetoExcelWorksheet_1(address, cellAddress);
+                        WritetoExcelWorksheet_1(cellText, cellAddress);
                         break;
                     case "P_Relay_Assignment_Button11_plus_7_Name":
                         cellAddress = "D16";
-                        address = data;
-                        WritetoExcelWorksheet_1(address, cellAddress);
+                        cellText = data;
+                        WritetoExcelWorksheet_1(cellText, cellAddress);
                         break;
 
                     case "P_Relay_Assignment_Button12_Name":
@@ -1209,14 +1209,14 @@ namespace KinosGUI.Wiring_Diagram
                             cellAddress = "D26";
                             if (binary.EndsWith("1") && selectorButton == "12")
                             {
-                                address = "Selector";
+                                cellText = "Selector";
                             }
                             else
                             {
-                                address = data;
+                                cellText = data;
                             }
 
-                            WritetoExcelWorksheet_1(address, cellAddress);
+                            WritetoExcelWorksheet_1(cellText, cellAddress);
                         }
 
                         break;
@@ -1224,8 +1224,8 @@ namespace KinosGUI.Wiring_Diagram
                         if (deviceType == DeviceType.ZART12D)
                         {
                             cellAddress = "D17";
-                            address = data;
-                            WritetoExcelWorksheet_1(address, cellAddress);
+                            cellText = data;
+                            WritetoExcelWorksheet_1(cellText, cellAddress);
                         }
 
                         break;
@@ -1235,14 +1235,14 @@ namespace KinosGUI.Wiring_Diagram
                             cellAddress = "D27";
                             if (binary.EndsWith("1") && selectorButton == "13")
                             {
-                                address = "Selector";
+                                cellText = "Selector";
                             }
                             else
                             {
-                                address = data;
+                                cellText = data;
                             }
 
-                            WritetoExcelWorksheet_1(address, cellAddress);
+                            WritetoExcelWorksheet_1(cellText, cellAddress);
                         }
 
                         break;
@@ -1251,8 +1251,8 @@ namespace KinosGUI.Wiring_Diagram
                         if (deviceType == DeviceType.ZART12D)
                         {
                             cellAddress = "D18";
-                            address = data;
-                            WritetoExcelWorksheet_1(address, cellAddress);
+                            cellText = data;
+                            WritetoExcelWorksheet_1(cellText, cellAddress);
                         }
 
                         break;
@@ -1263,14 +1263,14 @@ namespace KinosGUI.Wiring_Diagram
                             cellAddress = "D28";
                             if (binary.EndsWith("1") && selectorButton == "14")
                             {
-                                address = "Selector";
+                                cellText = "Selector";
                             }
                             else
                             {
-                                address = data;
+                                cellText = data;
                             }
 
-                            WritetoExcelWorksheet_1(address, cellAddress);
+                            WritetoExcelWorksheet_1(cellText, cellAddress);
                         }
 
                         break;
@@ -1279,8 +1279,8 @@ namespace KinosGUI.Wiring_Diagram
                         if (deviceType == DeviceType.ZART12D)
                         {
                             cellAddress = "D19";
-                            address = data;
-                            WritetoExcelWorksheet_1(address, cellAddress);
+                            cellText = data;
+                            WritetoExcelWorksheet_1(cellText, cellAddress);
                         }
 
                         break;
@@ -1291,14 +1291,14 @@ namespace KinosGUI.Wiring_Diagram
                             cellAddress = "D29";
                             if (binary.EndsWith("1") && selectorButton == "15")
                             {
-                                address = "Selector";
+                                cellText = "Selector";
                             }
                             else
                             {
-                                address = data;
+                                cellText = data;
                             }
 
-                            WritetoExcelWorksheet_1(address, cellAddress);
+                            WritetoExcelWorksheet_1(cellText, cellAddress);
                         }
 
                         break;
@@ -1307,8 +1307,8 @@ namespace KinosGUI.Wiring_Diagram
                         if (deviceType == DeviceType.ZART12D)
                         {
                             cellAddress = "D20";
-                            address = data;
-                            WritetoExcelWorksheet_1(address, cellAddress);
+                            cellText = data;
+                            WritetoExcelWorksheet_1(cellText, cellAddress);
                         }
 
                         break;
@@ -1328,28 +1328,28 @@ namespace KinosGUI.Wiring_Diagram
                 if (workbook.Worksheets[0] != null)
                 {
                     // get the first sheet from workbook
-                    IWorksheet workSheet1 = workbook.Worksheets[0];
-                    IRange range1 = workSheet1.Range[blkAddress];
-                    range1.Text = data;
+                    IWorksheet workSheet = workbook.Worksheets[0];
+                    IRange range = workSheet.Range[blkAddress];
+                    range.Text = data;
                     // Any text containing "Limit switch" gets this styling, not only the texts
                     // built by GetLimitSwitchData.
                     if (data.Contains("Limit switch"))
                     {
-                        IRichTextString characters = range1.RichText;
-                        IFont font3 = workbook.CreateFont();
-                        font3.Size = 16;
-                        font3.FontName = "Calibri";
-                        font3.RGBColor = Color.MediumBlue;
+                        IRichTextString characters = range.RichText;
+                        IFont font = workbook.CreateFont();
+                        font.Size = 16;
+                        font.FontName = "Calibri";
+                        font.RGBColor = Color.MediumBlue;
                         // "Limit switch " is 13 characters, so index 13 is the first character of
                         // the button name, and data.Length - 1 is the last. Example: "Limit switch
                         // Hoist" has 18 characters, so positions 13 to 17 are coloured, which is
                         // "Hoist".
-                        characters.SetFont(13, data.Length-1, font3);
+                        characters.SetFont(13, data.Length-1, font);
 
                         // The cell's own font also switches to 16 pt Calibri, so the uncoloured
                         // prefix matches the coloured name in size.
-                        range1.CellStyle.Font.Size = 16;
-                        range1.CellStyle.Font.FontName = "Calibri";
+                        range.CellStyle.Font.Size = 16;
+                        range.CellStyle.Font.FontName = "Calibri";
                     }
                 }
                 else
@@ -1377,9 +1377,9 @@ namespace KinosGUI.Wiring_Diagram
                 if (workbook.Worksheets[1] != null)
                 {
                     // get the second sheet from workbook
-                    IWorksheet workSheet1 = workbook.Worksheets[1];
-                    IRange range1 = workSheet1.Range[blkAddress];
-                    range1.Text = data;
+                    IWorksheet workSheet = workbook.Worksheets[1];
+                    IRange range = workSheet.Range[blkAddress];
+                    range.Text = data;
                 }
                 else
                 {
@@ -1404,20 +1404,20 @@ namespace KinosGUI.Wiring_Diagram
                 if (workbook.Worksheets[2] != null)
                 {
                     // get the third sheet from workbook
-                    IWorksheet workSheet1 = workbook.Worksheets[2];
-                    IRange range1 = workSheet1.Range[blkAddress];
-                    range1.Text = data;
+                    IWorksheet workSheet = workbook.Worksheets[2];
+                    IRange range = workSheet.Range[blkAddress];
+                    range.Text = data;
                     if (data.Contains("Limit switch"))
                     {
-                        IRichTextString characters = range1.RichText;
-                        IFont font3 = workbook.CreateFont();
-                        font3.Size = 16;
-                        font3.FontName = "Calibri";
-                        font3.RGBColor = Color.Blue;
-                        characters.SetFont(13, data.Length - 1, font3);
+                        IRichTextString characters = range.RichText;
+                        IFont font = workbook.CreateFont();
+                        font.Size = 16;
+                        font.FontName = "Calibri";
+                        font.RGBColor = Color.Blue;
+                        characters.SetFont(13, data.Length - 1, font);
 
-                        range1.CellStyle.Font.Size = 16;
-                        range1.CellStyle.Font.FontName = "Calibri";
+                        range.CellStyle.Font.Size = 16;
+                        range.CellStyle.Font.FontName = "Calibri";
                     }
                 }
                 else
