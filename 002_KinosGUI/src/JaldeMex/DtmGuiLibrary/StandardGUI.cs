@@ -76,7 +76,7 @@ namespace JaldeMex.DtmGuiLibrary
         private KinosGUI.InterLockingAssignment ctrlInterLockingAssignment;
         private KinosGUI.AlarmAssignment ctrlAlarmAssignment;
         private MachineSystem type;
-        private DDXML_V39.DDXML_Object dDXML_Objecj;
+        private DDXML_V39.DDXML_Object ddxmlObject;
         #endregion
         #region Project Lock
 
@@ -87,8 +87,8 @@ namespace JaldeMex.DtmGuiLibrary
         bool bIsProjectLocked;
 
         //Standard control events
-        internal delegate void OnlieStateChanged(bool isOnline);
-        internal event OnlieStateChanged OnlineStateChangedEvent;
+        internal delegate void OnlineStateChangedHandler(bool isOnline);
+        internal event OnlineStateChangedHandler OnlineStateChangedEvent;
 
         #endregion
         #region Properties
@@ -97,9 +97,9 @@ namespace JaldeMex.DtmGuiLibrary
         {
             get
             {
-                return dDXML_Objecj;
+                return ddxmlObject;
             }
-            set { dDXML_Objecj = value; }
+            set { ddxmlObject = value; }
         }
         #endregion
 
@@ -376,7 +376,7 @@ namespace JaldeMex.DtmGuiLibrary
                     // The file name from the parameter is appended to the registry folder. The
                     // DDXML object is built from the full path once per load.
                     ddxmlName = objDDXMLPath + @"\" + ddxmlName;
-                    dDXML_Objecj = new DDXML_V39.DDXML_Object(ddxmlName);
+                    ddxmlObject = new DDXML_V39.DDXML_Object(ddxmlName);
                   
                 }
                 else
@@ -608,14 +608,14 @@ namespace JaldeMex.DtmGuiLibrary
             #region MyRegion
             ParameterData pdKCFVersionParam;
             DataManager.GetParameterData("P_KCFVersion_ID", out pdKCFVersionParam);
-            object myParam;
+            object oKCFVersion;
             // P_KCFVersion_ID must exist, or this throws. Only the relay and parameter screens
             // receive the new version string.
-            DataManager.IParameterValue.GetParameterValue(pdKCFVersionParam.ParameterHandle, out myParam);
+            DataManager.IParameterValue.GetParameterValue(pdKCFVersionParam.ParameterHandle, out oKCFVersion);
             //Relay assignment control
-            ctrlRelayAssignment.KCFVersionChanged(myParam.ToString());
+            ctrlRelayAssignment.KCFVersionChanged(oKCFVersion.ToString());
             //Parameter control
-            ctrlParameters.KCFVersionChanged(myParam.ToString());
+            ctrlParameters.KCFVersionChanged(oKCFVersion.ToString());
             ctrlIdentification.SetIdentificationInfo();
             #endregion
         }
@@ -675,11 +675,11 @@ namespace JaldeMex.DtmGuiLibrary
 
             while (changedParams.Count != 0)
             {
-                ParameterData paramDa = changedParams[0];
-                paramDa.GetControlString();
-                string prevVal = paramDa.GetLastValueString();
-                paramDa.SetControlString(prevVal);
-                DataManager.UpdateDisplayControls(paramDa.ParameterHandle);
+                ParameterData paramData = changedParams[0];
+                paramData.GetControlString();
+                string prevVal = paramData.GetLastValueString();
+                paramData.SetControlString(prevVal);
+                DataManager.UpdateDisplayControls(paramData.ParameterHandle);
             }
             UploadUpdate();
         }
@@ -1086,10 +1086,10 @@ namespace JaldeMex.DtmGuiLibrary
         /// <returns></returns>
         public override bool GlobalDispose(bool dispose)
         {
-            bool GlobalDispose = base.GlobalDispose(dispose);
+            bool bDisposed = base.GlobalDispose(dispose);
 
             // Event handlers and state overrides are released only when the base dispose succeeds.
-            if (GlobalDispose)
+            if (bDisposed)
             {
                 //Unsubscribing from events
                 if (ctrlParameters != null)
@@ -1113,7 +1113,7 @@ namespace JaldeMex.DtmGuiLibrary
                     bleIDParam.SetStatesOverride(null);
                 }
             }
-            return GlobalDispose;
+            return bDisposed;
         }
 
         private void tabControlDTM_Selecting(object sender, TabControlCancelEventArgs e)
@@ -1435,14 +1435,14 @@ namespace JaldeMex.DtmGuiLibrary
                     eDeviceType = DeviceType.ZART12D;
                 }
 
-                KinosGUI.Wiring_Diagram.WiringDiagram WiringDiagram = new KinosGUI.Wiring_Diagram.WiringDiagram();
+                KinosGUI.Wiring_Diagram.WiringDiagram wiringDiagram = new KinosGUI.Wiring_Diagram.WiringDiagram();
                 // Passes the DDXML object from load, which stays null if the DDXML could not be
                 // loaded.
-                WiringDiagram.GetDeviceType(eDeviceType, dDXML_Objecj);
+                wiringDiagram.GetDeviceType(eDeviceType, ddxmlObject);
             }
         }
 
-        private void Test()
+        private void CheckMachinePolling()
         {
             if (IsOnline)
             {
