@@ -562,8 +562,7 @@ namespace JaldeMex.DtmGuiLibrary
             //
             //Get the version number of the DTM
             //
-            Assembly asm = System.Reflection.Assembly.GetExecutingAssembly();
-            labelDtmSpecificLine.Text = string.Format("DTM Version: {0}", asm.GetName().Version);
+            labelDtmSpecificLine.Text = string.Format("DTM Version: {0}", Assembly.GetExecutingAssembly().GetName().Version);
 
             //To Reset or change the controls status according to the situation.
             if (IsOnline)
@@ -627,8 +626,7 @@ namespace JaldeMex.DtmGuiLibrary
         private RuntimeWrapper GetRuntimeWrapper()
         {
             RuntimeWrapper runtimeWrapper = new RuntimeWrapper();
-            Jigfdt.Fdt100.IDtm dtmInterface = RuntimeInterface.GetDtmInterface();
-            runtimeWrapper.Dtm = dtmInterface;
+            runtimeWrapper.Dtm = RuntimeInterface.GetDtmInterface();
             runtimeWrapper.FdtContainer = RuntimeInterface.GetFdtContainerInterface();
             runtimeWrapper.FunctionCall = RuntimeInterface.GetFunctionCall();
             runtimeWrapper.InvokeId = RuntimeInterface.GetInvokeId();
@@ -646,15 +644,12 @@ namespace JaldeMex.DtmGuiLibrary
             // The base resize handling is queued with BeginInvoke so it runs after the current
             // message. If the handle does not exist yet, the base handler is not called for that
             // resize.
-            MethodInvoker method = null;
             if (IsHandleCreated)
             {
-                if (method == null)
-                    method = new MethodInvoker(() =>
-                    {
-                        base.OnSizeChanged(e);
-                    });
-                BeginInvoke(method);
+                BeginInvoke(new MethodInvoker(() =>
+                {
+                    base.OnSizeChanged(e);
+                }));
             }
         }
 
@@ -677,8 +672,7 @@ namespace JaldeMex.DtmGuiLibrary
             {
                 ParameterData paramData = changedParams[0];
                 paramData.GetControlString();
-                string prevVal = paramData.GetLastValueString();
-                paramData.SetControlString(prevVal);
+                paramData.SetControlString(paramData.GetLastValueString());
                 DataManager.UpdateDisplayControls(paramData.ParameterHandle);
             }
             UploadUpdate();
@@ -727,10 +721,9 @@ namespace JaldeMex.DtmGuiLibrary
             // parse or register read during a firmware update ends with no message to the user.
             try
             {
-                int ActiveXMessageId = Convert.ToInt32(vMessage);
                 bool bSendingSuccess;
                 // Do the work according to the message from frame
-                switch (ActiveXMessageId)
+                switch (Convert.ToInt32(vMessage))
                 {
                     case (int)ISFDTTEMPLATE4Lib.ActiveXMessage.eActiveXMessage.rtMessageStandardGUIuploadCorepInfoBeforeUploadCoreData:
                         // The screens are reloaded before the changed parameters are written, so
@@ -810,8 +803,7 @@ namespace JaldeMex.DtmGuiLibrary
             byte[] HexAsBytes = new byte[hexString.Length / 2];
             for (int index = 0; index < HexAsBytes.Length; index++)
             {
-                string byteValue = hexString.Substring(index * 2, 2);
-                HexAsBytes[index] = byte.Parse(byteValue, NumberStyles.HexNumber, CultureInfo.InvariantCulture);
+                HexAsBytes[index] = byte.Parse(hexString.Substring(index * 2, 2), NumberStyles.HexNumber, CultureInfo.InvariantCulture);
             }
 
             return HexAsBytes;
@@ -1007,8 +999,7 @@ namespace JaldeMex.DtmGuiLibrary
             {
                 // When validation fails, a "1" is written to P_IsGUIValidationFailed and the
                 // method returns without asking about the changes. That flag is not cleared here.
-                bool bValid = ctrlParameters.CheckValidations();
-                if (!bValid)
+                if (!ctrlParameters.CheckValidations())
                 {
                     int nIsGUIValidationFailedHandle;
                     DataManager.IParameterInfo.GetParameterHandle("P_IsGUIValidationFailed", out nIsGUIValidationFailedHandle);
@@ -1018,10 +1009,9 @@ namespace JaldeMex.DtmGuiLibrary
             }
             
 
-            List<ParameterData> lpdParamData = DataManager.GetChangedParameterData();
             // With pending changes, Yes writes them to the device and No reverts every screen to
             // its last values.
-            if (0 < lpdParamData.Count)
+            if (0 < DataManager.GetChangedParameterData().Count)
             {
                 //Check if the settings has been changed in offline mode and not downloaded to remote, 
                 DialogResult dr = ErrorManager.OutputMessage(KinosGUI.Properties.Resources.GUI_Changed, KinosGUI.Properties.Resources.Dialog_Title_Warning, MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
@@ -1453,7 +1443,7 @@ namespace JaldeMex.DtmGuiLibrary
                 connection.GetConnection();
 
                 //Check if machine is polling.
-                status = connection.ReadHoldingRegisters(Convert.ToString(1280), "1", out strResponse);
+                status = connection.ReadHoldingRegisters("1280", "1", out strResponse);
             }
         }
 
