@@ -42,7 +42,7 @@ namespace KinosGUI.Helpers
         /// Cleared and looked up again by GetConnectionManagement. ReleaseConnection uses it
         /// without a null check, so it must be set before that call.
         /// </summary>
-        private IisFdtConnectionManagement _connectionMangmt;
+        private IisFdtConnectionManagement _connectionManagement;
 
         private ModbusService _serviceModbus;
 
@@ -77,26 +77,26 @@ namespace KinosGUI.Helpers
             try
             {
                 //Get the connection management instance
-                if (_connectionMangmt == null)
+                if (_connectionManagement == null)
                     GetConnectionManagement();
 
                 // Stays null when RunTime is unset or its DTM interface is not an
                 // IisFdtConnectionManagement.
-                if (_connectionMangmt != null)
+                if (_connectionManagement != null)
                 {
                     //Get the Modbus connection
                     if (_serviceModbus == null)
                     {
                         // Only the connection at index 0 is used. A count of zero leaves
                         // _serviceModbus null and the result false.
-                        int intCount = _connectionMangmt.GetConnectionCount();
+                        int intCount = _connectionManagement.GetConnectionCount();
 
                         if (intCount > 0)
                         {
                             // Once created, the service is cached. Later calls return true without
                             // checking the connection count again.
                             _serviceModbus = new
-                                ModbusService(_connectionMangmt.GetConnectionByIndex(0)); //Always 1 connection
+                                ModbusService(_connectionManagement.GetConnectionByIndex(0)); //Always 1 connection
                             if (_serviceModbus != null)
                                 ret = true;
                         }
@@ -119,19 +119,19 @@ namespace KinosGUI.Helpers
         internal void ReleaseConnection()
         {
             // Only an object[] result is handled. Any other shape closes nothing.
-            object connectionObejct = _connectionMangmt.GetOnlineConnections();
-            if ((connectionObejct != null) && (connectionObejct is object[]))
+            object connectionObject = _connectionManagement.GetOnlineConnections();
+            if ((connectionObject != null) && (connectionObject is object[]))
             {
-                object[] connectionIDs = connectionObejct as object[];
+                object[] connectionIDs = connectionObject as object[];
                 if ((connectionIDs != null) && (connectionIDs.Length > 0))
                 {
                     String connectionID;
-                    foreach (object obj in connectionIDs)
+                    foreach (object entry in connectionIDs)
                     {
-                        if ((obj != null) && (obj is string))
+                        if ((entry != null) && (entry is string))
                         {
-                            connectionID = obj as string;
-                            _connectionMangmt.CloseConnectionByID(connectionID);
+                            connectionID = entry as string;
+                            _connectionManagement.CloseConnectionByID(connectionID);
                         }
                     }
                 }
@@ -162,11 +162,11 @@ namespace KinosGUI.Helpers
         {
             bool ret = false;
             //Creating connection management based upon kdtm runtime
-            _connectionMangmt = null;
+            _connectionManagement = null;
             if (RunTime != null)
             {
-                _connectionMangmt = RunTime.GetDtmInterface() as IisFdtConnectionManagement;
-                if (_connectionMangmt != null) ret = true;
+                _connectionManagement = RunTime.GetDtmInterface() as IisFdtConnectionManagement;
+                if (_connectionManagement != null) ret = true;
             }
             return ret;
         }
@@ -180,7 +180,7 @@ namespace KinosGUI.Helpers
         /// See also <seealso cref="ReadHoldingRegisters"/>
         public String ReadHoldingRegisters(String zeroBasedStartAddress, String quantity, out String registerValues)
         {
-            String bsErrroCode;
+            String bsErrorCode;
 
             if (GetConnection() == true)
             {
@@ -192,10 +192,10 @@ namespace KinosGUI.Helpers
                 UInt16 qty = Convert.ToUInt16(quantity);
 
                 //Call the read holding register command
-                bsErrroCode = _serviceModbus.ReadHoldingRegisters(startAddress, qty, out registerValues);
+                bsErrorCode = _serviceModbus.ReadHoldingRegisters(startAddress, qty, out registerValues);
 
                 // A null return means success. Error details are fetched only after a failure.
-                if (bsErrroCode != null)
+                if (bsErrorCode != null)
                 {
                     _serviceModbus.GetLastError	
                                     (out bsCommunicationError,	
@@ -208,7 +208,7 @@ namespace KinosGUI.Helpers
                 }
 
 
-                if (bsErrroCode != null)
+                if (bsErrorCode != null)
                 {
                     // Only a communication error code containing 80004005 is retried. Any other
                     // error is returned from the first attempt.
@@ -216,7 +216,7 @@ namespace KinosGUI.Helpers
                     {
                         count = 0;
                         //if the packet was lost, retry again, maximum count will thrice.
-                        while (bsErrroCode != null)
+                        while (bsErrorCode != null)
                         {
                             //if still fails, return the error code:
                             count++;
@@ -224,8 +224,8 @@ namespace KinosGUI.Helpers
                             // calls in all, counting the first.
                             if (count < 3)
                             {
-                                bsErrroCode = _serviceModbus.ReadHoldingRegisters(startAddress, qty, out registerValues);
-                                if (bsErrroCode != null)
+                                bsErrorCode = _serviceModbus.ReadHoldingRegisters(startAddress, qty, out registerValues);
+                                if (bsErrorCode != null)
                                 {
                                     _serviceModbus.GetLastError
                                                     (out bsCommunicationError,
@@ -239,14 +239,14 @@ namespace KinosGUI.Helpers
 
                                 // A retry that fails with a different error returns that error at
                                 // once.
-                                if (((bsErrroCode != string.Empty) && (bsErrroCode != null)) && (!bsCommunicationErrorCode.Contains("80004005")))
+                                if (((bsErrorCode != string.Empty) && (bsErrorCode != null)) && (!bsCommunicationErrorCode.Contains("80004005")))
                                 {
                                     //some other error,return the error code:
-                                    return bsErrroCode;
+                                    return bsErrorCode;
                                 }
-                                else if (string.IsNullOrEmpty(bsErrroCode))
+                                else if (string.IsNullOrEmpty(bsErrorCode))
                                 {
-                                    return bsErrroCode;
+                                    return bsErrorCode;
                                 }
                             }
                             else
@@ -256,15 +256,15 @@ namespace KinosGUI.Helpers
                                 // text. For example, 80004005 becomes 0x80004005.
                                 if (bsCommunicationErrorCode.Contains("80004005"))
                                 {
-                                    bsErrroCode = "0x" + bsCommunicationErrorCode;
-                                    return bsErrroCode;
+                                    bsErrorCode = "0x" + bsCommunicationErrorCode;
+                                    return bsErrorCode;
                                 }
-                                return bsErrroCode;
+                                return bsErrorCode;
                             }
                         }
                     }
                     else
-                        return bsErrroCode;
+                        return bsErrorCode;
                 }
             }
             else
@@ -272,10 +272,10 @@ namespace KinosGUI.Helpers
                 // An out parameter must be assigned on every path, so it is emptied when there is
                 // no connection.
                 registerValues = string.Empty;
-                bsErrroCode = "Connection not available";
+                bsErrorCode = "Connection not available";
             }
             // Reached with null when the first read succeeded.
-            return bsErrroCode;
+            return bsErrorCode;
         }
 
 
@@ -290,7 +290,7 @@ namespace KinosGUI.Helpers
         public String ReadInputRegisters(String zeroBasedStartAddress, String quantity, out String registerValues)
         {
             // Unlike holding register reads, input register reads are not retried.
-            String bsErrroCode;
+            String bsErrorCode;
 
             if (GetConnection() == true)
             {
@@ -299,15 +299,15 @@ namespace KinosGUI.Helpers
                 UInt16 qty = Convert.ToUInt16(quantity);
 
                 //Call the read input register command
-                bsErrroCode = _serviceModbus.ReadInputRegisters(startAddress, qty, out registerValues);
+                bsErrorCode = _serviceModbus.ReadInputRegisters(startAddress, qty, out registerValues);
             }
             else
             {
                 registerValues = string.Empty;
-                bsErrroCode = "Connection not available";
+                bsErrorCode = "Connection not available";
             }
 
-            return bsErrroCode;
+            return bsErrorCode;
         }
 
         /// <summary>
@@ -319,8 +319,8 @@ namespace KinosGUI.Helpers
         /// See also <seealso cref="WriteMultipleRegisters"/>
         public String WriteMultipleRegisters(String zeroBasedStartAddress, String multipleRegisterValues)
         {
-            String bsErrroCode;
-            int num = 0;
+            String bsErrorCode;
+            int count = 0;
 
             // The write uses the same retry rule as ReadHoldingRegisters. On a lost packet, the
             // same values are sent again to the same start address.
@@ -330,8 +330,8 @@ namespace KinosGUI.Helpers
                 UInt16 startAddress = Convert.ToUInt16(zeroBasedStartAddress);
 
                 //Call the Write holding register command
-                bsErrroCode = _serviceModbus.WriteMultipleRegisters(startAddress, multipleRegisterValues);
-                if (bsErrroCode != null)
+                bsErrorCode = _serviceModbus.WriteMultipleRegisters(startAddress, multipleRegisterValues);
+                if (bsErrorCode != null)
                 {
                     _serviceModbus.GetLastError
                                     (out bsCommunicationError,
@@ -343,20 +343,20 @@ namespace KinosGUI.Helpers
                                     out pvbIsModbusException);
                 }
 
-                if (bsErrroCode != null)
+                if (bsErrorCode != null)
                 {
                     if (bsCommunicationErrorCode.Contains("80004005"))
                     {
-                        num = 0;
+                        count = 0;
                         //if the packet was lost, retry again, maximum count will thrice.
-                        while (bsErrroCode != null)
+                        while (bsErrorCode != null)
                         {
                             //if still fails, return the error code:
-                            num++;
-                            if (num < 3)
+                            count++;
+                            if (count < 3)
                             {
-                                bsErrroCode = _serviceModbus.WriteMultipleRegisters(startAddress, multipleRegisterValues);
-                                if (bsErrroCode != null)
+                                bsErrorCode = _serviceModbus.WriteMultipleRegisters(startAddress, multipleRegisterValues);
+                                if (bsErrorCode != null)
                                 {
                                     _serviceModbus.GetLastError
                                                     (out bsCommunicationError,
@@ -368,35 +368,35 @@ namespace KinosGUI.Helpers
                                                     out pvbIsModbusException);
                                 }
 
-                                if (((bsErrroCode != string.Empty) && (bsErrroCode != null)) && (!bsCommunicationErrorCode.Contains("80004005")))
+                                if (((bsErrorCode != string.Empty) && (bsErrorCode != null)) && (!bsCommunicationErrorCode.Contains("80004005")))
                                 {
                                     //some other error,return the error code:
-                                    return bsErrroCode;
+                                    return bsErrorCode;
                                 }
-                                else if (string.IsNullOrEmpty(bsErrroCode))
+                                else if (string.IsNullOrEmpty(bsErrorCode))
                                 {
-                                    return bsErrroCode;
+                                    return bsErrorCode;
                                 }
                             }
                             else
                             {
                                 if (bsCommunicationErrorCode.Contains("80004005"))
                                 {
-                                    bsErrroCode = "0x" + bsCommunicationErrorCode;
-                                    return bsErrroCode;
+                                    bsErrorCode = "0x" + bsCommunicationErrorCode;
+                                    return bsErrorCode;
                                 }
-                                return bsErrroCode;
+                                return bsErrorCode;
                             }
                         }
                     }
                     else
-                        return bsErrroCode;
+                        return bsErrorCode;
                 }
             }
             else
-                bsErrroCode = "Connection not available";
+                bsErrorCode = "Connection not available";
 
-            return bsErrroCode;
+            return bsErrorCode;
         }
 
         /// <summary>
@@ -411,7 +411,7 @@ namespace KinosGUI.Helpers
         {
             // Without a connection this returns string.Empty and leaves the outputs empty. It does
             // not use the "Connection not available" text of the register methods.
-            String bsErrroCode = string.Empty;
+            String bsErrorCode = string.Empty;
             vendorName = string.Empty;
             productCode = string.Empty;
             majorMinorRevision = string.Empty;
@@ -419,10 +419,10 @@ namespace KinosGUI.Helpers
             if (GetConnection() == true)
             {
                 //Call the ReadBasicDeviceIdentification command
-                bsErrroCode = _serviceModbus.ReadBasicDeviceIdentification(out vendorName, out productCode, out majorMinorRevision);
+                bsErrorCode = _serviceModbus.ReadBasicDeviceIdentification(out vendorName, out productCode, out majorMinorRevision);
             }
 
-            return bsErrroCode;
+            return bsErrorCode;
         }
 
         /// <summary>
@@ -436,7 +436,7 @@ namespace KinosGUI.Helpers
         /// See also <seealso cref="ReadRegularDeviceIdentification"/>
         public String ReadRegularDeviceIdentification(out String url, out String productName, out String modelName, out String appName)
         {
-            String bsErrroCode = string.Empty;
+            String bsErrorCode = string.Empty;
             url = string.Empty;
             productName = string.Empty;
             modelName = string.Empty;
@@ -445,10 +445,10 @@ namespace KinosGUI.Helpers
             if (GetConnection() == true)
             {
                 //Call the ReadRegularDeviceIdentification command
-                bsErrroCode = _serviceModbus.ReadRegularDeviceIdentification(out url, out productName, out modelName, out appName);
+                bsErrorCode = _serviceModbus.ReadRegularDeviceIdentification(out url, out productName, out modelName, out appName);
             }
 
-            return bsErrroCode;
+            return bsErrorCode;
         }
 
 
@@ -463,7 +463,7 @@ namespace KinosGUI.Helpers
         /// See also <seealso cref="ReadDeviceIdentification"/>
         public String ReadDeviceIdentification(byte deviceIdCode, byte objectId, out byte conformityLevel, out Array identificationObjects)
         {
-            String bsErrroCode = string.Empty;
+            String bsErrorCode = string.Empty;
             conformityLevel = 0;
             // Stays null when there is no connection.
             identificationObjects = null;
@@ -471,10 +471,10 @@ namespace KinosGUI.Helpers
             if (GetConnection() == true)
             {
                 //Call the ReadDeviceIdentification command
-                bsErrroCode = _serviceModbus.ReadDeviceIdentification(deviceIdCode, objectId, out conformityLevel, out identificationObjects);
+                bsErrorCode = _serviceModbus.ReadDeviceIdentification(deviceIdCode, objectId, out conformityLevel, out identificationObjects);
             }
 
-            return bsErrroCode;}
+            return bsErrorCode;}
 
         /// <summary>
         /// Get the Last Errot information for the last   communication
@@ -525,16 +525,16 @@ namespace KinosGUI.Helpers
         internal String PrivateRequest(String request, out String response)
         {
             // Without a connection, both the result and the response stay empty.
-            string bsErrroCode = string.Empty;
+            string bsErrorCode = string.Empty;
             response = string.Empty;
 
             if (GetConnection() == true)
             {
                 //Call the PrivateRequest function command
-                bsErrroCode = _serviceModbus.PrivateRequest(request, out response);
+                bsErrorCode = _serviceModbus.PrivateRequest(request, out response);
             }
 
-            return bsErrroCode;
+            return bsErrorCode;
         }
     }
 }
