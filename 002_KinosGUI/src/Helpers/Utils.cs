@@ -27,7 +27,7 @@ namespace KinosGUI.Helpers
         {
             // BitConverter gives the host's little-endian order, so b[0] is the low byte. The
             // swaps below then put each word's high byte first.
-            byte[] b = BitConverter.GetBytes(Convert.ToUInt64(value));
+            byte[] b = BitConverter.GetBytes(value);
             byte[] b1 = new byte[8];
             b1[0] = b[1];
             b1[1] = b[0];
@@ -46,19 +46,19 @@ namespace KinosGUI.Helpers
         /// </summary>
         public static string GetHexStringFrom8Byte(Object value, Object value1)
         {
-            byte[] number1 = BitConverter.GetBytes(Convert.ToUInt16(value1));
-            byte[] number = BitConverter.GetBytes(Convert.ToUInt64(value));
+            byte[] value1Bytes = BitConverter.GetBytes(Convert.ToUInt16(value1));
+            byte[] valueBytes = BitConverter.GetBytes(Convert.ToUInt64(value));
 
             byte[] data = new byte[8];
 
-            data[0] = number[2];
-            data[1] = number1[1];
-            data[2] = number1[0];
-            data[3] = number[1];
-            data[4] = number[0];
-            data[5] = number[3];
-            data[6] = number[7];
-            data[7] = number[6];
+            data[0] = valueBytes[2];
+            data[1] = value1Bytes[1];
+            data[2] = value1Bytes[0];
+            data[3] = valueBytes[1];
+            data[4] = valueBytes[0];
+            data[5] = valueBytes[3];
+            data[6] = valueBytes[7];
+            data[7] = valueBytes[6];
 
             return string.Format("{0:X2} : {1:X2} : {2:X2} : {3:X2} : {4:X2} : {5:X2}", data[0], data[1], data[2], data[3], data[4], data[5] );
         }
@@ -69,10 +69,10 @@ namespace KinosGUI.Helpers
         /// </summary>
         public static string GetVersionStringFrom6Bytes(UInt32 value, UInt16 value1)
         {
-            byte[] number1 = BitConverter.GetBytes(Convert.ToUInt32(value));
-            byte[] number = BitConverter.GetBytes(Convert.ToUInt16(value1));
+            byte[] valueBytes = BitConverter.GetBytes(value);
+            byte[] value1Bytes = BitConverter.GetBytes(value1);
 
-            return string.Format("{0:D2}.{1:D2}.{2:D2}{3:D2}.{4:D2}{5:D2}", number1[1], number1[0], number1[3], number1[2], number[1], number[0]);
+            return string.Format("{0:D2}.{1:D2}.{2:D2}{3:D2}.{4:D2}{5:D2}", valueBytes[1], valueBytes[0], valueBytes[3], valueBytes[2], value1Bytes[1], value1Bytes[0]);
         }
         /// <summary>
         /// This method converts an UInt16 value to a version string.
@@ -82,7 +82,7 @@ namespace KinosGUI.Helpers
         /// <returns>A version string representing value</returns>
         public static string GetVersionStringFrom2Byte(UInt16 value)
         {
-            byte[] number = BitConverter.GetBytes(Convert.ToUInt16(value));
+            byte[] number = BitConverter.GetBytes(value);
             // No padding is applied, so 0x0A0B gives "10.11".
             return string.Format("{0}.{1}", number[1], number[0]);
         }
