@@ -11,15 +11,13 @@ namespace KinosGUI.Helpers
 
         public static byte GetLeastSignificantByte(ushort code)
         {
-            byte result = (byte)(code & 0xff);
-            return result;
+            return (byte)(code & 0xff);
         }
 
         public static byte GetMostSignificantByte(ushort code)
         {
             byte result = (byte)(code >> 8);
-            byte final = (byte)(result & 0xff);
-            return final;
+            return (byte)(result & 0xff);
         }
 
         public ushort ModRTU_CRC(byte[] buf, int len)
@@ -89,8 +87,7 @@ namespace KinosGUI.Helpers
             }
             if (hexArray != null)
             {
-                var crc = ModRTU_CRC(hexArray, hexArray.Length);
-                return crc;
+                return ModRTU_CRC(hexArray, hexArray.Length);
             }
             return 0;
         }
