@@ -29,7 +29,7 @@ namespace KinosGUI.Helpers
         {
             // Stores four hex digits with a 0x prefix, so 255 becomes "0x00FF"; base-16 parsing
             // accepts that prefix when reading it back.
-            this.Value = this.Value = string.Format("0x{0:X4}", value);
+            this.Value = string.Format("0x{0:X4}", value);
         }
     }
 }
