@@ -221,8 +221,8 @@ namespace DDXML_V39
                 case "String":
                     return true;
                 case "Boolean":
-                    bool flag;
-                    return bool.TryParse(text, out flag);
+                    bool boolValue;
+                    return bool.TryParse(text, out boolValue);
                 case "Int16":
                     lowest = short.MinValue;
                     highest = short.MaxValue;
