@@ -104,11 +104,9 @@ namespace KinosGUI
                 // The backing field starts as "V2", so the setter leaves the text untouched when
                 // the stored version is also V2. This line gives the box its matching text.
                 txtKCFVersion.Text = "002.000";
-                Assembly assembly = Assembly.GetExecutingAssembly();
                 // The DTM version is the file version of the running assembly. It is written back
                 // to the P_DTMVersion parameter and also shown in the box.
-                FileVersionInfo vir = FileVersionInfo.GetVersionInfo(assembly.Location);
-                string strData = vir.FileVersion;
+                string strData = FileVersionInfo.GetVersionInfo(Assembly.GetExecutingAssembly().Location).FileVersion;
                 int hdl;
                
 
@@ -165,8 +163,7 @@ namespace KinosGUI
             byte[] data = new byte[hexString.Length / 2];
             for (int index = 0; index < data.Length; index++)
             {
-                string byteValue = hexString.Substring(index * 2, 2);
-                data[index] = byte.Parse(byteValue, NumberStyles.HexNumber, CultureInfo.InvariantCulture);
+                data[index] = byte.Parse(hexString.Substring(index * 2, 2), NumberStyles.HexNumber, CultureInfo.InvariantCulture);
             }
 
             return data;
@@ -219,34 +216,32 @@ namespace KinosGUI
                 // the least significant byte. A null value converts to 0, giving all-zero bytes.
                 byte[] fwValue1 = BitConverter.GetBytes(Convert.ToInt32(data));
 
-                DataManager.GetParameterData("P_KCFVersion_ID", out ParameterData tempParameter);
-                DataManager.IParameterValue.GetParameterValue(tempParameter.ParameterHandle, out object tempData);
+                DataManager.GetParameterData("P_KCFVersion_ID", out ParameterData kcfVersionParameter);
+                DataManager.IParameterValue.GetParameterValue(kcfVersionParameter.ParameterHandle, out object kcfVersionValue);
                 // These comparisons are case-sensitive. Any other value leaves the firmware text
                 // and baseIdentityInfoAvailable as they were.
-                if (tempData.ToString() == "V1")
+                if (kcfVersionValue.ToString() == "V1")
                 {
                     txtFWVersion.Text = string.Format("{0:D2}.{1:D2}.{2:D2}.{3:D2}", fwValue1[0], fwValue1[1], fwValue1[2], fwValue1[3]);
 
                     baseIdentityInfoAvailable = false;
                 }
-                else if (tempData.ToString() == "V2")
+                else if (kcfVersionValue.ToString() == "V2")
                 {
                     DataManager.GetParameterData("P_Device_Firmware_version2_ID", out parameterData);
                     DataManager.IParameterValue.GetParameterValue(parameterData.ParameterHandle, out data);
                     // Convert.ToInt16 throws OverflowException above 32767. The catch below then
                     // skips every later field, including the base identity refresh.
                     byte[] fwValue2 = BitConverter.GetBytes(Convert.ToInt16(data));
-                    int fwMinorFMinor = BitConverter.ToInt16(fwValue1, 2);
-                    int fwMinorRev = BitConverter.ToInt16(fwValue2, 0);
                     txtFWVersion.Text = string.Format("{0}.{1}.{2}{3}.{4}{5}", fwValue1[3], fwValue1[2], fwValue1[1], fwValue1[0], fwValue2[1], fwValue2[0]);
                     baseIdentityInfoAvailable = true;
                 }
 
-                if (tempData.ToString() == "V2")
+                if (kcfVersionValue.ToString() == "V2")
                 {
                     txtKCFVersion.Text = "002.000";
                 }
-                else if (tempData.ToString() == "V1")
+                else if (kcfVersionValue.ToString() == "V1")
                 {
                     txtKCFVersion.Text = "001.000";
                 }
@@ -329,55 +324,53 @@ namespace KinosGUI
         }
         private void LoadRemoteReservedData()
         {
-            ParameterData parameterData_1;
-            object curDeviceVersion;
-            object tempValue1;
-            ulong tempVal641;
-            uint tempVal32;
-            ushort tempVal16;
+            ParameterData parameterData2;
+            object parameterValue;
+            object secondPartValue;
+            ulong parsed64;
+            uint parsed32;
+            ushort parsed16;
             ExtendedIDCardCRC extendedIDCardCRC = new ExtendedIDCardCRC();
             // The list starts empty, so only this group's parameters enter the CRC.
             extendedIDCardCRC.ParameterData.Clear();
             ushort CRCDataModel = 0;
-            List<ParameterGroupListElement> parameterGoupListElements = new List<ParameterGroupListElement>();
+            List<ParameterGroupListElement> parameterGroupListElements = new List<ParameterGroupListElement>();
             // Any exception from the cast, the indexing or the unboxing casts below ends this
             // method early. SetBaseIdentityInfo swallows it, so fields not yet reached keep their
             // previous text.
-            parameterGoupListElements = (DataManager.DtmFormControlObject as StandardGUI).XAR_DDXML_Objecjt.parameterGroupListList;
+            parameterGroupListElements = (DataManager.DtmFormControlObject as StandardGUI).XAR_DDXML_Objecjt.parameterGroupListList;
             // The fixed indexes 1 and 21 pick the parameter group whose members feed the CRC, and
             // they are added in the order the group lists them. Any change to the group layout
             // shifts both the selection and the resulting CRC.
-            parameterRef[] parameterRef = parameterGoupListElements[1].rootGroups[21].parameterRef;
-            foreach (parameterRef parameter in parameterRef)
+            parameterRef[] remoteInfo = parameterGroupListElements[1].rootGroups[21].parameterRef;
+            foreach (parameterRef parameter in remoteInfo)
             {
-                var paraName = parameter.uniqueIDRef;
-                DataManager.GetParameterData(paraName, out parameterData);
+                DataManager.GetParameterData(parameter.uniqueIDRef, out parameterData);
                 extendedIDCardCRC.ParameterData.Add(parameterData);
             }
             CRCDataModel = extendedIDCardCRC.GetCRCDataModel();
 
             DataManager.GetParameterData("P_ExtId_Remote_Card_CRC_ID", out parameterData);
-            DataManager.IParameterValue.GetParameterValue(parameterData.ParameterHandle, out curDeviceVersion);
-            byte[] CardCRC = extendedIDCardCRC.Uint16CRC(curDeviceVersion);
+            DataManager.IParameterValue.GetParameterValue(parameterData.ParameterHandle, out parameterValue);
             // Only the first two bytes of the returned array are compared.
-            ushort NewParaCRC1 = BitConverter.ToUInt16(CardCRC, 0);
+            ushort cardCRC = BitConverter.ToUInt16(extendedIDCardCRC.Uint16CRC(parameterValue), 0);
             // The reserved fields are decoded only when the CRC computed over the group matches
             // the CRC stored on the card. On a mismatch every field shows the placeholder.
-            if (CRCDataModel == NewParaCRC1)
+            if (CRCDataModel == cardCRC)
             {
                 DataManager.GetParameterData("P_ExtId_Remote_FWCRC_ID", out parameterData);
-                DataManager.IParameterValue.GetParameterValue(parameterData.ParameterHandle, out curDeviceVersion);
-                if (curDeviceVersion != null)
+                DataManager.IParameterValue.GetParameterValue(parameterData.ParameterHandle, out parameterValue);
+                if (parameterValue != null)
                 {
                     // A value whose text is not numeric shows the placeholder instead of throwing.
-                    if (ulong.TryParse(curDeviceVersion.ToString(), out tempVal641))
+                    if (ulong.TryParse(parameterValue.ToString(), out parsed64))
                     {
                         // Both all-bits-set and zero count as unset and show the placeholder.
-                        if (tempVal641 == 0xFFFFFFFFFFFFFFFF)
+                        if (parsed64 == 0xFFFFFFFFFFFFFFFF)
                         {
                             txtRemoteFWCRC.Text = "- - - -";
                         }
-                        else if (tempVal641 == 0)
+                        else if (parsed64 == 0)
                         {
                             txtRemoteFWCRC.Text = "- - - -";
                         }
@@ -386,7 +379,7 @@ namespace KinosGUI
                             // This unboxing cast only succeeds when the boxed value is exactly a
                             // UInt64. A numeric value of another type passes the TryParse above
                             // but throws here.
-                            txtRemoteFWCRC.Text = Utils.GetHexStringFromValue((UInt64)curDeviceVersion);
+                            txtRemoteFWCRC.Text = Utils.GetHexStringFromValue((UInt64)parameterValue);
                         }
                     }
                     else { txtRemoteFWCRC.Text = "- - - -"; }
@@ -397,21 +390,21 @@ namespace KinosGUI
                 }
 
                 DataManager.GetParameterData("P_ExtId_Remote_MainLoaderVersion_ID", out parameterData);
-                DataManager.IParameterValue.GetParameterValue(parameterData.ParameterHandle, out curDeviceVersion);
+                DataManager.IParameterValue.GetParameterValue(parameterData.ParameterHandle, out parameterValue);
 
-                DataManager.GetParameterData("P_ExtId_Remote_MainLoaderVersion_2_ID", out parameterData_1);
-                DataManager.IParameterValue.GetParameterValue(parameterData_1.ParameterHandle, out tempValue1);
+                DataManager.GetParameterData("P_ExtId_Remote_MainLoaderVersion_2_ID", out parameterData2);
+                DataManager.IParameterValue.GetParameterValue(parameterData2.ParameterHandle, out secondPartValue);
 
-                if (curDeviceVersion != null && tempValue1 != null)
+                if (parameterValue != null && secondPartValue != null)
                 {
-                    if (uint.TryParse(curDeviceVersion.ToString(), out tempVal32)
-                        && ushort.TryParse(tempValue1.ToString(), out tempVal16))
+                    if (uint.TryParse(parameterValue.ToString(), out parsed32)
+                        && ushort.TryParse(secondPartValue.ToString(), out parsed16))
                     {
-                        if (tempVal32 == 0xFFFFFFFF && tempVal16 == 0xFFFF)
+                        if (parsed32 == 0xFFFFFFFF && parsed16 == 0xFFFF)
                         {
                             txtRemoteMainLoaderVersion.Text = "- - - -";
                         }
-                        else if (tempVal32 == 0 && tempVal16 == 0)
+                        else if (parsed32 == 0 && parsed16 == 0)
                         {
                             txtRemoteMainLoaderVersion.Text = "- - - -";
                         }
@@ -420,7 +413,7 @@ namespace KinosGUI
                             // The version comes from two parameters, 4 bytes plus 2 bytes. Only
                             // both all-ones or both zero show the placeholder; a mixed pair is
                             // still formatted.
-                            txtRemoteMainLoaderVersion.Text = Utils.GetVersionStringFrom6Bytes((UInt32)curDeviceVersion, (UInt16)tempValue1);
+                            txtRemoteMainLoaderVersion.Text = Utils.GetVersionStringFrom6Bytes((UInt32)parameterValue, (UInt16)secondPartValue);
                         }
                     }
                     else { txtRemoteMainLoaderVersion.Text = "- - - -"; }
@@ -431,22 +424,22 @@ namespace KinosGUI
                 }
 
                 DataManager.GetParameterData("P_ExtId_Remote_MainLoaderCRC_ID", out parameterData);
-                DataManager.IParameterValue.GetParameterValue(parameterData.ParameterHandle, out curDeviceVersion);
-                if (curDeviceVersion != null)
+                DataManager.IParameterValue.GetParameterValue(parameterData.ParameterHandle, out parameterValue);
+                if (parameterValue != null)
                 {
-                    if (ulong.TryParse(curDeviceVersion.ToString(), out tempVal641))
+                    if (ulong.TryParse(parameterValue.ToString(), out parsed64))
                     {
-                        if (tempVal641 == 0xFFFFFFFFFFFFFFFF)
+                        if (parsed64 == 0xFFFFFFFFFFFFFFFF)
                         {
                             txtRemoteMainLoaderCRC.Text = "- - - -";
                         }
-                        else if (tempVal641 == 0)
+                        else if (parsed64 == 0)
                         {
                             txtRemoteMainLoaderCRC.Text = "- - - -";
                         }
                         else
                         {
-                            txtRemoteMainLoaderCRC.Text = Utils.GetHexStringFromValue((UInt64)curDeviceVersion);
+                            txtRemoteMainLoaderCRC.Text = Utils.GetHexStringFromValue((UInt64)parameterValue);
                         }
                     }
                     else { txtRemoteMainLoaderCRC.Text = "- - - -"; }
@@ -457,27 +450,27 @@ namespace KinosGUI
                 }
 
                 DataManager.GetParameterData("P_ExtId_Remote_RadioStack_Version_ID", out parameterData);
-                DataManager.IParameterValue.GetParameterValue(parameterData.ParameterHandle, out curDeviceVersion);
+                DataManager.IParameterValue.GetParameterValue(parameterData.ParameterHandle, out parameterValue);
 
-                DataManager.GetParameterData("P_ExtId_Remote_RadioStack_Version_2_ID", out parameterData_1);
-                DataManager.IParameterValue.GetParameterValue(parameterData_1.ParameterHandle, out tempValue1);
+                DataManager.GetParameterData("P_ExtId_Remote_RadioStack_Version_2_ID", out parameterData2);
+                DataManager.IParameterValue.GetParameterValue(parameterData2.ParameterHandle, out secondPartValue);
 
-                if (curDeviceVersion != null && tempValue1 != null)
+                if (parameterValue != null && secondPartValue != null)
                 {
-                    if (uint.TryParse(curDeviceVersion.ToString(), out tempVal32)
-                        && ushort.TryParse(tempValue1.ToString(), out tempVal16))
+                    if (uint.TryParse(parameterValue.ToString(), out parsed32)
+                        && ushort.TryParse(secondPartValue.ToString(), out parsed16))
                     {
-                        if (tempVal32 == 0xFFFFFFFF && tempVal16 == 0xFFFF)
+                        if (parsed32 == 0xFFFFFFFF && parsed16 == 0xFFFF)
                         {
                             txtRemoteRadioStackVersion.Text = "- - - -";
                         }
-                        else if (tempVal32 == 0 && tempVal16 == 0)
+                        else if (parsed32 == 0 && parsed16 == 0)
                         {
                             txtRemoteRadioStackVersion.Text = "- - - -";
                         }
                         else
                         {
-                            txtRemoteRadioStackVersion.Text = Utils.GetVersionStringFrom6Bytes((UInt32)curDeviceVersion, (UInt16)tempValue1);
+                            txtRemoteRadioStackVersion.Text = Utils.GetVersionStringFrom6Bytes((UInt32)parameterValue, (UInt16)secondPartValue);
                         }
                     }
                     else { txtRemoteRadioStackVersion.Text = "- - - -"; }
@@ -488,22 +481,22 @@ namespace KinosGUI
                 }
 
                 DataManager.GetParameterData("P_ExtId_Remote_BRANDLABEL_ID", out parameterData);
-                DataManager.IParameterValue.GetParameterValue(parameterData.ParameterHandle, out curDeviceVersion);
-                if (curDeviceVersion != null)
+                DataManager.IParameterValue.GetParameterValue(parameterData.ParameterHandle, out parameterValue);
+                if (parameterValue != null)
                 {
-                    if (ushort.TryParse(curDeviceVersion.ToString(), out tempVal16))
+                    if (ushort.TryParse(parameterValue.ToString(), out parsed16))
                     {
-                        if (tempVal16 == 0xFFFF)
+                        if (parsed16 == 0xFFFF)
                         {
                             txtRemoteBrandLabel.Text = "- - - -";
                         }
-                        else if (tempVal16 == 0)
+                        else if (parsed16 == 0)
                         {
                             txtRemoteBrandLabel.Text = "- - - -";
                         }
                         else
                         {
-                            txtRemoteBrandLabel.Text = Utils.GetHexStringFromValue((UInt16)curDeviceVersion);
+                            txtRemoteBrandLabel.Text = Utils.GetHexStringFromValue((UInt16)parameterValue);
                         }
                     }
                     else { txtRemoteBrandLabel.Text = "- - - -"; }
@@ -514,22 +507,22 @@ namespace KinosGUI
                 }
 
                 DataManager.GetParameterData("P_ExtId_Remote_DATASIG_ID", out parameterData);
-                DataManager.IParameterValue.GetParameterValue(parameterData.ParameterHandle, out curDeviceVersion);
-                if (curDeviceVersion != null)
+                DataManager.IParameterValue.GetParameterValue(parameterData.ParameterHandle, out parameterValue);
+                if (parameterValue != null)
                 {
-                    if (ushort.TryParse(curDeviceVersion.ToString(), out tempVal16))
+                    if (ushort.TryParse(parameterValue.ToString(), out parsed16))
                     {
-                        if (tempVal16 == 0xFFFF)
+                        if (parsed16 == 0xFFFF)
                         {
                             txtRemoteDataSignature.Text = "- - - -";
                         }
-                        else if (tempVal16 == 0)
+                        else if (parsed16 == 0)
                         {
                             txtRemoteDataSignature.Text = "- - - -";
                         }
                         else
                         {
-                            txtRemoteDataSignature.Text = Utils.GetHexStringFromValue((UInt16)curDeviceVersion);
+                            txtRemoteDataSignature.Text = Utils.GetHexStringFromValue((UInt16)parameterValue);
                         }
                     }
                     else { txtRemoteDataSignature.Text = "- - - -"; }
@@ -540,22 +533,22 @@ namespace KinosGUI
                 }
 
                 DataManager.GetParameterData("P_ExtId_Remote_HEADERSIG_ID", out parameterData);
-                DataManager.IParameterValue.GetParameterValue(parameterData.ParameterHandle, out curDeviceVersion);
-                if (curDeviceVersion != null)
+                DataManager.IParameterValue.GetParameterValue(parameterData.ParameterHandle, out parameterValue);
+                if (parameterValue != null)
                 {
-                    if (ushort.TryParse(curDeviceVersion.ToString(), out tempVal16))
+                    if (ushort.TryParse(parameterValue.ToString(), out parsed16))
                     {
-                        if (tempVal16 == 0xFFFF)
+                        if (parsed16 == 0xFFFF)
                         {
                             txtRemoteHeaderSignature.Text = "- - - -";
                         }
-                        else if (tempVal16 == 0)
+                        else if (parsed16 == 0)
                         {
                             txtRemoteHeaderSignature.Text = "- - - -";
                         }
                         else
                         {
-                            txtRemoteHeaderSignature.Text = Utils.GetHexStringFromValue((UInt16)curDeviceVersion);
+                            txtRemoteHeaderSignature.Text = Utils.GetHexStringFromValue((UInt16)parameterValue);
                         }
                     }
                     else { txtRemoteHeaderSignature.Text = "- - - -"; }
@@ -566,22 +559,22 @@ namespace KinosGUI
                 }
 
                 DataManager.GetParameterData("P_ExtId_Remote_PROJECTSIG_ID", out parameterData);
-                DataManager.IParameterValue.GetParameterValue(parameterData.ParameterHandle, out curDeviceVersion);
-                if (curDeviceVersion != null)
+                DataManager.IParameterValue.GetParameterValue(parameterData.ParameterHandle, out parameterValue);
+                if (parameterValue != null)
                 {
-                    if (ushort.TryParse(curDeviceVersion.ToString(), out tempVal16))
+                    if (ushort.TryParse(parameterValue.ToString(), out parsed16))
                     {
-                        if (tempVal16 == 0xFFFF)
+                        if (parsed16 == 0xFFFF)
                         {
                             txtRemoteProjectSignature.Text = "- - - -";
                         }
-                        else if (tempVal16 == 0)
+                        else if (parsed16 == 0)
                         {
                             txtRemoteProjectSignature.Text = "- - - -";
                         }
                         else
                         {
-                            txtRemoteProjectSignature.Text = Utils.GetHexStringFromValue((UInt16)curDeviceVersion);
+                            txtRemoteProjectSignature.Text = Utils.GetHexStringFromValue((UInt16)parameterValue);
                         }
                     }
                     else { txtRemoteProjectSignature.Text = "- - - -"; }
@@ -635,8 +628,7 @@ namespace KinosGUI
             {
                 // The message shows the raw text read from the parameter, which is empty if the
                 // read failed before the assignment.
-                string message = "Not able to Launch URL - " + url;
-                DataManager.DtmFormControlObject.RuntimeInterface.ErrorOutput(message, Resources.Dialog_Title_Warning, 0, 48);
+                DataManager.DtmFormControlObject.RuntimeInterface.ErrorOutput("Not able to Launch URL - " + url, Resources.Dialog_Title_Warning, 0, 48);
             }
         }
 
@@ -649,9 +641,9 @@ namespace KinosGUI
             if (result.Equals(DialogResult.OK))
             {
                 string error = string.Empty;
-                var d = DataManager.DtmFormControlObject.RuntimeInterface.GetDtmInterface() as IKinos;
+                var kinos = DataManager.DtmFormControlObject.RuntimeInterface.GetDtmInterface() as IKinos;
                 // A non-empty error leaves KCFVersion and the display unchanged.
-                d.KCFVersionChanged(kcfSelectionDlg.NewKCFVersion, out error);
+                kinos.KCFVersionChanged(kcfSelectionDlg.NewKCFVersion, out error);
                 if (!string.IsNullOrEmpty(error))
                 {
                     MessageBox.Show(error, "Configuration File Version Change", MessageBoxButtons.OK, MessageBoxIcon.Error);
