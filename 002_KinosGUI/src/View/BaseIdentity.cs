@@ -63,15 +63,15 @@ namespace KinosGUI.View
                 // Empty the list before adding. Otherwise each refresh appends the whole group
                 // again, and the calculated CRC covers duplicate entries.
                 extendedIdCardCrc.ParameterData.Clear();
-                ushort hexCRC = 0;
+                ushort crcDataModel = 0;
                 ParameterData parameterData;
                 ParameterData parameterData2;
-                object nameCARDSIZE;
-                object parameterValue2a;
+                object cardCRCValue;
+                object secondPartValue;
 
-                ulong num1;
-                uint num2;
-                ushort num3;
+                ulong parsed64;
+                uint parsed32;
+                ushort parsed16;
                 List<ParameterGroupListElement> parameterGrouplist = new List<ParameterGroupListElement>();
                 // The cast requires DtmFormControlObject to be a StandardGUI. Any other type
                 // throws InvalidCastException, which ends the refresh in the catch.
@@ -86,75 +86,70 @@ namespace KinosGUI.View
                     parameterRef[] base1info = parameterGrouplist[1].rootGroups[22].parameterRef;
                     foreach (parameterRef item in base1info)
                     {
-                        string groupitem1 = item.uniqueIDRef;
-                        DataManager.GetParameterData(groupitem1, out parameterData);
+                        DataManager.GetParameterData(item.uniqueIDRef, out parameterData);
                         extendedIdCardCrc.ParameterData.Add(parameterData);
                     }
-                    // hexCRC stays 0 unless baseType is Base1 or Base2, because neither branch
-                    // runs otherwise.
-                    hexCRC = extendedIdCardCrc.GetCRCDataModel();
+                    // crcDataModel stays 0 unless baseType is Base1 or Base2, because neither
+                    // branch runs otherwise.
+                    crcDataModel = extendedIdCardCrc.GetCRCDataModel();
 
                 }
                 else if (baseType == BaseId.Base2)
                 {
                     // Same as for Base1, but root group 23 holds the Base2 identity parameters.
                     parameterRef[] base2info = parameterGrouplist[1].rootGroups[23].parameterRef;
-                    foreach (parameterRef item1 in base2info)
+                    foreach (parameterRef item in base2info)
                     {
-                        string groupitem11 = item1.uniqueIDRef;
-                        DataManager.GetParameterData(groupitem11, out parameterData);
+                        DataManager.GetParameterData(item.uniqueIDRef, out parameterData);
                         extendedIdCardCrc.ParameterData.Add(parameterData);
                     }
-                    hexCRC = extendedIdCardCrc.GetCRCDataModel();
+                    crcDataModel = extendedIdCardCrc.GetCRCDataModel();
 
                 }
 
                 if ((baseType == BaseId.Base1))
                 {
                     DataManager.GetParameterData(BaseCardCRC, out parameterData);
-                    // The stored card CRC ends up in nameCARDSIZE. It stays null if the data
+                    // The stored card CRC ends up in cardCRCValue. It stays null if the data
                     // manager returns no value.
-                    DataManager.IParameterValue.GetParameterValue(parameterData.ParameterHandle, out nameCARDSIZE);
+                    DataManager.IParameterValue.GetParameterValue(parameterData.ParameterHandle, out cardCRCValue);
                 }
                 else
                 {
                     DataManager.GetParameterData(BaseCardCRC, out parameterData);
-                    DataManager.IParameterValue.GetParameterValue(parameterData.ParameterHandle, out nameCARDSIZE);
+                    DataManager.IParameterValue.GetParameterValue(parameterData.ParameterHandle, out cardCRCValue);
                 }
 
-                byte[] rxulongtemp;
-                // If no stored CRC is read, paramData stays 0. Then only a calculated CRC of 0
+                // If no stored CRC is read, cardCRC stays 0. Then only a calculated CRC of 0
                 // counts as a match.
-                ushort paramData = 0;
+                ushort cardCRC = 0;
 
-                if (nameCARDSIZE != null)
+                if (cardCRCValue != null)
                 {
-                    //Get CRC from box.
-                    rxulongtemp = extendedIdCardCrc.Uint16CRC(nameCARDSIZE);
-                    //Convert hex values to ushort value for comparison
-                    paramData = BitConverter.ToUInt16(rxulongtemp, 0);
+                    //Get CRC from box and convert its hex values to a ushort value for comparison
+                    cardCRC = BitConverter.ToUInt16(extendedIdCardCrc.Uint16CRC(cardCRCValue), 0);
                 }
 
                 //Comparing the Calculated CRC vs Received CRC
-                if ((hexCRC == paramData))
+                if ((crcDataModel == cardCRC))
                 {
                     // Each field below follows the same rule. A null value, a value whose text
                     // does not parse, all bits set, or zero all show "- - - -". Any other value is
                     // formatted as hex or as a version.
                     DataManager.GetParameterData(BaseStationType, out parameterData);
-                    DataManager.IParameterValue.GetParameterValue(parameterData.ParameterHandle, out object nameHWVersion);
-                    if (nameHWVersion != null)
+                    DataManager.IParameterValue.GetParameterValue(parameterData.ParameterHandle, out object hwVersionValue);
+                    if (hwVersionValue != null)
                     {
                         // The TryParse of ToString accepts any numeric type whose text fits the
                         // target. A negative value or one above 65535 fails here and shows dashes.
-                        if (ushort.TryParse(nameHWVersion.ToString(), out num3))
+                        if (ushort.TryParse(hwVersionValue.ToString(), out parsed16))
                         {
                             // All bits set (0xFFFF) and zero both count as no value.
-                            if (num3.Equals(ushort.MaxValue))
+                            if (parsed16.Equals(ushort.MaxValue))
                             {
                                 txtBaseStationType.Text = "- - - -";
                             }
-                            else if (num3.Equals(0))
+                            else if (parsed16.Equals(0))
                             {
                                 txtBaseStationType.Text = "- - - -";
                             }
@@ -162,7 +157,7 @@ namespace KinosGUI.View
                             {
                                 // Unboxing needs the boxed value to be exactly a ushort. A boxed
                                 // int or byte passes the TryParse above but throws here.
-                                txtBaseStationType.Text = Utils.GetHexStringFromValue((ushort)nameHWVersion);
+                                txtBaseStationType.Text = Utils.GetHexStringFromValue((ushort)hwVersionValue);
                             }
                         }
                         else
@@ -179,24 +174,24 @@ namespace KinosGUI.View
                     // The firmware version is stored as two parameters, a uint part and a ushort
                     // part, and both are needed to build it.
                     DataManager.GetParameterData(FirmwareVersion, out parameterData);
-                    DataManager.IParameterValue.GetParameterValue(parameterData.ParameterHandle, out object nameFWVersion);
+                    DataManager.IParameterValue.GetParameterValue(parameterData.ParameterHandle, out object fwVersionValue);
                     DataManager.GetParameterData(FirmwareVersion2, out parameterData2);
-                    // parameterValue2a is reused for every two-part field. Each pair reads it
+                    // secondPartValue is reused for every two-part field. Each pair reads it
                     // again before its own null check, so a value from an earlier pair never
                     // carries over.
-                    DataManager.IParameterValue.GetParameterValue(parameterData2.ParameterHandle, out parameterValue2a);
-                    if (nameFWVersion != null && parameterValue2a != null)
+                    DataManager.IParameterValue.GetParameterValue(parameterData2.ParameterHandle, out secondPartValue);
+                    if (fwVersionValue != null && secondPartValue != null)
                     {
-                        if (uint.TryParse(nameFWVersion.ToString(), out num2) && ushort.TryParse(parameterValue2a.ToString(), out num3))
+                        if (uint.TryParse(fwVersionValue.ToString(), out parsed32) && ushort.TryParse(secondPartValue.ToString(), out parsed16))
                         {
                             // Dashes appear only when both parts are all ones or both parts are
                             // zero. A mixed pair such as 0xFFFFFFFF with 0x0001 is still
                             // formatted.
-                            if (num2.Equals(UInt32.MaxValue) && num3.Equals(ushort.MaxValue))
+                            if (parsed32.Equals(UInt32.MaxValue) && parsed16.Equals(ushort.MaxValue))
                             {
                                 txtBaseFirmwareVersion.Text = "- - - -";
                             }
-                            else if (num2.Equals(0) && num3.Equals(0))
+                            else if (parsed32.Equals(0) && parsed16.Equals(0))
                             {
                                 txtBaseFirmwareVersion.Text = "- - - -";
                             }
@@ -204,7 +199,7 @@ namespace KinosGUI.View
                             {
                                 // The two parts together make 6 bytes: 4 from the uint and 2 from
                                 // the ushort. The unboxes require exactly a uint and a ushort.
-                                txtBaseFirmwareVersion.Text = KinosGUI.Helpers.Utils.GetVersionStringFrom6Bytes((uint)nameFWVersion, (ushort)parameterValue2a);
+                                txtBaseFirmwareVersion.Text = KinosGUI.Helpers.Utils.GetVersionStringFrom6Bytes((uint)fwVersionValue, (ushort)secondPartValue);
                             }
                         }
                         else
@@ -221,20 +216,20 @@ namespace KinosGUI.View
                     }
 
                     DataManager.GetParameterData(RadioId, out parameterData);
-                    DataManager.IParameterValue.GetParameterValue(parameterData.ParameterHandle, out object nameRADIOID);
+                    DataManager.IParameterValue.GetParameterValue(parameterData.ParameterHandle, out object radioIdValue);
                     // The second radio ID part is read through parameterData, not parameterData2.
-                    // Only the value in parameterValue2a is used afterwards.
+                    // Only the value in secondPartValue is used afterwards.
                     DataManager.GetParameterData(RadioId2, out parameterData);
-                    DataManager.IParameterValue.GetParameterValue(parameterData.ParameterHandle, out parameterValue2a);
-                    if (nameRADIOID != null && parameterValue2a != null)
+                    DataManager.IParameterValue.GetParameterValue(parameterData.ParameterHandle, out secondPartValue);
+                    if (radioIdValue != null && secondPartValue != null)
                     {
-                        if(uint.TryParse(nameRADIOID.ToString(), out num2) && ushort.TryParse(parameterValue2a.ToString(), out num3))
+                        if(uint.TryParse(radioIdValue.ToString(), out parsed32) && ushort.TryParse(secondPartValue.ToString(), out parsed16))
                         {
-                            if (num2.Equals(UInt32.MaxValue) && num3.Equals(ushort.MaxValue))
+                            if (parsed32.Equals(UInt32.MaxValue) && parsed16.Equals(ushort.MaxValue))
                             {
                                 txtBaseRadioId.Text = "- - - -";
                             }
-                            else if (num2.Equals(0) && num3.Equals(0))
+                            else if (parsed32.Equals(0) && parsed16.Equals(0))
                             {
                                 txtBaseRadioId.Text = "- - - -";
                             }
@@ -242,7 +237,7 @@ namespace KinosGUI.View
                             {
                                 // The boxed values are passed as read. The TryParse checks above
                                 // are the only type checks they get before formatting.
-                                txtBaseRadioId.Text = KinosGUI.Helpers.Utils.GetHexStringFrom8Byte(nameRADIOID, parameterValue2a);
+                                txtBaseRadioId.Text = KinosGUI.Helpers.Utils.GetHexStringFrom8Byte(radioIdValue, secondPartValue);
                             }
                         }
                         else
@@ -258,18 +253,18 @@ namespace KinosGUI.View
                     }
 
                     DataManager.GetParameterData(FirmwareCRC, out parameterData);
-                    DataManager.IParameterValue.GetParameterValue(parameterData.ParameterHandle, out object nameFULLCRC);
-                    if (nameFULLCRC != null)
+                    DataManager.IParameterValue.GetParameterValue(parameterData.ParameterHandle, out object fwCRCValue);
+                    if (fwCRCValue != null)
                     {
                         // CRC values are parsed as ulong, so only ulong.MaxValue counts as all
                         // bits set. A smaller all-ones pattern such as 0xFFFFFFFF is shown as hex.
-                        if (ulong.TryParse(nameFULLCRC.ToString(), out num1))
+                        if (ulong.TryParse(fwCRCValue.ToString(), out parsed64))
                         {
-                            if (num1.Equals(ulong.MaxValue))
+                            if (parsed64.Equals(ulong.MaxValue))
                             {
                                 txtBaseFWCRC.Text = "- - - -";
                             }
-                            else if (num1.Equals(0))
+                            else if (parsed64.Equals(0))
                             {
                                 txtBaseFWCRC.Text = "- - - -";
                             }
@@ -277,7 +272,7 @@ namespace KinosGUI.View
                             {
                                 // The unbox requires the boxed value to be exactly a ulong. A
                                 // boxed uint would throw here even though it parsed.
-                                txtBaseFWCRC.Text = Utils.GetHexStringFromValue((ulong)nameFULLCRC);
+                                txtBaseFWCRC.Text = Utils.GetHexStringFromValue((ulong)fwCRCValue);
                             }
                         }
                         else
@@ -293,24 +288,24 @@ namespace KinosGUI.View
 
                     // The loader version uses the same two-part rule as the firmware version.
                     DataManager.GetParameterData(MainLoaderVersion, out parameterData);
-                    DataManager.IParameterValue.GetParameterValue(parameterData.ParameterHandle, out object nameLOADERVER);
+                    DataManager.IParameterValue.GetParameterValue(parameterData.ParameterHandle, out object loaderVersionValue);
                     DataManager.GetParameterData(MainLoaderVersion2, out parameterData2);
-                    DataManager.IParameterValue.GetParameterValue(parameterData2.ParameterHandle, out parameterValue2a);
-                    if (nameLOADERVER != null && parameterValue2a != null)
+                    DataManager.IParameterValue.GetParameterValue(parameterData2.ParameterHandle, out secondPartValue);
+                    if (loaderVersionValue != null && secondPartValue != null)
                     {
-                        if(uint.TryParse(nameLOADERVER.ToString(), out num2) && ushort.TryParse(parameterValue2a.ToString(), out num3))
+                        if(uint.TryParse(loaderVersionValue.ToString(), out parsed32) && ushort.TryParse(secondPartValue.ToString(), out parsed16))
                         {
-                            if (num2.Equals(UInt32.MaxValue) && num3.Equals(ushort.MaxValue))
+                            if (parsed32.Equals(UInt32.MaxValue) && parsed16.Equals(ushort.MaxValue))
                             {
                                 txtBaseLoaderVersion.Text = "- - - -";
                             }
-                            else if (num2.Equals(0) && num3.Equals(0))
+                            else if (parsed32.Equals(0) && parsed16.Equals(0))
                             {
                                 txtBaseLoaderVersion.Text = "- - - -";
                             }
                             else
                             {
-                                txtBaseLoaderVersion.Text = KinosGUI.Helpers.Utils.GetVersionStringFrom6Bytes((uint)nameLOADERVER, (ushort)parameterValue2a);
+                                txtBaseLoaderVersion.Text = KinosGUI.Helpers.Utils.GetVersionStringFrom6Bytes((uint)loaderVersionValue, (ushort)secondPartValue);
                             }
                         }
                         else
@@ -327,22 +322,22 @@ namespace KinosGUI.View
                     }
 
                     DataManager.GetParameterData(MainLoaderCRC, out parameterData);
-                    DataManager.IParameterValue.GetParameterValue(parameterData.ParameterHandle, out object nameLOADERCRC);
-                    if (nameLOADERCRC != null)
+                    DataManager.IParameterValue.GetParameterValue(parameterData.ParameterHandle, out object loaderCRCValue);
+                    if (loaderCRCValue != null)
                     {
-                        if (ulong.TryParse(nameLOADERCRC.ToString(), out num1))
+                        if (ulong.TryParse(loaderCRCValue.ToString(), out parsed64))
                         {
-                            if (num1.Equals(ulong.MaxValue))
+                            if (parsed64.Equals(ulong.MaxValue))
                             {
                                 txtBaseMainLoaderCRC.Text = "- - - -";
                             }
-                            else if (num1.Equals(0))
+                            else if (parsed64.Equals(0))
                             {
                                 txtBaseMainLoaderCRC.Text = "- - - -";
                             }
                             else
                             {
-                                txtBaseMainLoaderCRC.Text = Utils.GetHexStringFromValue((ulong)nameLOADERCRC);
+                                txtBaseMainLoaderCRC.Text = Utils.GetHexStringFromValue((ulong)loaderCRCValue);
                             }
                         }
                         else
@@ -358,24 +353,24 @@ namespace KinosGUI.View
 
                     // The radio stack version uses the same two-part rule as the firmware version.
                     DataManager.GetParameterData(RadioStackVersion, out parameterData);
-                    DataManager.IParameterValue.GetParameterValue(parameterData.ParameterHandle, out object nameSTACKVER);
+                    DataManager.IParameterValue.GetParameterValue(parameterData.ParameterHandle, out object stackVersionValue);
                     DataManager.GetParameterData(RadioStackVersion2, out parameterData2);
-                    DataManager.IParameterValue.GetParameterValue(parameterData2.ParameterHandle, out parameterValue2a);
-                    if (nameSTACKVER != null && parameterValue2a != null)
+                    DataManager.IParameterValue.GetParameterValue(parameterData2.ParameterHandle, out secondPartValue);
+                    if (stackVersionValue != null && secondPartValue != null)
                     {
-                        if (uint.TryParse(nameSTACKVER.ToString(), out num2) && ushort.TryParse(parameterValue2a.ToString(), out num3))
+                        if (uint.TryParse(stackVersionValue.ToString(), out parsed32) && ushort.TryParse(secondPartValue.ToString(), out parsed16))
                         {
-                            if (num2.Equals(UInt32.MaxValue) && num3.Equals(ushort.MaxValue))
+                            if (parsed32.Equals(UInt32.MaxValue) && parsed16.Equals(ushort.MaxValue))
                             {
                                 txtBaseRadioStackVersion.Text = "- - - -";
                             }
-                            else if (num2.Equals(0) && num3.Equals(0))
+                            else if (parsed32.Equals(0) && parsed16.Equals(0))
                             {
                                 txtBaseRadioStackVersion.Text = "- - - -";
                             }
                             else
                             {
-                                txtBaseRadioStackVersion.Text = KinosGUI.Helpers.Utils.GetVersionStringFrom6Bytes((uint)nameSTACKVER, (ushort)parameterValue2a);
+                                txtBaseRadioStackVersion.Text = KinosGUI.Helpers.Utils.GetVersionStringFrom6Bytes((uint)stackVersionValue, (ushort)secondPartValue);
                             }
                         }
                         else
@@ -394,22 +389,22 @@ namespace KinosGUI.View
                     // The brand label and the three signatures are single ushort values, checked
                     // the same way as the station type.
                     DataManager.GetParameterData(BrandLabel, out parameterData);
-                    DataManager.IParameterValue.GetParameterValue(parameterData.ParameterHandle, out object nameBRANDLABEL);
-                    if (nameBRANDLABEL != null)
+                    DataManager.IParameterValue.GetParameterValue(parameterData.ParameterHandle, out object brandLabelValue);
+                    if (brandLabelValue != null)
                     {
-                        if (ushort.TryParse(nameBRANDLABEL.ToString(), out num3))
+                        if (ushort.TryParse(brandLabelValue.ToString(), out parsed16))
                         {
-                            if (num3.Equals(ushort.MaxValue))
+                            if (parsed16.Equals(ushort.MaxValue))
                             {
                                 txtBaseBrandLabel.Text = "- - - -";
                             }
-                            else if (num3.Equals(0))
+                            else if (parsed16.Equals(0))
                             {
                                 txtBaseBrandLabel.Text = "- - - -";
                             }
                             else
                             {
-                                txtBaseBrandLabel.Text = Utils.GetHexStringFromValue((ushort)nameBRANDLABEL);
+                                txtBaseBrandLabel.Text = Utils.GetHexStringFromValue((ushort)brandLabelValue);
                             }
                         }
                         else
@@ -424,22 +419,22 @@ namespace KinosGUI.View
                     }
 
                     DataManager.GetParameterData(DataSignature, out parameterData);
-                    DataManager.IParameterValue.GetParameterValue(parameterData.ParameterHandle, out object nameDATASIG);
-                    if (nameDATASIG != null)
+                    DataManager.IParameterValue.GetParameterValue(parameterData.ParameterHandle, out object dataSignatureValue);
+                    if (dataSignatureValue != null)
                     {
-                        if (ushort.TryParse(nameDATASIG.ToString(), out num3))
+                        if (ushort.TryParse(dataSignatureValue.ToString(), out parsed16))
                         {
-                            if (num3.Equals(ushort.MaxValue))
+                            if (parsed16.Equals(ushort.MaxValue))
                             {
                                 txtBaseDataSignature.Text = "- - - -";
                             }
-                            else if (num3.Equals(0))
+                            else if (parsed16.Equals(0))
                             {
                                 txtBaseDataSignature.Text = "- - - -";
                             }
                             else
                             {
-                                txtBaseDataSignature.Text = Utils.GetHexStringFromValue((ushort)nameDATASIG);
+                                txtBaseDataSignature.Text = Utils.GetHexStringFromValue((ushort)dataSignatureValue);
                             }
                         }
                         else
@@ -454,22 +449,22 @@ namespace KinosGUI.View
                     }
 
                     DataManager.GetParameterData(HeaderSignature, out parameterData);
-                    DataManager.IParameterValue.GetParameterValue(parameterData.ParameterHandle, out object nameHEADERSIG);
-                    if (nameHEADERSIG != null)
+                    DataManager.IParameterValue.GetParameterValue(parameterData.ParameterHandle, out object headerSignatureValue);
+                    if (headerSignatureValue != null)
                     {
-                        if (ushort.TryParse(nameHEADERSIG.ToString(), out num3))
+                        if (ushort.TryParse(headerSignatureValue.ToString(), out parsed16))
                         {
-                            if (num3.Equals(ushort.MaxValue))
+                            if (parsed16.Equals(ushort.MaxValue))
                             {
                                 txtHeaderSignature.Text = "- - - -";
                             }
-                            else if (num3.Equals(0))
+                            else if (parsed16.Equals(0))
                             {
                                 txtHeaderSignature.Text = "- - - -";
                             }
                             else
                             {
-                                txtHeaderSignature.Text = Utils.GetHexStringFromValue((ushort)nameHEADERSIG);
+                                txtHeaderSignature.Text = Utils.GetHexStringFromValue((ushort)headerSignatureValue);
                             }
                         }
                         else
@@ -483,22 +478,22 @@ namespace KinosGUI.View
                         txtHeaderSignature.Text = "- - - -";
                     }
                     DataManager.GetParameterData(ProjectSignature, out parameterData);
-                    DataManager.IParameterValue.GetParameterValue(parameterData.ParameterHandle, out object nameASSETSIG);
-                    if (nameASSETSIG != null)
+                    DataManager.IParameterValue.GetParameterValue(parameterData.ParameterHandle, out object projectSignatureValue);
+                    if (projectSignatureValue != null)
                     {
-                        if (ushort.TryParse(nameASSETSIG.ToString(), out num3))
+                        if (ushort.TryParse(projectSignatureValue.ToString(), out parsed16))
                         {
-                            if (num3.Equals(ushort.MaxValue))
+                            if (parsed16.Equals(ushort.MaxValue))
                             {
                                 txtProjectSignature.Text = "- - - -";
                             }
-                            else if (num3.Equals(0))
+                            else if (parsed16.Equals(0))
                             {
                                 txtProjectSignature.Text = "- - - -";
                             }
                             else
                             {
-                                txtProjectSignature.Text = Utils.GetHexStringFromValue((ushort)nameASSETSIG);
+                                txtProjectSignature.Text = Utils.GetHexStringFromValue((ushort)projectSignatureValue);
                             }
                         }
                         else
