@@ -118,7 +118,7 @@ namespace KinosGUI
                     }
                 }
                 ShowButtonNames();
-                relayAssignmentSelector1.GetSlectorParameters();
+                relayAssignmentSelector1.GetSelectorParameters();
             }
             finally
             {
@@ -275,7 +275,7 @@ namespace KinosGUI
             {
                 loading = false;
             }
-            relayAssignmentSelector1.ButtonNumberMaximun = GetButtonCount(SelectedDeviceType) == ButtonCount12 ? SelectorButtonMaximum12 : SelectorButtonMaximum8;
+            relayAssignmentSelector1.ButtonNumberMaximum = GetButtonCount(SelectedDeviceType) == ButtonCount12 ? SelectorButtonMaximum12 : SelectorButtonMaximum8;
         }
 
         /// <summary>
@@ -310,7 +310,7 @@ namespace KinosGUI
             if (IsTandem(SelectedDeviceType))
             {
                 relayAssignmentSelector1.TandemSettings();
-                relayAssignmentSelector1.SetSlectorParameters();
+                relayAssignmentSelector1.SetSelectorParameters();
             }
             else
             {
@@ -369,7 +369,7 @@ namespace KinosGUI
         {
             if (!loading)
             {
-                relayAssignmentSelector1.SetSlectorParameters();
+                relayAssignmentSelector1.SetSelectorParameters();
             }
         }
 

@@ -110,7 +110,7 @@ namespace KinosGUI.View
             }
         }
 
-        public decimal ButtonNumberMaximun
+        public decimal ButtonNumberMaximum
         {
             get
             {
@@ -271,9 +271,9 @@ namespace KinosGUI.View
         /// <summary>
         /// Get values of Selector parameters.
         /// </summary>
-        public void GetSlectorParameters()
+        public void GetSelectorParameters()
         {
-            int num;
+            int packedValue;
             string paramString;
 
             // Any exception is swallowed. This includes a decoded value outside a control's
@@ -289,19 +289,17 @@ namespace KinosGUI.View
                     paramString = selectorData.GetControlString();
                     // A stored value above int.MaxValue fails to parse and leaves the controls
                     // unchanged.
-                    if (int.TryParse(paramString, out num))
+                    if (int.TryParse(paramString, out packedValue))
                     {
                         // Character 0 is bit 31. For example, 50987011 decodes as 3 positions
                         // (characters 4..7), button 10 (characters 8..15), change-in-run on
                         // (character 30) and selector on (character 31).
-                        paramString = Convert.ToString(num, 2).PadLeft(32, '0');
+                        paramString = Convert.ToString(packedValue, 2).PadLeft(32, '0');
                         if (paramString.Length == 32)
                         {
-                            string numPositionsString = paramString.Substring(4, 4);
-                            int numPositions = Convert.ToInt32(numPositionsString, 2);
+                            int numPositions = Convert.ToInt32(paramString.Substring(4, 4), 2);
 
-                            string buttonNoString = paramString.Substring(8, 8);
-                            int buttonNo = Convert.ToInt32(buttonNoString, 2);
+                            int buttonNo = Convert.ToInt32(paramString.Substring(8, 8), 2);
 
                             //To store previous value of Button number.
                             this.nStorePrevButtonNo = 0;
@@ -314,15 +312,12 @@ namespace KinosGUI.View
                             this.ncButtonNo.Value = (decimal)buttonNo;
                             this.ncNoPositions.Value = (decimal)numPositions;
 
-                            string TestSelector = paramString.Substring(31, 1);
                             // If this changes Checked, its handler saves the parameter while
                             // change-in-run still holds its old state. The next line corrects that
                             // through its own handler.
-                            this.chSelector_Enable.Checked = TestSelector.Equals("1");
+                            this.chSelector_Enable.Checked = paramString.Substring(31, 1).Equals("1");
 
-                            string TestParameter = "";
-                            TestParameter = paramString.Substring(30, 1);
-                            this.chChangeInRun.Checked = TestParameter.Equals("1");
+                            this.chChangeInRun.Checked = paramString.Substring(30, 1).Equals("1");
 
                             if (!this.chSelector_Enable.Checked)
                             {
@@ -417,7 +412,7 @@ namespace KinosGUI.View
             }
 
            //To save the selector parameter set in modbus settings
-            SetSlectorParameters();
+            SetSelectorParameters();
         }
         
         /// <summary>
@@ -447,7 +442,7 @@ namespace KinosGUI.View
         /// <summary>
         /// To Save values of Selector parameters
         /// </summary>
-        public void SetSlectorParameters()
+        public void SetSelectorParameters()
         {
             // Packs the value from the most significant bits down: positions in bits 31..24,
             // button in bits 23..16, change-in-run in bit 1 and enable in bit 0. For example, 3
@@ -462,13 +457,11 @@ namespace KinosGUI.View
             short buttonNo = Int16.Parse(this.ButtonNumber);
             // PadLeft never truncates. A button number above 255 lengthens the string and shifts
             // the lower fields, and past 32 digits Convert.ToUInt32 throws OverflowException.
-            string param_part_2 = Convert.ToString(buttonNo, 2);
-            string paramString = param_part_2.PadLeft(8, '0');
+            string paramString = Convert.ToString(buttonNo, 2).PadLeft(8, '0');
 
             //NumberOfPosition
             short numberPos = (short)this.ncNoPositions.Value;
-            string numberPosString = Convert.ToString(numberPos, 2);
-            paramString = numberPosString.PadLeft(8, '0') + paramString;
+            paramString = Convert.ToString(numberPos, 2).PadLeft(8, '0') + paramString;
 
             //selector 
             string selector = (this.chSelector_Enable.Checked) ? "1" : "0";
@@ -508,7 +501,7 @@ namespace KinosGUI.View
 
         private void chChangeInRun_CheckedChanged_1(object sender, EventArgs e)
         {
-            SetSlectorParameters();
+            SetSelectorParameters();
         }
 
     }
