@@ -320,7 +320,7 @@ namespace KinosGUI.Firmware_Update
 
                                 // Frames go to register 773, while Start and End requests go to
                                 // register 768.
-                                status = connectionManager.WriteMultipleRegisters("773", Convert.ToString(strChunkedHexData));
+                                status = connectionManager.WriteMultipleRegisters("773", strChunkedHexData);
 
                                 // Progress and the percentage label are updated after every write
                                 // attempt, whether or not the device accepted it.
@@ -950,7 +950,7 @@ namespace KinosGUI.Firmware_Update
                                     return false;
                                 }
 
-                                status = connectionManager.WriteMultipleRegisters("773", Convert.ToString(strChunkedHexData));
+                                status = connectionManager.WriteMultipleRegisters("773", strChunkedHexData);
                                 if (firmwareType == 1)
                                 {
                                     // For example, percentageCount 45 of a totalPercentageCount of

@@ -20,8 +20,8 @@ namespace KinosGUI.Firmware_Update
         /// <summary>
         /// Sends the base RAM loader as a Start command, the data frames and an End command, then
         /// hands over to BaseFirmwareDownload. firmwareType 1 selects Base1; any other value
-        /// selects Base2. It returns true only when BaseFirmwareDownload ran and returned false. It
-        /// returns false on success, on cancel, on any earlier failure and on any exception caught
+        /// selects Base2. It returns true only when BaseFirmwareDownload ran and returned false (its
+        /// success). It returns false on cancel, on any earlier failure and on any exception caught
         /// here.
         /// </summary>
         private bool BaseRAMLoaderDownload(IPage page, int firmwareType, int totalNumberPresent, int percentageCount)
@@ -341,7 +341,7 @@ namespace KinosGUI.Firmware_Update
 
                                 // Register 773 takes the data frames: a 4-byte header followed by
                                 // the frame bytes.
-                                status = connectionManager.WriteMultipleRegisters("773", Convert.ToString(convertStr));
+                                status = connectionManager.WriteMultipleRegisters("773", convertStr);
                                 if (firmwareType == 1)
                                 {
                                     // percentageCount was incremented once per frame, not per

@@ -156,7 +156,7 @@ namespace KinosGUI.Firmware_Update
 						{
 							return false;
 						}
-						status = connectionManager.WriteMultipleRegisters("773", Convert.ToString(packet));
+						status = connectionManager.WriteMultipleRegisters("773", packet);
 						page.SetControl("progressBarSystemInfo", progressBarIncrement.ToString());
 						count++;
 						// count grows on every write, retries included. With 40 packets and no
@@ -532,7 +532,7 @@ namespace KinosGUI.Firmware_Update
 						{
 							return false;
 						}
-						status = connectionManager.WriteMultipleRegisters("773", Convert.ToString(packet));
+						status = connectionManager.WriteMultipleRegisters("773", packet);
 						if (firmwareType == 1)
 						{
 							// totalPercentageCount is the shared denominator for every image and
@@ -977,7 +977,7 @@ namespace KinosGUI.Firmware_Update
 						{
 							return false;
 						}
-						status = connectionManager.WriteMultipleRegisters("773", Convert.ToString(packet));
+						status = connectionManager.WriteMultipleRegisters("773", packet);
 						int percentDisplay = (100 * percentageCount) / totalPercentageCount;
 						page.SetControl("progBarRemoteUpdate", percentageIncrement.ToString());
 						page.SetControl("progBarSystem", percentageIncrement.ToString());

@@ -21,7 +21,7 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
             return (byte)((code >> 8) & 0xFF);
         }
 
-        public object GetStringFromByte(byte[] outBuffer)
+        public string GetStringFromByte(byte[] outBuffer)
         {
             // Hex pairs have no separators, e.g. {0x0A, 0x1B} gives "0A1B". An empty array gives
             // "".
