@@ -118,9 +118,9 @@ namespace KinosGUI.Wiring_Diagram
         }
 
         /// <summary>
-        /// To get device type
+        /// Generates the wiring diagram of the device type as a PDF
         /// </summary>
-        public void GetDeviceType(DeviceType dType, DDXML_Object ddxmlObject)
+        public void GenerateWiringDiagram(DeviceType dType, DDXML_Object ddxmlObject)
         {
             // Get Unique string
             Guid uniqueGUID = Guid.NewGuid();
@@ -538,7 +538,7 @@ namespace KinosGUI.Wiring_Diagram
                 if (kvp.Key == "P_UOCF_Relay1_ID")
                 {
                     // The control string must parse as an integer. Otherwise Convert.ToInt32
-                    // throws, and GetDeviceType's catch ends the run with a message.
+                    // throws, and GenerateWiringDiagram's catch ends the run with a message.
                     value1 = Convert.ToInt32(paramData.GetControlString());
                 }
                 else if (kvp.Key == "P_UOCF_Relay2_ID")

@@ -696,7 +696,7 @@ namespace KinosGUI.Firmware_Update.Firmware_Update_User_Controls
         #endregion Private Method(s)
     }
 
-    public static class StaticClass
+    public static class HexLineExtensions
     {
         #region Private Method(s)
 

@@ -1428,7 +1428,7 @@ namespace JaldeMex.DtmGuiLibrary
                 KinosGUI.Wiring_Diagram.WiringDiagram wiringDiagram = new KinosGUI.Wiring_Diagram.WiringDiagram();
                 // Passes the DDXML object from load, which stays null if the DDXML could not be
                 // loaded.
-                wiringDiagram.GetDeviceType(eDeviceType, ddxmlObject);
+                wiringDiagram.GenerateWiringDiagram(eDeviceType, ddxmlObject);
             }
         }
 
