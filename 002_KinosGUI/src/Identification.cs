@@ -338,7 +338,7 @@ namespace KinosGUI
             // Any exception from the cast, the indexing or the unboxing casts below ends this
             // method early. SetBaseIdentityInfo swallows it, so fields not yet reached keep their
             // previous text.
-            parameterGroupListElements = (DataManager.DtmFormControlObject as StandardGUI).XAR_DDXML_Objecjt.parameterGroupListList;
+            parameterGroupListElements = (DataManager.DtmFormControlObject as StandardGUI).XAR_DDXML_Object.parameterGroupListList;
             // The fixed indexes 1 and 21 pick the parameter group whose members feed the CRC, and
             // they are added in the order the group lists them. Any change to the group layout
             // shifts both the selection and the resulting CRC.

@@ -229,11 +229,11 @@ namespace KinosGUI
         internal static parameterGroup[] GetRootGroups(DataManagement dataManager, string kcfVersion)
         {
             StandardGUI standardGui = dataManager.DtmFormControlObject as StandardGUI;
-            if (standardGui == null || standardGui.XAR_DDXML_Objecjt == null)
+            if (standardGui == null || standardGui.XAR_DDXML_Object == null)
             {
                 return null;
             }
-            List<ParameterGroupListElement> trees = standardGui.XAR_DDXML_Objecjt.parameterGroupListList;
+            List<ParameterGroupListElement> trees = standardGui.XAR_DDXML_Object.parameterGroupListList;
             int index = (kcfVersion == null || kcfVersion == "V1") ? 0 : 1;
             return trees[Math.Min(index, trees.Count - 1)].rootGroups;
         }
@@ -252,7 +252,7 @@ namespace KinosGUI
         private parameter GetDefinition(string parameterId)
         {
             StandardGUI standardGui = DataManager.DtmFormControlObject as StandardGUI;
-            return standardGui == null || standardGui.XAR_DDXML_Objecjt == null ? null : standardGui.XAR_DDXML_Objecjt.GetParameter(parameterId);
+            return standardGui == null || standardGui.XAR_DDXML_Object == null ? null : standardGui.XAR_DDXML_Object.GetParameter(parameterId);
         }
 
         /// <summary>

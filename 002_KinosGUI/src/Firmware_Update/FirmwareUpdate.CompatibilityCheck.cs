@@ -13,7 +13,7 @@ namespace KinosGUI.Firmware_Update
         /// <summary>
         /// This function is used to enable the controls of 'System Update', 'Remote Update', 'Base1 Update', 'Base2 Update'
         /// </summary>
-        private void CompatabilityCheck(GetSystemID getSystemID)
+        private void CheckCompatibility(GetSystemID getSystemID)
         {
             // Once a check has failed, later calls do nothing until isFailed is cleared elsewhere.
             if (!isFailed)
@@ -236,7 +236,7 @@ namespace KinosGUI.Firmware_Update
                 // Only the selection page gets the tandem status and the per-unit error details.
                 if (CurrentPage == UserControlForm.ChooseWhatToUpdate)
                 {
-                    (page as ChooseWhatToUpdate).UpdateUI(getSystemID,IsTandemSytem());
+                    (page as ChooseWhatToUpdate).UpdateUI(getSystemID,IsTandemSystem());
                     (page as ChooseWhatToUpdate).UpdateErrorInformation(getSystemID);
                 }
               
@@ -254,7 +254,7 @@ namespace KinosGUI.Firmware_Update
         /// This function is to dermine if a Tandem System is present
         /// </summary>
         /// <returns>Boolean value to confirm if the system is tandem</returns>
-        private bool IsTandemSytem()
+        private bool IsTandemSystem()
         {
             bool tandemSystemCheck = false;
             int paramHandle=0;

@@ -236,7 +236,7 @@ namespace KinosGUI.Firmware_Update
                     string systemIdResponse = GetSystemID((UpdateProgress)pageupdateProgress);
                     GetSystemID newSystemId = new GetSystemID();
                     newSystemId.DecodeGetSystemIDResponse(systemIdResponse);
-                    CompatabilityCheck(newSystemId);
+                    CheckCompatibility(newSystemId);
                     ((UpdateProgress)pageupdateProgress).WhatToUpdate();
                 }
 

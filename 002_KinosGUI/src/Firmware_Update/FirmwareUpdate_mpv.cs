@@ -114,8 +114,8 @@ namespace KinosGUI.Firmware_Update
                         this.StartFWUpdateRequest();
                         break;
 
-                    case "COMPATABILITY_CHECK":
-                        this.CompatabilityCheck(getSystemId);
+                    case "COMPATIBILITY_CHECK":
+                        this.CheckCompatibility(getSystemId);
                         break;
 
                     case "SELECTED_FOR_UPDATE":
@@ -382,7 +382,7 @@ namespace KinosGUI.Firmware_Update
                     this.userPanel.Controls.Clear();
                     this.currentPage = new ChooseWhatToUpdate
                     {
-                        IsTandem = this.IsTandemSytem(),
+                        IsTandem = this.IsTandemSystem(),
                         SystemId = this.getSystemId,
                     };
                     this.currentPageForChooseWhatToUpdate = this.currentPage;
@@ -391,7 +391,7 @@ namespace KinosGUI.Firmware_Update
                     btnBack.Visible = false;
                     btnNext.Text = Properties.Resources.Button_Update;
                     this.worker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.worker_RunWorkerCompleted);
-                    this.worker.RunWorkerAsync("COMPATABILITY_CHECK");
+                    this.worker.RunWorkerAsync("COMPATIBILITY_CHECK");
                 }
                 else if (this.CurrentPage == UserControlForm.ChooseWhatToUpdate)
                 {

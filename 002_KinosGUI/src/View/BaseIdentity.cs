@@ -75,7 +75,7 @@ namespace KinosGUI.View
                 List<ParameterGroupListElement> parameterGrouplist = new List<ParameterGroupListElement>();
                 // The cast requires DtmFormControlObject to be a StandardGUI. Any other type
                 // throws InvalidCastException, which ends the refresh in the catch.
-                parameterGrouplist = ((StandardGUI)DataManager.DtmFormControlObject).XAR_DDXML_Objecjt.parameterGroupListList;
+                parameterGrouplist = ((StandardGUI)DataManager.DtmFormControlObject).XAR_DDXML_Object.parameterGroupListList;
 
                 if ((baseType == BaseId.Base1))
                 {

@@ -93,7 +93,7 @@ namespace JaldeMex.DtmGuiLibrary
         #endregion
         #region Properties
 
-        public DDXML_V39.DDXML_Object XAR_DDXML_Objecjt
+        public DDXML_V39.DDXML_Object XAR_DDXML_Object
         {
             get
             {
