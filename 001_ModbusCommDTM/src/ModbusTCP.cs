@@ -27,7 +27,7 @@ namespace ModbusCommDTM
         bool bL = false;
         bool bP = false;
         bool bChannelTabActive = false;
-        bool bChannelTabInitalized = false;
+        bool bChannelTabInitialized = false;
 
         public ModbusTCP()
             : this(null)
@@ -297,10 +297,10 @@ namespace ModbusCommDTM
                 "P_RetryNb_ID" 
             };
 
-            List<ParameterData> paramter_list = new List<ParameterData>(DataManager.GetChangedParameterData());
-            if (paramter_list.Count > 0)
+            List<ParameterData> parameterList = new List<ParameterData>(DataManager.GetChangedParameterData());
+            if (parameterList.Count > 0)
             {
-                foreach (ParameterData pd in paramter_list)
+                foreach (ParameterData pd in parameterList)
                 {
 
                     for (int i = 0; i < updateArray.Length; i++)
@@ -427,7 +427,7 @@ namespace ModbusCommDTM
         {
             if (active)
             {
-                if (!bChannelTabInitalized)
+                if (!bChannelTabInitialized)
                 {
                     pageProcessChannelValidation1 = new PageProcessChannelValidation();
                     System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ModbusTCP));
@@ -444,7 +444,7 @@ namespace ModbusCommDTM
                     resources.ApplyResources(this.pageProcessChannelValidation1, "pageProcessChannelValidation1");
                     this.pageProcessChannelValidation1.Name = "pageProcessChannelValidation1";
                     this.pageProcessChannelValidation1.Dock = DockStyle.Fill;
-                    this.bChannelTabInitalized = true;
+                    this.bChannelTabInitialized = true;
                 }
                 tabControl.Controls.Add(tabPageProcessChannel);
 
